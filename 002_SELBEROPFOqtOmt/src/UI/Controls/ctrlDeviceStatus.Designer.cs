@@ -1,0 +1,82 @@
+namespace SELBERO.PF.OqtOmt.Ui.Controls
+{
+    partial class ctrlDeviceStatus
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            m_ComponentManager = null;
+            m_DisplayManager = null;
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.ctrlLED = new SELBERO.PF.BaseUi.UI.Controls.ctrlLED();
+            this.lblQuality = new SELBERO.BaseUI.GenericControl.BaseLabel();
+            this.SuspendLayout();
+            // 
+            // ctrlLED
+            // 
+            this.ctrlLED.BackColor = System.Drawing.Color.Transparent;
+            this.ctrlLED.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ctrlLED.DrawBorder = false;
+            this.ctrlLED.GradientFill = false;
+            this.ctrlLED.Location = new System.Drawing.Point(0, 0);
+            this.ctrlLED.Name = "ctrlLED";
+            this.ctrlLED.Rectangular = true;
+            this.ctrlLED.Size = new System.Drawing.Size(216, 85);
+            this.ctrlLED.TabIndex = 0;
+            this.ctrlLED.Value = 0;
+            // 
+            // lblQuality
+            // 
+            this.lblQuality.BackColor = System.Drawing.Color.Transparent;
+            this.lblQuality.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lblQuality.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblQuality.LabelFormat = "";
+            this.lblQuality.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Normal;
+            this.lblQuality.Location = new System.Drawing.Point(0, 0);
+            this.lblQuality.Name = "lblQuality";
+            this.lblQuality.Size = new System.Drawing.Size(216, 85);
+            this.lblQuality.TabIndex = 5;
+            this.lblQuality.Text = "#Quality#";
+            this.lblQuality.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lblQuality.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.INFO;
+            // 
+            // ctrlQuality
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.lblQuality);
+            this.Controls.Add(this.ctrlLED);
+            this.Name = "ctrlQuality";
+            this.Size = new System.Drawing.Size(216, 85);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private SELBERO.PF.BaseUi.UI.Controls.ctrlLED ctrlLED;
+        private SELBERO.BaseUI.GenericControl.BaseLabel lblQuality;
+    }
+}
