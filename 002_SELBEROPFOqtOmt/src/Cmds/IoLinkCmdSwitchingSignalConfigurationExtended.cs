@@ -37,7 +37,7 @@ namespace SELBERO.PF.OqtOmt.Cmds
 
                 case 3:
                 {
-                    Data = new byte[2];
+                    Data = new byte[1];
                 }
                 break;
 

@@ -94,9 +94,8 @@ namespace SELBERO.PF.OqtOmt.DeviceDescription
             }
         }
 
-        protected override bool Dispose(bool disposing)
+        protected override void Dispose(bool disposing)
         {
-            return true;
         }
 
         public enumOutputKind OutputType

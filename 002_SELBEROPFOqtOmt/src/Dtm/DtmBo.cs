@@ -113,7 +113,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
             {
                 m_EventHistoryList.Add(item);
             }
-            this.GetObject(DATASET.WRITE, (int)VAR.VarEventHistoryOQT).Value = item.Serialize();
+            this.GetObject(DATASET.WRITE, (int)VAR.VarEventListHistory).Value = item.Serialize();
         }
 
         /// <summary>
@@ -240,32 +240,32 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 m_RangeMin = oqt.RangeMin;
                 m_OutputType = oqt.OutputType;
 
-                AddObjectInt((int)VAR.VarDeviceManufacturerOQT, devdesc.DeviceName, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false);
-                AddObjectInt((int)VAR.VarDeviceImageOQT, devdesc.DevicePicture, "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarDeviceLinkImageOQT, Path.Combine(this.DataPath, "IOLINK.PNG"), "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarRangeMaxOQT, oqt.RangeMax, "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarRangeMinOQT, oqt.RangeMin, "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarSPOffsetMaxOQT, oqt.SPOffsetMax, "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarSPOffsetMinOQT, oqt.SPOffsetMin, "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarResolutionFactorOQT, oqt.ResolutionFactor, "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarDeviceTypeOQT, oqt.DeviceType, "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarOutputTypeOQT, oqt.OutputType.ToString(), "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarDeviceName, devdesc.DeviceName, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false);
+                AddObjectInt((int)VAR.PictureDeviceLogo, devdesc.DevicePicture, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.PictureSubManufacturerLogo, Path.Combine(this.DataPath, "IOLINK.PNG"), "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarRangeMax, oqt.RangeMax, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarRangeMin, oqt.RangeMin, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarSPOffsetMax, oqt.SPOffsetMax, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarSPOffsetMin, oqt.SPOffsetMin, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarResolutionFactor, oqt.ResolutionFactor, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarDeviceType, oqt.DeviceType, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarOutputKind, oqt.OutputType.ToString(), "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarFlexDataCollection, "", "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.DYNAMIC, false, false, null, enumExtensionVariable.NO_DEVICE);
-                AddObjectInt((int)VAR.VarCurrentPage, "", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.DYNAMIC, false, false, null, enumExtensionVariable.NO_DEVICE);
+                AddObjectInt((int)VAR.VarWriteValue, "", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.DYNAMIC, false, false, null, enumExtensionVariable.NO_DEVICE);
                 AddObjectInt((int)VAR.VarConnectButton, 0, "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarDisconnectButton, 0, "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarPrintButton, 0, "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarResetDColl, 0, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.ButtonDefault, 0, "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarRefreshButton, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.DYNAMIC, true, false, null);
-                AddObjectInt((int)VAR.VarUploadButton, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.NEVER, true, false, null);
-                AddObjectInt((int)VAR.VarDownloadButton, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.NEVER, true, false, null);
-                AddObjectInt((int)VAR.VarExportParameterButton, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.DYNAMIC, true, false, null);
-                AddObjectInt((int)VAR.VarImportParameterButton, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.DYNAMIC, true, false, null);
-                AddObjectInt((int)VAR.VarCompareButton, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.ALWAYS, true, false, null);
-                AddObjectInt((int)VAR.VarEventReset, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.DYNAMIC, true, false, null);
-                AddObjectInt((int)VAR.VarValidationState, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarValidationMessage, "", "", PERSISTENT.NONE, true, null, false);
-                SetValidationVariables((int)VAR.VarValidationState, (int)VAR.VarValidationMessage);
+                AddObjectInt((int)VAR.ButtonUpload, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.NEVER, true, false, null);
+                AddObjectInt((int)VAR.ButtonDownload, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.NEVER, true, false, null);
+                AddObjectInt((int)VAR.ButtonSaveData, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.DYNAMIC, true, false, null);
+                AddObjectInt((int)VAR.ButtonLoadData, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.DYNAMIC, true, false, null);
+                AddObjectInt((int)VAR.ButtonCompareData, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.ALWAYS, true, false, null);
+                AddObjectInt((int)VAR.ButtonEventClear, 1, "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.DYNAMIC, true, false, null);
+                AddObjectInt((int)VAR.VarValidateVariable, "", "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarLastValidationFailVariable, "", "", PERSISTENT.NONE, true, null, false);
+                SetValidationVariables((int)VAR.VarValidateVariable, (int)VAR.VarLastValidationFailVariable);
 
                 AddObjectInt((int)VAR.VarTextSensorInformation, "", "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarTextDeviceIdentification, "", "", PERSISTENT.NONE, true, null, false);
@@ -274,14 +274,15 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 AddObjectInt((int)VAR.VarDevicePartNumber, "-/-", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
                 AddObjectInt((int)VAR.VarDeviceSerial, "-/-", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
                 AddObjectInt((int)VAR.VarDeviceProductName, "-/-", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarTag, "", "", PERSISTENT.FULL, true, null, false);
                 AddObjectInt((int)VAR.VarUserTag, "-/-", "", PERSISTENT.FULL, true, null, enumReadOnlyHandling.DYNAMIC, false, true, null);
                 AddObjectInt((int)VAR.VarApplicationTag, "-/- ", "", PERSISTENT.FULL, true, null, true);
-                AddObjectInt((int)VAR.VarMeasuringValueText, "-/-", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarMeasuringValue, 0f, "mm", PERSISTENT.NONE, true, null, true);
+                AddObjectInt((int)VAR.VarDistanceText, "-/-", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarDistance, 0f, "mm", PERSISTENT.NONE, true, null, true);
 
                 AddObjectInt((int)VAR.VarTextOperationParameter, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarTeachSetPoint11, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false);
-                AddObjectInt((int)VAR.VarTeachSetPoint21, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false);
+                AddObjectInt((int)VAR.ButtonTeachSetPoint11, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false);
+                AddObjectInt((int)VAR.ButtonTeachSetPoint21, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false);
                 valuetype = AddObjectInt((int)VAR.VarSwitchMode1, 0, "", PERSISTENT.FULL, true, OnSwitchModeChanged, enumReadOnlyHandling.DYNAMIC, true, true, -1);
 
                 if (oqt.DeviceType == "OMT")
@@ -298,8 +299,8 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 AddObjectInt((int)VAR.VarPolarity1, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarSetPointOffset1, 1f, "mm", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarTextSwitchingSignal2, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarTeachSetPoint12, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false);
-                AddObjectInt((int)VAR.VarTeachSetPoint22, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false);
+                AddObjectInt((int)VAR.ButtonTeachSetPoint12, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false);
+                AddObjectInt((int)VAR.ButtonTeachSetPoint22, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false);
 
                 valuetype = AddObjectInt((int)VAR.VarSwitchMode2, 0, "", PERSISTENT.FULL, true, OnSwitchModeChanged, enumReadOnlyHandling.DYNAMIC, true, true, -1);
                 if (oqt.DeviceType == "OMT")
@@ -316,7 +317,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 AddObjectInt((int)VAR.VarPolarity2, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarSetPointOffset2, 1f, "mm", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarTextAdvancedConfiguration, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarTeachIn, 0, "", PERSISTENT.FULL, true, OnDirectVariableChanged, enumReadOnlyHandling.NEVER, true, false, 0);
+                AddObjectInt((int)VAR.VarLocalControl, 0, "", PERSISTENT.FULL, true, OnDirectVariableChanged, enumReadOnlyHandling.NEVER, true, false, 0);
                 AddObjectInt((int)VAR.VarHysteresis1, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarDelayMode1, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarOnDelayTime1, 0, "ms", PERSISTENT.FULL, true, null, true);
@@ -354,77 +355,81 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 AddObjectInt((int)VAR.VarOperationHours, "-/-", "h", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
                 AddObjectInt((int)VAR.VarTemperatureIndication, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
                 AddObjectInt((int)VAR.VarDeviceStatus, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
-                AddObjectInt((int)VAR.VarErrorTypeOQT, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, 0);
-                AddObjectInt((int)VAR.VarWarningTypeOQT, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, 0);
+                AddObjectInt((int)VAR.VarEmitterDisabled, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, 0);
+                AddObjectInt((int)VAR.VarLocalControlEnabled, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, 0);
                 AddObjectInt((int)VAR.VarTextEventHistory, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarEventHistoryOQT, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarEventList, "", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "");
+                AddObjectInt((int)VAR.VarEventListHistory, "", "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarEventListActive, "", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "");
 
                 ((IoLinkDeviceComm)CommModule).IoLinkEventListChanged += new EventHandler<EventArgsIoLinkEventData>(DtmBo_IoLinkEventListChanged);
 
-                AddObjectInt((int)VAR.VarDataInputOQT, "", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "");
-                AddObjectInt((int)VAR.VarDataOutputOQT, "", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.DYNAMIC, false, false, "");
+                AddObjectInt((int)VAR.VarProcessDataInput, "", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "");
+                AddObjectInt((int)VAR.VarProcessDataOutput, "", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.DYNAMIC, false, false, "");
                 AddObjectInt((int)VAR.VarTextProcessData, "", "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarStateIndication1, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
                 AddObjectInt((int)VAR.VarStateIndication2, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
                 AddObjectInt((int)VAR.VarTextSwitchingState, "", "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarTextMeasuringValue, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarSwitchingState1, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
-                AddObjectInt((int)VAR.VarSwitchingState2, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
+                AddObjectInt((int)VAR.VarSSC1, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
+                AddObjectInt((int)VAR.VarSSC2, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
                 AddObjectInt((int)VAR.VarEmitterState, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, 0);
                 AddObjectInt((int)VAR.VarEvaluationHoldState, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, 0);
                 AddObjectInt((int)VAR.VarTextProcessDataOutput, "", "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarProcessDataOutput1, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarProcessDataOutput2, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarSignalQuality, "", "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarSignalQualitySmall, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
+                AddObjectInt((int)VAR.VarModeSwitchStatus, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
+                AddObjectInt((int)VAR.VarButtonStatus, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
+                AddObjectInt((int)VAR.VarTrendData, "", "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarSensorParameter1, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarSensorParameter2, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarSensorParameter3, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarSensorParameter4, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarTextDeviceControl, "", "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarTextLocatorIndication, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarRestoreFactorySettings, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false, false, -1);
+                AddObjectInt((int)VAR.ButtonRestoreFactorySettings, 0, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.NEVER, false, false, -1);
                 AddObjectInt((int)VAR.VarLocatorIndication, 0, "", PERSISTENT.NONE, true, OnDirectVariableChanged, enumReadOnlyHandling.NEVER, false, false, 0);
                 AddObjectInt((int)VAR.VarDeviceControl, 0, "", PERSISTENT.NONE, true, OnDirectVariableChanged, enumReadOnlyHandling.NEVER, false, false, 0);
                 AddObjectInt((int)VAR.VarTextDeviceCharacteristics, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarMeasuringRangeMax, "-/-", "mm", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarMeasuringRangeMin, "-/-", "mm", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarTestMeasurementInvalid, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
-                AddObjectInt((int)VAR.VarTestEmitterOff, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
+                AddObjectInt((int)VAR.VarSensingRangeMax, "-/-", "mm", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarSensingRangeMin, "-/-", "mm", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarConfigurableInOutput, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
+                AddObjectInt((int)VAR.VarConfigurableInput, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
                 AddObjectInt((int)VAR.VarHardwareRevision, "-/-", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
                 AddObjectInt((int)VAR.VarFirmwareRevision, "-/-", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
                 AddObjectInt((int)VAR.VarTextIoLinkParameter, "", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarVendorIdDec, "-/-", "dec", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarVendorIdHex, "-/-", "hex", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarDeviceIdDec, "-/-", "dec", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarDeviceIdHex, "-/-", "hex", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarRevisionId, "-/-", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarMSequenceCapability, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
-                AddObjectInt((int)VAR.VarMinCycleTime, "-/-", "ms", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarMasterCycleTime, "-/-", "ms", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarProcessDataInLength, "-/-", "bit", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
-                AddObjectInt((int)VAR.VarProcessDataOutLength, "-/-", "bit", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarIOLinkVendorId, "-/-", "dec", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarIOLinkVendorIdHex, "-/-", "hex", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarIOLinkDeviceId, "-/-", "dec", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarIOLinkDeviceIdHex, "-/-", "hex", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarIOLinkProtocolVersion, "-/-", "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarIOLinkSIOSupport, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
+                AddObjectInt((int)VAR.VarIOLinkMinCylceTime, "-/-", "ms", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarIOLinkMasterCylceTime, "-/-", "ms", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarIOLinkDataInput, "-/-", "bit", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
+                AddObjectInt((int)VAR.VarIOLinkDataOutput, "-/-", "bit", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
 
                 // Version Infos
-                AddObjectInt((int)VAR.VarVersionDtm, "1.0.0.3", "", PERSISTENT.NONE, true, null, false);
-                AddObjectInt((int)VAR.VarDateDtm, DtmVersion.CDEV_DATE.ToShortDateString(), "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarDtmVersion, "1.0.0.3", "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarDtmBuildDate, DtmVersion.CDEV_DATE.ToShortDateString(), "", PERSISTENT.NONE, true, null, false);
 
                 UpdateHandling();
 
                 IoLinkBaseCmd cmd = null;
 
                 // Setup polling.
-                cmd = new IoLinkCmdBulkData(this, 237, oqt.ResolutionFactor, (int)VAR.VarMeasuringValue, (int)VAR.VarMeasuringValueText, (int)VAR.VarSwitchingState1, (int)VAR.VarSwitchingState2, (int)VAR.VarEmitterState, (int)VAR.VarEvaluationHoldState, (int)VAR.VarStateIndication1, (int)VAR.VarStateIndication2, (int)VAR.VarSignalQuality);
+                cmd = new IoLinkCmdBulkData(this, 237, oqt.ResolutionFactor, (int)VAR.VarDistance, (int)VAR.VarDistanceText, (int)VAR.VarSignalQuality, (int)VAR.VarSignalQualitySmall, (int)VAR.VarSSC1, (int)VAR.VarSSC2, (int)VAR.VarModeSwitchStatus, (int)VAR.VarButtonStatus, (int)VAR.VarTrendData);
                 AddCmd(cmd, false, false, false, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 100, false));
 
                 // Read input process data.
-                cmd = new IoLinkCmdProcessData(this, enumIOLinkDirection.IOLINK_DIRECTION_INPUT, (int)VAR.VarDataInputOQT);
+                cmd = new IoLinkCmdProcessData(this, enumIOLinkDirection.IOLINK_DIRECTION_INPUT, (int)VAR.VarProcessDataInput);
                 AddCmd(cmd, false, false, false, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 100, false));
 
                 // Read output process data.
-                cmd = new IoLinkCmdProcessData(this, enumIOLinkDirection.IOLINK_DIRECTION_OUTPUT, (int)VAR.VarDataOutputOQT);
+                cmd = new IoLinkCmdProcessData(this, enumIOLinkDirection.IOLINK_DIRECTION_OUTPUT, (int)VAR.VarProcessDataOutput);
                 AddCmd(cmd, false, false, false, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 100, false));
 
@@ -455,7 +460,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 AddCmd(new IoLinkCmdByte(this, 113, (int)VAR.VarIQType), true, true, true, false);
                 AddCmd(new IoLinkCmdByte(this, 117, (int)VAR.VarOutputFunction), true, true, true, false);
                 AddCmd(new IoLinkCmdByte(this, 118, (int)VAR.VarInputFunction), true, true, true, false);
-                AddCmd(new IoLinkCmdByte(this, 126, (int)VAR.VarTeachIn), true, false, true, false);
+                AddCmd(new IoLinkCmdByte(this, 126, (int)VAR.VarLocalControl), true, false, true, false);
 
                 //Cmds only for directly mapped variables.
                 m_CmdLocatorIndication = new IoLinkCmdByte(this, 127, (int)VAR.VarLocatorIndication);
@@ -481,18 +486,18 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 AddCmd(cmd, false, false, true, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 1000, false));
 
-                AddCmd(new IoLinkCmdDeviceCharacteristics(this, 232, oqt.ResolutionFactor, (int)VAR.VarMeasuringRangeMin, (int)VAR.VarMeasuringRangeMax, -1), false, false, true, false);
+                AddCmd(new IoLinkCmdDeviceCharacteristics(this, 232, oqt.ResolutionFactor, (int)VAR.VarSensingRangeMin, (int)VAR.VarSensingRangeMax, -1), false, false, true, false);
 
-                cmd = new IoLinkCmdBitEnumerated1Byte(this, 238, (int)VAR.VarErrorTypeOQT, (int)VAR.VarWarningTypeOQT, -1, -1, -1, -1, -1, -1, false);
+                cmd = new IoLinkCmdBitEnumerated1Byte(this, 238, (int)VAR.VarEmitterDisabled, (int)VAR.VarLocalControlEnabled, -1, -1, -1, -1, -1, -1, false);
                 AddCmd(cmd, false, false, true, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 500, false));
 
-                AddCmd(new IoLinkCmdBitEnumerated2Byte(this, 239, -1, (int)VAR.VarTestMeasurementInvalid, (int)VAR.VarTestEmitterOff, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, false), false, false, true, false);
+                AddCmd(new IoLinkCmdBitEnumerated2Byte(this, 239, -1, (int)VAR.VarConfigurableInOutput, (int)VAR.VarConfigurableInput, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, false), false, false, true, false);
 
                 AddCmd(new IoLinkCmdString(this, 8, 22, (int)VAR.VarHardwareRevision), false, false, true, false);
                 AddCmd(new IoLinkCmdString(this, 8, 23, (int)VAR.VarFirmwareRevision), false, false, true, false);
 
-                AddCmd(new IoLinkCmdIdParameter(this, 0, (int)VAR.VarVendorIdDec, (int)VAR.VarVendorIdHex, (int)VAR.VarDeviceIdDec, (int)VAR.VarDeviceIdHex, (int)VAR.VarRevisionId, (int)VAR.VarMinCycleTime, (int)VAR.VarMasterCycleTime, (int)VAR.VarProcessDataInLength, (int)VAR.VarProcessDataOutLength, (int)VAR.VarMSequenceCapability), false, false, true, false);
+                AddCmd(new IoLinkCmdIdParameter(this, 0, (int)VAR.VarIOLinkVendorId, (int)VAR.VarIOLinkVendorIdHex, (int)VAR.VarIOLinkDeviceId, (int)VAR.VarIOLinkDeviceIdHex, (int)VAR.VarIOLinkProtocolVersion, (int)VAR.VarIOLinkMinCylceTime, (int)VAR.VarIOLinkMasterCylceTime, (int)VAR.VarIOLinkDataInput, (int)VAR.VarIOLinkDataOutput, (int)VAR.VarIOLinkSIOSupport), false, false, true, false);
 
                 PrintRootMenu menu = new PrintRootMenu(this.Tracer, VAR.MenuParameter.ToString());
 
@@ -632,29 +637,29 @@ namespace SELBERO.PF.OqtOmt.Dtm
             {
                 switch (ObjectId)
                 {
-                    case (int)VAR.VarUploadButton:
+                    case (int)VAR.ButtonUpload:
                         ((DtmComm)CommModule).PerformUpload();
                         break;
 
-                    case (int)VAR.VarDownloadButton:
+                    case (int)VAR.ButtonDownload:
                         ((DtmComm)CommModule).PerformDownload();
                         break;
 
-                    case (int)VAR.VarExportParameterButton:
+                    case (int)VAR.ButtonSaveData:
                         ExportImportDeviceData export = new ExportImportDeviceData(this.Tracer, this);
                         {
                             export.ExportToFile("", new string[0]);
                         }
                         break;
 
-                    case (int)VAR.VarImportParameterButton:
+                    case (int)VAR.ButtonLoadData:
                         ExportImportDeviceData import = new ExportImportDeviceData(this.Tracer, this);
                         {
                             import.ImportFromFile("", "", "", new string[0]);
                         }
                         break;
 
-                    case (int)VAR.VarCurrentPage:
+                    case (int)VAR.VarWriteValue:
                         VAR enValue = ToolFunctions.ParseEnum<VAR>(Value.ToString(), VAR.Invalid);
                         if (enValue != VAR.Invalid)
                         {
@@ -662,9 +667,9 @@ namespace SELBERO.PF.OqtOmt.Dtm
                         }
                         break;
 
-                    case (int)VAR.VarTeachSetPoint11:
+                    case (int)VAR.ButtonTeachSetPoint11:
                         {
-                            object value = this.GetObject(DATASET.ENDAT, (int)VAR.VarMeasuringValue).Value;
+                            object value = this.GetObject(DATASET.ENDAT, (int)VAR.VarDistance).Value;
                             bool bValid = false;
                             if (base.Validator.ValidateValue((int)VAR.VarSetPoint11, ref value, ref bValid, true, null))
                             {
@@ -674,9 +679,9 @@ namespace SELBERO.PF.OqtOmt.Dtm
                         }
                         break;
 
-                    case (int)VAR.VarTeachSetPoint21:
+                    case (int)VAR.ButtonTeachSetPoint21:
                         {
-                            object value = this.GetObject(DATASET.ENDAT, (int)VAR.VarMeasuringValue).Value;
+                            object value = this.GetObject(DATASET.ENDAT, (int)VAR.VarDistance).Value;
                             bool bValid = false;
                             if (base.Validator.ValidateValue((int)VAR.VarSetPoint21, ref value, ref bValid, true, null))
                             {
@@ -686,9 +691,9 @@ namespace SELBERO.PF.OqtOmt.Dtm
                         }
                         break;
 
-                    case (int)VAR.VarTeachSetPoint12:
+                    case (int)VAR.ButtonTeachSetPoint12:
                         {
-                            object value = this.GetObject(DATASET.ENDAT, (int)VAR.VarMeasuringValue).Value;
+                            object value = this.GetObject(DATASET.ENDAT, (int)VAR.VarDistance).Value;
                             bool bValid = false;
                             if (base.Validator.ValidateValue((int)VAR.VarSetPoint12, ref value, ref bValid, true, null))
                             {
@@ -698,9 +703,9 @@ namespace SELBERO.PF.OqtOmt.Dtm
                         }
                         break;
 
-                    case (int)VAR.VarTeachSetPoint22:
+                    case (int)VAR.ButtonTeachSetPoint22:
                         {
-                            object value = this.GetObject(DATASET.ENDAT, (int)VAR.VarMeasuringValue).Value;
+                            object value = this.GetObject(DATASET.ENDAT, (int)VAR.VarDistance).Value;
                             bool bValid = false;
                             if (base.Validator.ValidateValue((int)VAR.VarSetPoint22, ref value, ref bValid, true, null))
                             {
@@ -710,11 +715,11 @@ namespace SELBERO.PF.OqtOmt.Dtm
                         }
                         break;
 
-                    case (int)VAR.VarResetDColl:
+                    case (int)VAR.ButtonDefault:
                         ResetAllValuesToDefault("MsgResetDtmToDefaults");
                         break;
 
-                    case (int)VAR.VarRestoreFactorySettings:
+                    case (int)VAR.ButtonRestoreFactorySettings:
                         {
                             string msg = GetLangStringMsg("MsgRestoreFactorySettings", "");
                             if (DTMModule.Dialog.FdtMessageBox(msg, MSGBOXTYPE.QUESTION, MSGBOXBTNGROUP.YESNO, MSGBOXBTN.NO) == MSGBOXBTN.YES)
@@ -725,12 +730,12 @@ namespace SELBERO.PF.OqtOmt.Dtm
                         }
                         break;
 
-                    case (int)VAR.VarDataOutputOQT:
+                    case (int)VAR.VarProcessDataOutput:
                         ((DtmComm)CommModule).TransactionRequest(IOLinkWriteOutputProcessDataInfo.MakeWriteTransaction(CommModule.CommunicationReference, true, ToolFunctions.ConvertStringToByteArray(Value.ToString())), this);
                         break;
 
-                    case (int)VAR.VarTeachIn:
-                        ((DtmComm)CommModule).TransactionRequest(this.GetCmd((int)VAR.VarTeachIn).GetWriteTransaction(CommModule.CommunicationReference), this);
+                    case (int)VAR.VarLocalControl:
+                        ((DtmComm)CommModule).TransactionRequest(this.GetCmd((int)VAR.VarLocalControl).GetWriteTransaction(CommModule.CommunicationReference), this);
                         break;
 
                     case (int)VAR.VarLocatorIndication:
@@ -741,12 +746,12 @@ namespace SELBERO.PF.OqtOmt.Dtm
                         ((DtmComm)CommModule).TransactionRequest(m_CmdDeviceControl.GetWriteTransaction(CommModule.CommunicationReference), this);
                         break;
 
-                    case (int)VAR.VarEventReset:
+                    case (int)VAR.ButtonEventClear:
                         lock (m_LockObject)
                         {
                             m_EventHistoryList.Clear();
                         }
-                        this.GetObject(DATASET.WRITE, (int)VAR.VarEventHistoryOQT).Value = "";
+                        this.GetObject(DATASET.WRITE, (int)VAR.VarEventListHistory).Value = "";
                         break;
                 }
             }
@@ -884,7 +889,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 }
             }
 
-            this.GetObject(DATASET.WRITE, (int)VAR.VarEventList).Value = sb.ToString();
+            this.GetObject(DATASET.WRITE, (int)VAR.VarEventListActive).Value = sb.ToString();
         }
 
         /// <summary>
@@ -1087,7 +1092,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
                                 sb.Append(m_EventHistoryList[i].Serialize());
                             }
                         }
-                        this.GetObject(DATASET.WRITE, (int)VAR.VarEventHistoryOQT).Value = sb.ToString();
+                        this.GetObject(DATASET.WRITE, (int)VAR.VarEventListHistory).Value = sb.ToString();
                     }
                     break;
             }

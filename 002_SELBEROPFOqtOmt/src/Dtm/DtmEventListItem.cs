@@ -32,7 +32,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
             {
                 case enumDtmEventListItemType.IoLinkEvent:
                     Type = eventdata.Type;
-                    Instance = eventdata.Instance;
+                    Instance = (enumDtmInstance)eventdata.Instance;
                     Mode = eventdata.Mode;
                     TimeStamp = eventdata.TimeStamp;
                     EventErrorCode = eventdata.EventErrorCode;

@@ -10,10 +10,8 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
 
-using CWBaseUIControl;
 using CWGenericBase;
 using CWBaseDefinitions;
-using CWBaseReaderInterface;
 
 using Jigfdt.Fdt100;
 using System.Xml;

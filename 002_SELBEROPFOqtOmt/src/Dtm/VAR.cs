@@ -981,6 +981,191 @@ namespace SELBERO.PF.OqtOmt.Dtm {
 		/// ButtonDTMValue
 		/// </summary>
 		ButtonDTMValue,
+
+		/// <summary>
+		/// VarConnectButton
+		/// </summary>
+		VarConnectButton,
+
+		/// <summary>
+		/// VarDisconnectButton
+		/// </summary>
+		VarDisconnectButton,
+
+		/// <summary>
+		/// VarEmitterState
+		/// </summary>
+		VarEmitterState,
+
+		/// <summary>
+		/// VarEvaluationHoldState
+		/// </summary>
+		VarEvaluationHoldState,
+
+		/// <summary>
+		/// VarFlexDataCollection
+		/// </summary>
+		VarFlexDataCollection,
+
+		/// <summary>
+		/// VarIOConfiguration
+		/// </summary>
+		VarIOConfiguration,
+
+		/// <summary>
+		/// VarPrintButton
+		/// </summary>
+		VarPrintButton,
+
+		/// <summary>
+		/// VarProcessDataOutput1
+		/// </summary>
+		VarProcessDataOutput1,
+
+		/// <summary>
+		/// VarProcessDataOutput2
+		/// </summary>
+		VarProcessDataOutput2,
+
+		/// <summary>
+		/// VarRefreshButton
+		/// </summary>
+		VarRefreshButton,
+
+		/// <summary>
+		/// VarSensorParameter1
+		/// </summary>
+		VarSensorParameter1,
+
+		/// <summary>
+		/// VarSensorParameter2
+		/// </summary>
+		VarSensorParameter2,
+
+		/// <summary>
+		/// VarSensorParameter3
+		/// </summary>
+		VarSensorParameter3,
+
+		/// <summary>
+		/// VarSensorParameter4
+		/// </summary>
+		VarSensorParameter4,
+
+		/// <summary>
+		/// VarStateIndication1
+		/// </summary>
+		VarStateIndication1,
+
+		/// <summary>
+		/// VarStateIndication2
+		/// </summary>
+		VarStateIndication2,
+
+		/// <summary>
+		/// VarTextAdvancedConfiguration
+		/// </summary>
+		VarTextAdvancedConfiguration,
+
+		/// <summary>
+		/// VarTextDeviceCharacteristics
+		/// </summary>
+		VarTextDeviceCharacteristics,
+
+		/// <summary>
+		/// VarTextDeviceControl
+		/// </summary>
+		VarTextDeviceControl,
+
+		/// <summary>
+		/// VarTextDeviceDiagnosis
+		/// </summary>
+		VarTextDeviceDiagnosis,
+
+		/// <summary>
+		/// VarTextDeviceIdentification
+		/// </summary>
+		VarTextDeviceIdentification,
+
+		/// <summary>
+		/// VarTextDeviceParameterAccess
+		/// </summary>
+		VarTextDeviceParameterAccess,
+
+		/// <summary>
+		/// VarTextEventHistory
+		/// </summary>
+		VarTextEventHistory,
+
+		/// <summary>
+		/// VarTextIOConfiguration
+		/// </summary>
+		VarTextIOConfiguration,
+
+		/// <summary>
+		/// VarTextIoLinkParameter
+		/// </summary>
+		VarTextIoLinkParameter,
+
+		/// <summary>
+		/// VarTextLocatorIndication
+		/// </summary>
+		VarTextLocatorIndication,
+
+		/// <summary>
+		/// VarTextMeasurementOffset
+		/// </summary>
+		VarTextMeasurementOffset,
+
+		/// <summary>
+		/// VarTextMeasuringValue
+		/// </summary>
+		VarTextMeasuringValue,
+
+		/// <summary>
+		/// VarTextOperationMonitor
+		/// </summary>
+		VarTextOperationMonitor,
+
+		/// <summary>
+		/// VarTextOperationParameter
+		/// </summary>
+		VarTextOperationParameter,
+
+		/// <summary>
+		/// VarTextProcessData
+		/// </summary>
+		VarTextProcessData,
+
+		/// <summary>
+		/// VarTextProcessDataOutput
+		/// </summary>
+		VarTextProcessDataOutput,
+
+		/// <summary>
+		/// VarTextSensorConfiguration
+		/// </summary>
+		VarTextSensorConfiguration,
+
+		/// <summary>
+		/// VarTextSensorEvent
+		/// </summary>
+		VarTextSensorEvent,
+
+		/// <summary>
+		/// VarTextSensorInformation
+		/// </summary>
+		VarTextSensorInformation,
+
+		/// <summary>
+		/// VarTextSwitchingSignal2
+		/// </summary>
+		VarTextSwitchingSignal2,
+
+		/// <summary>
+		/// VarTextSwitchingState
+		/// </summary>
+		VarTextSwitchingState,
 	}
 	#endregion
 }

@@ -1,0 +1,70 @@
+/*
+ * Texts of the DTM in one language, read from Texts_<language>.xml of the data path: a text per
+ * Label, Menu, Var or Msg key and the item lists of enumerated variables. Missing languages fall
+ * back to English.
+ */
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+
+namespace SELBERO.DTM.General
+{
+	/// <summary>
+	/// Texts and enum item lists by key.
+	/// </summary>
+	public class LanguageTexts
+	{
+		private readonly Dictionary<string, string> m_Texts = new Dictionary<string, string>();
+		private readonly Dictionary<string, List<KeyValuePair<int, string>>> m_Enums = new Dictionary<string, List<KeyValuePair<int, string>>>();
+
+		/// <summary>
+		/// Reads the texts of the language ("EN", "DE", ...) from datapath.
+		/// </summary>
+		public LanguageTexts(string datapath, string language)
+		{
+			string file = Path.Combine(datapath, "Texts_" + language + ".xml");
+			if (!File.Exists(file))
+			{
+				file = Path.Combine(datapath, "Texts_EN.xml");
+			}
+			if (!File.Exists(file))
+			{
+				return;
+			}
+
+			XmlDocument doc = new XmlDocument();
+			doc.Load(file);
+			foreach (XmlElement text in doc.DocumentElement.SelectNodes("Text"))
+			{
+				m_Texts[text.GetAttribute("key")] = text.InnerText;
+			}
+			foreach (XmlElement list in doc.DocumentElement.SelectNodes("Enum"))
+			{
+				List<KeyValuePair<int, string>> items = new List<KeyValuePair<int, string>>();
+				foreach (XmlElement item in list.SelectNodes("Item"))
+				{
+					items.Add(new KeyValuePair<int, string>(ToolFunctions.ToInt(item.GetAttribute("value")), item.InnerText));
+				}
+				m_Enums[list.GetAttribute("key")] = items;
+			}
+		}
+
+		/// <summary>
+		/// Text of key, or dflt when there is none.
+		/// </summary>
+		public string GetText(string key, string dflt)
+		{
+			string text;
+			return m_Texts.TryGetValue(key, out text) ? text : dflt;
+		}
+
+		/// <summary>
+		/// Item list (value, text) of an enumerated variable, or null.
+		/// </summary>
+		public List<KeyValuePair<int, string>> GetEnumItems(string key)
+		{
+			List<KeyValuePair<int, string>> items;
+			return m_Enums.TryGetValue(key, out items) ? items : null;
+		}
+	}
+}

@@ -1,0 +1,113 @@
+/*
+ * The rules the jobs rest on: device descriptors, persistence, switch-mode handling, IQ-type
+ * validity and the event list's text form.
+ */
+using System;
+using System.Xml;
+using CWBaseDefinitions;
+using CWIoLinkCommunication;
+using SELBERO.PF.OqtOmt.DeviceDescription;
+using SELBERO.PF.OqtOmt.Dtm;
+using Xunit;
+
+namespace Tests
+{
+	public class RulesTests
+	{
+		[Theory]
+		[InlineData("", enumOutputKind.Switch, 10, "OMT", 0f)]
+		[InlineData("OutputType='analog' Type='oqt' ResFactor='100' SPOffsetMin='1,5'", enumOutputKind.Analog, 100, "OQT", 1.5f)]
+		[InlineData("OutputType='digital' Type='OXT' SPOffsetMin='0.5'", enumOutputKind.Switch, 10, "OMT", 0.5f)]
+		public void Descriptor_reads_its_attributes_with_defaults(string attributes, enumOutputKind output, int resolution, string type, float offsetMin)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.LoadXml("<Device DeviceName='X' " + attributes + "/>");
+			OQTDeviceDescriptor d = new OQTDeviceDescriptor(doc.DocumentElement, "", "X");
+			Assert.Equal(output, d.OutputType);
+			Assert.Equal(resolution, d.ResolutionFactor);
+			Assert.Equal(type, d.DeviceType);
+			Assert.Equal(offsetMin, d.SPOffsetMin);
+		}
+
+		[Theory]
+		[InlineData("VarUserTag", "Line 4", "Line 4")]
+		[InlineData("VarDeviceManufacturer", "ACME", "-/-")]
+		public void Only_full_persistent_variables_come_back_after_save_and_load(string name, string value, string loaded)
+		{
+			DtmMain dtm = Dtm.New("OMT 300 Switch");
+			dtm.Set(name, value);
+			DtmMain other = Dtm.New(null);
+			Assert.True(other.Load(dtm.Save()));
+			Assert.Equal(loaded, other.Var(name).String);
+		}
+
+		const HANDLING RO = HANDLING.READONLY, DEF = HANDLING.DEFAULT;
+
+		static HANDLING Opposite(HANDLING h) { return h == RO ? DEF : RO; }
+
+		[Theory]
+		[InlineData(0, RO, RO, RO)]
+		[InlineData(1, RO, DEF, RO)]
+		[InlineData(2, RO, DEF, DEF)]
+		[InlineData(3, RO, DEF, DEF)]
+		[InlineData(4, DEF, DEF, RO)]
+		[InlineData(5, DEF, DEF, RO)]
+		[InlineData(6, DEF, DEF, RO)]
+		public void Switch_mode_decides_which_set_points_are_editable(int mode, HANDLING offset, HANDLING sp1, HANDLING sp2)
+		{
+			DtmMain dtm = Dtm.New("OQT 200 Switch");
+			foreach (string ch in new[] { "1", "2" })
+			{
+				string[] names = { "VarSetPointOffset" + ch, "VarSetPoint1" + ch, "VarSetPoint2" + ch };
+				HANDLING[] expected = { offset, sp1, sp2 };
+				for (int i = 0; i < 3; i++)
+					dtm.Var(names[i]).Handling = Opposite(expected[i]);
+				dtm.Set("VarSwitchMode" + ch, mode);
+				for (int i = 0; i < 3; i++)
+					Assert.True(expected[i] == dtm.Var(names[i]).Handling, names[i] + " in mode " + mode);
+			}
+		}
+
+		[Theory]
+		[InlineData(5)]
+		[InlineData(6)]
+		public void OMT_refuses_the_switch_modes_with_offset_window(int mode)
+		{
+			DtmMain dtm = Dtm.New("OMT 300 Switch");
+			dtm.Set("VarSwitchMode1", 1);
+			Assert.False(dtm.BOModule.WriteGUIValue(DATASET.WRITE, dtm.Id("VarSwitchMode1"), mode));
+			Assert.Equal(1, dtm.Var("VarSwitchMode1").Int);
+			Assert.Equal(RO, dtm.Var("VarSetPointOffset1").Handling);
+		}
+
+		[Theory]
+		[InlineData(0, true, false)]
+		[InlineData(1, false, true)]
+		public void IQ_type_selects_output_or_input_function(int iqType, bool output, bool input)
+		{
+			DtmMain dtm = Dtm.New("OQT 200 Switch");
+			dtm.Var("VarOutputFunction").Validity = !output;
+			dtm.Var("VarInputFunction").Validity = !input;
+			dtm.Set("VarIQType", iqType);
+			Assert.Equal(output, dtm.Var("VarOutputFunction").Validity);
+			Assert.Equal(input, dtm.Var("VarInputFunction").Validity);
+		}
+
+		[Theory]
+		[InlineData(enumDtmEventListItemType.IoLinkEvent)]
+		[InlineData(enumDtmEventListItemType.CommunicationReleased)]
+		public void Event_list_item_comes_back_from_its_text(enumDtmEventListItemType type)
+		{
+			IoLinkEventData data = type != enumDtmEventListItemType.IoLinkEvent ? null :
+				new IoLinkEventData(enumIoLinkType.warning, 4, enumIoLinkMode.EVENT_MODE_INCOME, new DateTime(2021, 3, 4, 5, 6, 7, 890), "0x8C10");
+			DtmEventListItem item = new DtmEventListItem(type, data);
+			DtmEventListItem back = new DtmEventListItem(item.Serialize());
+			Assert.Equal(item.ListType, back.ListType);
+			Assert.Equal(item.TimeStamp, back.TimeStamp);
+			Assert.Equal(item.Instance, back.Instance);
+			Assert.Equal(item.Type, back.Type);
+			Assert.Equal(item.Mode, back.Mode);
+			Assert.Equal(item.EventErrorCode, back.EventErrorCode);
+		}
+	}
+}
