@@ -14,16 +14,20 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The frame's services: file dialogs are answered with FileName, finished functions recorded.
+	/// The frame's services: file dialogs are answered with FileName, questions with Answer (null:
+	/// the DTM's default button); finished functions, questions and error messages are recorded.
 	/// </summary>
 	class TestFrame : IFdtContainer
 	{
 		public string FileName = "";
+		public string Answer;
 		public readonly List<string> Finished = new List<string>();
+		public readonly List<string> Questions = new List<string>();
+		public readonly List<string> Errors = new List<string>();
 
 		public void OnInvokedFunctionFinished(string systemTag, string invokeId, bool success) { Finished.Add(invokeId + ":" + success); }
-		public void OnErrorMessage(string systemTag, string message) { }
-		public string UserDialog(string systemTag, string message, string type, string buttons, string defaultButton) { return defaultButton; }
+		public void OnErrorMessage(string systemTag, string message) { lock (Errors) Errors.Add(message); }
+		public string UserDialog(string systemTag, string message, string type, string buttons, string defaultButton) { lock (Questions) Questions.Add(message); return Answer ?? defaultButton; }
 		public string FileDialog(string systemTag, bool save, string extension) { return FileName; }
 	}
 

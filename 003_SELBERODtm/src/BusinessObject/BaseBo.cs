@@ -33,7 +33,9 @@ namespace SELBERO.DTM.BusinessObject
 			public CWGenericDataType Write;
 			public CWGenericDataType Endat;
 			public PERSISTENT Persistent;
+			public enumReadOnlyHandling ReadOnly;
 			public bool DeviceVariable;
+			public object Initial;
 			public object Default;
 			public enumExtensionVariable Extension;
 		}
@@ -200,7 +202,9 @@ namespace SELBERO.DTM.BusinessObject
 			entry.Write = new CWGenericDataType(id, name, DATASET.WRITE, value, unit);
 			entry.Endat = new CWGenericDataType(id, name, DATASET.ENDAT, value, unit);
 			entry.Persistent = persistent;
+			entry.ReadOnly = readOnly;
 			entry.DeviceVariable = deviceVariable;
+			entry.Initial = value;
 			entry.Default = defaultValue ?? value;
 			entry.Extension = extension;
 
@@ -280,7 +284,8 @@ namespace SELBERO.DTM.BusinessObject
 		}
 
 		/// <summary>
-		/// Asks the question msgKey and on yes resets the user's values to their defaults.
+		/// Asks the question msgKey and on yes resets the user's values to their defaults
+		/// (to the initial value where the variable does not take its default).
 		/// </summary>
 		public bool ResetAllValuesToDefault(string msgKey)
 		{
@@ -291,9 +296,10 @@ namespace SELBERO.DTM.BusinessObject
 			foreach (int id in ObjectIds)
 			{
 				VarEntry entry = m_Vars[id];
-				if (entry.Persistent == PERSISTENT.FULL && entry.Write.Handling != HANDLING.READONLY)
+				object value;
+				if (entry.Persistent == PERSISTENT.FULL && entry.ReadOnly != enumReadOnlyHandling.ALWAYS)
 				{
-					entry.Write.Value = entry.Default;
+					entry.Write.Value = entry.Write.TryConvert(entry.Default, out value) ? value : entry.Initial;
 				}
 			}
 			return true;
