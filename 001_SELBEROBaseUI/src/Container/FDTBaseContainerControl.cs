@@ -875,7 +875,7 @@ namespace SELBERO.BaseUI.Container
 				{
 					((IBaseVariableManager)ctrl).InitializeControl(ComponentManager, this);
 				}
-				InitControls(ctrl);
+				if (!(ctrl is BaseControl)) InitControls(ctrl);
 			}
 		}
 

@@ -183,7 +183,7 @@ namespace SELBERO.BaseUI.General
 		
 		internal static void DoBeep()
 		{
-			Beep(1000,300);
+			try { Beep(1000,300); } catch (TypeLoadException) { }
 		}
 
 		/// <summary>
@@ -233,7 +233,7 @@ namespace SELBERO.BaseUI.General
 
 			// check whether at least a PosX flag is set because otherwise we make
 			// an infinite loop
-			if ( ( (int) ( EllipsisFormat.PosXAfterWord | EllipsisFormat.PosXBeforeWord ) & (int) options ) == 0)
+			if ( ( (int) ( EllipsisFormat.Start | EllipsisFormat.End ) & (int) options ) == 0)
 				return text;
 				
 			if (ctrl == null)
@@ -257,7 +257,7 @@ namespace SELBERO.BaseUI.General
 			string strLeft = text;
 			string strRight = String.Empty;
 
-			bool bPath = ( (int) ( EllipsisFormat.PurePath & options ) != 0 );
+			bool bPath = ( (int) ( EllipsisFormat.Path & options ) != 0 );
 			if ( bPath )
 			{
 				strPath = Path.GetPathRoot( text );
@@ -279,22 +279,22 @@ namespace SELBERO.BaseUI.General
 				{
 					nStart = nMax;
 					nEnd = strLeft.Length;
-					if ( ( (int) ( EllipsisFormat.PosXAfterWord | EllipsisFormat.PosXBeforeWord ) & (int) options ) == (int) ( EllipsisFormat.PosXAfterWord | EllipsisFormat.PosXBeforeWord ) )
+					if ( ( (int) ( EllipsisFormat.Start | EllipsisFormat.End ) & (int) options ) == (int) ( EllipsisFormat.Start | EllipsisFormat.End ) )
 					{
 						nEnd -= nMax / 2;
 						nStart -= nMax / 2;
 					}
-					else if ( ( (int) ( EllipsisFormat.PosXAfterWord ) & (int) options ) != 0 )
+					else if ( ( (int) ( EllipsisFormat.Start ) & (int) options ) != 0 )
 					{
 						nEnd -= nMax;
 						nStart = 0;
 					}
 
-					if ( ( (int) ( EllipsisFormat.SplitAtWordBoundaries ) & (int) options ) != 0 )
+					if ( ( (int) ( EllipsisFormat.Word ) & (int) options ) != 0 )
 					{
-						if ( ( (int) ( EllipsisFormat.PosXBeforeWord ) & (int) options ) != 0 )
+						if ( ( (int) ( EllipsisFormat.End ) & (int) options ) != 0 )
 							nStart -= prevWord.Match( strLeft, 0, nStart ).Length;
-						if ( ( (int) ( EllipsisFormat.PosXAfterWord ) & (int) options ) != 0 )
+						if ( ( (int) ( EllipsisFormat.Start ) & (int) options ) != 0 )
 							nEnd += nextWord.Match( strLeft, nEnd ).Length;
 					}
 

@@ -287,7 +287,7 @@ namespace SELBERO.BaseUI.GenericControl
 				}
 				break;
 			case enumSDKStdAttributeObserver.enumBaseLabelObserver:
-				((IXPLabelModuleObserverCallback)(object)this)
+				((IXPLabelModuleObserverCallback)m_ObserverCallbackHelper)
 					.OnUpdate(iVariable,
 					enumLabelModuleObserverType.enumSDKOnLabelChange,
 					newValue);

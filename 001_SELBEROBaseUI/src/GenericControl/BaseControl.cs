@@ -398,7 +398,7 @@ namespace SELBERO.BaseUI.GenericControl
 				}
 														   
 				// Continue recursive walk downward the Wincontrol tree
-				InitControls(ctrl);
+				if (!(ctrl is BaseControl)) InitControls(ctrl);
 			}
 		}
 
@@ -539,7 +539,7 @@ namespace SELBERO.BaseUI.GenericControl
 		/// <param name="e"></param>
 		protected override void OnResize(EventArgs e)
 		{
-			SetWindowPos(this.Handle,new IntPtr(0),0,0,0,0,(uint)(WinAPI_SWP.SWP_FRAMECHANGED|WinAPI_SWP.SWP_NOMOVE| WinAPI_SWP.SWP_NOSIZE|WinAPI_SWP.SWP_NOZORDER|WinAPI_SWP.SWP_NOACTIVATE));
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT) SetWindowPos(this.Handle,new IntPtr(0),0,0,0,0,(uint)(WinAPI_SWP.SWP_FRAMECHANGED|WinAPI_SWP.SWP_NOMOVE| WinAPI_SWP.SWP_NOSIZE|WinAPI_SWP.SWP_NOZORDER|WinAPI_SWP.SWP_NOACTIVATE));
 			base.OnResize (e);
 		}
 

@@ -176,12 +176,12 @@ namespace SELBERO.BaseUI.GenericControl
 
 		//***** Interface IBaseVariableManager ***** ....................................
 		//--------------------------------------------------------------------------
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.OnConnectionStatusChange(SDKTYPELIBLib.enumSDKConnectionState iStatus)
+		void SELBERO.BaseUI.IBaseVariableManager.OnConnectionStatusChange(SDKTYPELIBLib.enumSDKConnectionState iStatus)
 		{
 		}
 
 		//--------------------------------------------------------------------------
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.InitializeControl(CWGenericSDKModule.IXPComponentManager componentmanager, IBaseDisplayManager displaymanager)
+		void SELBERO.BaseUI.IBaseVariableManager.InitializeControl(CWGenericSDKModule.IXPComponentManager componentmanager, IBaseDisplayManager displaymanager)
 		{
 			bool valueObserver = true;
 
@@ -229,7 +229,7 @@ namespace SELBERO.BaseUI.GenericControl
 				if (m_SDKLabelType == EnumBaseLabelType.ValueEnum || m_SDKLabelType == EnumBaseLabelType.Value)
 				{
 					// read value formated using the using the label module
-					m_SDKVariableId = CWGenericSDKModule.SDKComponentObserverDesc.GetNextId();
+					m_SDKVariableId = SDKComponentObserverDesc.GetNextId();
 
 					if (m_SDKLabelType == EnumBaseLabelType.ValueEnum)
 					{
@@ -259,13 +259,13 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		//--------------------------------------------------------------------------
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.Lock()
+		void SELBERO.BaseUI.IBaseVariableManager.Lock()
 		{
 		}
 
 
 		//--------------------------------------------------------------------------
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.Unlock()
+		void SELBERO.BaseUI.IBaseVariableManager.Unlock()
 		{
 		}
 
@@ -419,14 +419,14 @@ namespace SELBERO.BaseUI.GenericControl
 
 		//--------------------------------------------------------------------------
 		[System.ComponentModel.DefaultValue(enumHandling.ReadWrite)]
-		SELBERO.BaseUI.GenericControl.enumHandling SELBERO.BaseUI.GenericControl.IBaseVariable.Handling
+		SELBERO.BaseUI.enumHandling SELBERO.BaseUI.IBaseVariable.Handling
 		{
-			get { return SELBERO.BaseUI.GenericControl.enumHandling.ReadWrite; }
+			get { return SELBERO.BaseUI.enumHandling.ReadWrite; }
 			set { }
 		}
 
 		//--------------------------------------------------------------------------
-		event SELBERO.BaseUI.GenericControl.DelegateOnChanged SELBERO.BaseUI.GenericControl.IBaseVariable.OnChanged
+		event SELBERO.BaseUI.DelegateOnChanged SELBERO.BaseUI.IBaseVariable.OnChanged
 		{
 			add { }
 			remove { }

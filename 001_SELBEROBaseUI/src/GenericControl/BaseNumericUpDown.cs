@@ -20,7 +20,7 @@ namespace SELBERO.BaseUI.GenericControl
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
-		private Container components;
+		private System.ComponentModel.Container components;
 
 		private int m_ValidateVariableId;
 		private int m_SDKVariableId;
@@ -118,10 +118,10 @@ namespace SELBERO.BaseUI.GenericControl
 		#endregion
 
 		#region IBaseVariableManager implementation
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.OnConnectionStatusChange(enumSDKConnectionState iStatus)
+		void SELBERO.BaseUI.IBaseVariableManager.OnConnectionStatusChange(enumSDKConnectionState iStatus)
 		{
 		}
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.InitializeControl(CWGenericSDKModule.IXPComponentManager componentmanager, IBaseDisplayManager displaymanager)
+		void SELBERO.BaseUI.IBaseVariableManager.InitializeControl(CWGenericSDKModule.IXPComponentManager componentmanager, IBaseDisplayManager displaymanager)
 		{
 			if (m_ComponentManager == null)
 			{
@@ -151,13 +151,13 @@ namespace SELBERO.BaseUI.GenericControl
 			}
 		}
 
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.Lock()
+		void SELBERO.BaseUI.IBaseVariableManager.Lock()
 		{
 			m_bLocked = true;
 			updateLockStatus();
 		}
 
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.Unlock()
+		void SELBERO.BaseUI.IBaseVariableManager.Unlock()
 		{
 			m_bLocked = false;
 			updateLockStatus();
@@ -201,7 +201,7 @@ namespace SELBERO.BaseUI.GenericControl
 		#endregion
 
 		#region user visible events
-		event DelegateOnChanged SELBERO.BaseUI.GenericControl.IBaseVariable.OnChanged
+		event DelegateOnChanged SELBERO.BaseUI.IBaseVariable.OnChanged
 		{
 			add
 			{

@@ -233,7 +233,7 @@ namespace SELBERO.BaseUI.GenericControl
 			switch (enObserver)
 			{
 				case CWGenericSDKModule.enumLabelModuleObserverType.Observer_Attributes:
-					DoOnUpdate(iVariable, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_UserDefined, newValue);
+					DoOnUpdate(iVariable, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Label, newValue);
 					break;
 
 				case CWGenericSDKModule.enumLabelModuleObserverType.Observer_Structure:

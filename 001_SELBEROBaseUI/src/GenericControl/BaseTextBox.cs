@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CodeWrights.WinForms.Controls;
-using SDKAttrLib;
 using SDKTYPELIBLib;
 using CWGenericSDKModule;
 using SELBERO.BaseUI.General;
@@ -260,7 +259,7 @@ namespace SELBERO.BaseUI.GenericControl
 		///    Currently unused in this control.
 		/// </summary>
 		//----------------------------------------------------------------------------------
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.OnConnectionStatusChange(SDKTYPELIBLib.enumSDKConnectionState iStatus)
+		void SELBERO.BaseUI.IBaseVariableManager.OnConnectionStatusChange(SDKTYPELIBLib.enumSDKConnectionState iStatus)
 		{
 		}
 
@@ -271,7 +270,7 @@ namespace SELBERO.BaseUI.GenericControl
 		///    Implementation of <see cref="IBaseVariableManager.InitializeControl"/>.
 		/// </summary>
 		//----------------------------------------------------------------------------------
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.InitializeControl(CWGenericSDKModule.IXPComponentManager componentmanager, IBaseDisplayManager displaymanager)
+		void SELBERO.BaseUI.IBaseVariableManager.InitializeControl(CWGenericSDKModule.IXPComponentManager componentmanager, IBaseDisplayManager displaymanager)
 		{
 			int newID=0;
 			m_ComponentManager = componentmanager;
@@ -302,7 +301,7 @@ namespace SELBERO.BaseUI.GenericControl
 		///    Implementation of <see cref="IBaseVariableManager.Lock"/>.
 		/// </summary>
 		//----------------------------------------------------------------------------------
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.Lock()
+		void SELBERO.BaseUI.IBaseVariableManager.Lock()
 		{
 			m_bLocked = true;
 			UpdateLockStatus();
@@ -314,7 +313,7 @@ namespace SELBERO.BaseUI.GenericControl
 		///    Implementation of <see cref="IBaseVariableManager.Unlock"/>.
 		/// </summary>
 		//----------------------------------------------------------------------------------
-		void SELBERO.BaseUI.GenericControl.IBaseVariableManager.Unlock()
+		void SELBERO.BaseUI.IBaseVariableManager.Unlock()
 		{
 			m_bLocked = false;
 			UpdateLockStatus();

@@ -1,0 +1,184 @@
+/*
+ * Stand-in for the vendor's SDK helper library (CWGenericSDKModule): the component manager a GUI
+ * registers its observers with, the three observer kinds and their callback interfaces.
+ * Here the manager keeps its components and the SDK manager it was initialised with; delivering
+ * values to the observers comes with the SDK manager stand-in.
+ * Enum members: every spelling the callers use; spellings of one role share one value.
+ */
+using System.Collections.Generic;
+using System.Windows.Forms;
+using SDKTYPELIBLib;
+
+namespace CWGenericSDKModule
+{
+	/// <summary>
+	/// What a label-module observer reports.
+	/// </summary>
+	public enum enumLabelModuleObserverType
+	{
+		/// <summary>Label text (string).</summary>
+		SDK_LABEL_MODULE_DATA = 0, LABELOBSERVER_TEXT = 0, enumNMLookup = 0, enumSDKOnLabelChange = 0, Observer_Attributes = 0,
+		enumSDKLabelObserverUpdate = 0,
+		/// <summary>Enum item list, "data=label|data=label|...".</summary>
+		SDK_LABEL_MODULE_ITEM_LIST = 1, LABELOBSERVER_ENUMERATION = 1, enumItemListEnum = 1, Observer_Structure = 1,
+		enumSDKLabelObserverInfo = 1,
+		/// <summary>Value formatted by the label module.</summary>
+		enumSDKLabelObserverValue = 2
+	}
+
+	/// <summary>
+	/// Value of the handling attribute.
+	/// </summary>
+	public enum enumSDKWritability { SDKWritability_ReadOnly = 1 }
+
+	/// <summary>
+	/// Receives attribute updates of a CWSingleObserver.
+	/// </summary>
+	public interface IXPObserverCallback
+	{
+		void OnUpdate(int iVariable, enumSDKStdAttributeObserver enObserver, object newValue);
+	}
+
+	/// <summary>
+	/// Receives label-module updates of a CWLabelModuleObserver.
+	/// </summary>
+	public interface IXPLabelModuleObserverCallback
+	{
+		void OnUpdate(int iVariable, enumLabelModuleObserverType enObserver, object newValue);
+	}
+
+	/// <summary>
+	/// A component registered with a component manager.
+	/// </summary>
+	public interface IXPComponent
+	{
+	}
+
+	public interface IXPComponentManager
+	{
+		/// <summary>
+		/// Binds the manager to the SDK manager and label module (may be null).
+		/// </summary>
+		void Initialize(ISDKManager sdkManager, ISDKLabelModule labelModule, string languageId);
+		void AddComponent(string key, IXPComponent component);
+		void RemoveComponent(string key);
+		void OnLanguageIDChange(string languageId);
+
+		/// <summary>
+		/// Drops every component and the SDK manager.
+		/// </summary>
+		void Release();
+	}
+
+	/// <summary>
+	/// Keeps the components of one GUI module by key; a key added again replaces its component.
+	/// </summary>
+	public class CWComponentManager : IXPComponentManager
+	{
+		private readonly Dictionary<string, IXPComponent> m_Components = new Dictionary<string, IXPComponent>();
+
+		public ISDKManager SDKManager { get; private set; }
+		public ISDKLabelModule LabelModule { get; private set; }
+		public string LanguageId { get; private set; }
+
+		public void Initialize(ISDKManager sdkManager, ISDKLabelModule labelModule, string languageId)
+		{
+			SDKManager = sdkManager;
+			LabelModule = labelModule;
+			LanguageId = languageId;
+		}
+
+		public void AddComponent(string key, IXPComponent component)
+		{
+			lock (m_Components)
+				m_Components[key] = component;
+		}
+
+		public void RemoveComponent(string key)
+		{
+			lock (m_Components)
+				m_Components.Remove(key);
+		}
+
+		public void OnLanguageIDChange(string languageId)
+		{
+			LanguageId = languageId;
+		}
+
+		public void Release()
+		{
+			lock (m_Components)
+				m_Components.Clear();
+			SDKManager = null;
+			LabelModule = null;
+		}
+	}
+
+	/// <summary>
+	/// Observes attributes of one variable.
+	/// </summary>
+	public class CWSingleObserver : IXPComponent
+	{
+		public CWSingleObserver(enumSDKAccessType accessType, string variable, IXPObserverCallback callback, int id, params enumSDKStdAttributeObserver[] attributes)
+		{
+			AccessType = accessType;
+			Variable = variable;
+			Callback = callback;
+			Id = id;
+			Attributes = attributes;
+		}
+
+		public enumSDKAccessType AccessType { get; }
+		public string Variable { get; }
+		public IXPObserverCallback Callback { get; }
+		public int Id { get; }
+		public enumSDKStdAttributeObserver[] Attributes { get; }
+	}
+
+	/// <summary>
+	/// Observes the label module's texts of one variable in a scope ("GLOBAL").
+	/// </summary>
+	public class CWLabelModuleObserver : IXPComponent
+	{
+		public CWLabelModuleObserver(enumSDKAccessType accessType, string scope, string variable, IXPLabelModuleObserverCallback callback, int id, params enumLabelModuleObserverType[] types)
+		{
+			AccessType = accessType;
+			Scope = scope;
+			Variable = variable;
+			Callback = callback;
+			Id = id;
+			Types = types;
+		}
+
+		public enumSDKAccessType AccessType { get; }
+		public string Scope { get; }
+		public string Variable { get; }
+		public IXPLabelModuleObserverCallback Callback { get; }
+		public int Id { get; }
+		public enumLabelModuleObserverType[] Types { get; }
+	}
+
+	/// <summary>
+	/// Keeps the Text of a label control and of a value control (either may be null) up to date by itself.
+	/// The two flags of each control are kept as given (the callers pass true).
+	/// </summary>
+	public class CWControlObserver : IXPComponent
+	{
+		public CWControlObserver(enumSDKAccessType accessType, string variable, Control labelControl, bool labelFlag1, bool labelFlag2, Control valueControl, bool valueFlag1, bool valueFlag2)
+		{
+			AccessType = accessType;
+			Variable = variable;
+			LabelControl = labelControl;
+			LabelFlags = new bool[] { labelFlag1, labelFlag2 };
+			ValueControl = valueControl;
+			ValueFlags = new bool[] { valueFlag1, valueFlag2 };
+		}
+
+		public enumSDKAccessType AccessType { get; }
+		public string Variable { get; }
+		public Control LabelControl { get; }
+		public bool[] LabelFlags { get; }
+		public Control ValueControl { get; }
+		public bool[] ValueFlags { get; }
+	}
+}
