@@ -29,6 +29,8 @@ namespace Tests
 		public void OnErrorMessage(string systemTag, string message) { lock (Errors) Errors.Add(message); }
 		public string UserDialog(string systemTag, string message, string type, string buttons, string defaultButton) { lock (Questions) Questions.Add(message); return Answer ?? defaultButton; }
 		public string FileDialog(string systemTag, bool save, string extension) { return FileName; }
+		public void CloseActiveXControlRequest(string systemTag, string invokeId) { lock (Closed) Closed.Add(invokeId); }
+		public readonly List<string> Closed = new List<string>();
 	}
 
 	static class Dtm

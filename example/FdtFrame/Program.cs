@@ -14,12 +14,14 @@ using Microsoft.Win32;
 namespace FdtFrame
 {
 	/// <summary>
-	/// The frame's services for the DTM: dialogs are answered from the command line.
+	/// The frame's services for the DTM: dialogs are answered from the command line, or shown
+	/// on screen while the frame shows a GUI of the DTM.
 	/// </summary>
 	class Frame : IFdtContainer
 	{
 		public string Answer;
-		public string FileName = "";
+		public string FileName;
+		public System.Windows.Forms.Form Window;
 
 		public void OnInvokedFunctionFinished(string systemTag, string invokeId, bool success)
 		{
@@ -33,15 +35,32 @@ namespace FdtFrame
 
 		public string UserDialog(string systemTag, string message, string type, string buttons, string defaultButton)
 		{
-			string answer = Answer ?? defaultButton;
+			string answer = Answer;
+			if (answer == null && Window != null)
+				answer = System.Windows.Forms.MessageBox.Show(Window, message, "FdtFrame", buttons == "YESNO" ? System.Windows.Forms.MessageBoxButtons.YesNo : System.Windows.Forms.MessageBoxButtons.OKCancel).ToString().ToUpper();
+			answer = answer ?? defaultButton;
 			Console.WriteLine("DTM asks (" + buttons + "): " + message + " -> " + answer);
 			return answer;
 		}
 
 		public string FileDialog(string systemTag, bool save, string extension)
 		{
-			Console.WriteLine("DTM asks for a file to " + (save ? "save" : "open") + " -> " + FileName);
-			return FileName;
+			string file = FileName;
+			if (file == null && Window != null)
+			{
+				System.Windows.Forms.FileDialog dialog = save ? (System.Windows.Forms.FileDialog)new System.Windows.Forms.SaveFileDialog() : new System.Windows.Forms.OpenFileDialog();
+				dialog.DefaultExt = extension;
+				file = dialog.ShowDialog(Window) == System.Windows.Forms.DialogResult.OK ? dialog.FileName : "";
+			}
+			Console.WriteLine("DTM asks for a file to " + (save ? "save" : "open") + " -> " + file);
+			return file ?? "";
+		}
+
+		public void CloseActiveXControlRequest(string systemTag, string invokeId)
+		{
+			Console.WriteLine("DTM closes its GUI " + invokeId);
+			if (Window != null)
+				Window.BeginInvoke(new System.Windows.Forms.MethodInvoker(Window.Close));
 		}
 	}
 
@@ -67,6 +86,7 @@ namespace FdtFrame
 				Console.WriteLine("verbs: information | identification NAME | functions | invoke ID | parameters get | parameters set TAG |");
 				Console.WriteLine("       documentation | save FILE | load FILE | register | unregister");
 				Console.WriteLine("online: connect [--sensor NAME] | upload | download | wait SECONDS | disconnect (verbs run in order)");
+				Console.WriteLine("GUI:    ui (opens the configuration window of function 100; e.g. connect ui disconnect)");
 				return 2;
 			}
 
@@ -154,6 +174,9 @@ namespace FdtFrame
 						i++;
 						System.Threading.Thread.Sleep(1000 * int.Parse(arg));
 						break;
+					case "ui":
+						ok = ShowGui(dtm, frame);
+						break;
 					case "disconnect":
 						ok = ((IDtm)dtm).ReleaseCommunication();
 						Console.WriteLine("disconnect: " + ok);
@@ -198,6 +221,40 @@ namespace FdtFrame
 			return ((IDtm)dtm).InitNew(device);
 		}
 
+		/// <summary>
+		/// Opens the GUI of function 100 as a frame does: creates the control of the function's GUI
+		/// ProgId, calls IDtmActiveXControl.Init and hosts it in a window until it is closed.
+		/// </summary>
+		static bool ShowGui(object dtm, Frame frame)
+		{
+			XmlDocument functions = new XmlDocument();
+			functions.LoadXml(((IDtm)dtm).GetFunctions(""));
+			XmlNamespaceManager ns = new XmlNamespaceManager(functions.NameTable);
+			ns.AddNamespace("fdt", "x-schema:FDTDataTypesSchema.xml");
+			XmlAttribute progId = (XmlAttribute)functions.SelectSingleNode("//fdt:StandardFunction[@fdt:functionId='100']/@fdt:progId", ns);
+			Type type = progId == null ? null : FindProgId(progId.Value, false);
+			if (type == null)
+			{
+				Console.WriteLine("no GUI control with ProgId " + (progId == null ? "" : progId.Value));
+				return false;
+			}
+
+			System.Windows.Forms.Control control = (System.Windows.Forms.Control)Activator.CreateInstance(type);
+			System.Windows.Forms.Form form = new System.Windows.Forms.Form { Text = "FdtFrame - " + ((CWBaseDLLControl.CWBaseDTM)dtm).DtmDeviceName, ClientSize = control.Size };
+			control.Dock = System.Windows.Forms.DockStyle.Fill;
+			form.Controls.Add(control);
+			frame.Window = form;
+			form.Shown += delegate
+			{
+				if (!((IDtmActiveXControl)control).Init("ui-1", FunctionCall("100"), (IDtm)dtm))
+					form.Close();
+			};
+			form.FormClosing += delegate { ((IDtmActiveXControl)control).PrepareToRelease(); };
+			System.Windows.Forms.Application.Run(form);
+			frame.Window = null;
+			return true;
+		}
+
 		static string FunctionCall(string id)
 		{
 			return "<FDT xmlns=\"x-schema:FDTFunctionCallSchema.xml\" " + CSCHEMAS + "><FunctionCall fdt:functionId=\"" + id + "\"/></FDT>";
@@ -206,7 +263,7 @@ namespace FdtFrame
 		/// <summary>
 		/// The class of the DTM assembly whose ProgId attribute fits (there is no COM here).
 		/// </summary>
-		static Type FindProgId(string progId)
+		static Type FindProgId(string progId, bool required = true)
 		{
 			Assembly asm = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PFOqtOmtDtm.dll"));
 			foreach (Type t in asm.GetTypes())
@@ -215,6 +272,8 @@ namespace FdtFrame
 				if (attr != null && attr.Value == progId)
 					return t;
 			}
+			if (!required)
+				return null;
 			throw new InvalidOperationException("No class with ProgId " + progId);
 		}
 

@@ -100,6 +100,7 @@ namespace CWBaseDLLControl
 		protected virtual bool Handle_SetCommunication(IFdtCommunication communication) { return false; }
 		protected virtual bool Handle_ReleaseCommunication() { return false; }
 		protected virtual bool Handle_UploadRequest() { return false; }
+		protected virtual bool Handle_SetLanguage(string languageId) { return false; }
 		protected virtual bool Handle_DownloadRequest() { return false; }
 
 		protected virtual bool HandleIDtm_GetFunctions(string operationState, ref string FktInfo)
@@ -161,6 +162,11 @@ namespace CWBaseDLLControl
 		public bool ReleaseCommunication()
 		{
 			return Handle_ReleaseCommunication();
+		}
+
+		public bool SetLanguage(string languageId)
+		{
+			return Handle_SetLanguage(languageId);
 		}
 
 		public bool UploadRequest(string invokeId)
@@ -266,7 +272,7 @@ namespace CWBaseDLLControl
 		/// <summary>
 		/// Function id of an FDT function call (attribute functionId of any element), -1 if none.
 		/// </summary>
-		private static long ParseFunctionId(string functionCall)
+		public static long ParseFunctionId(string functionCall)
 		{
 			long id;
 			if (long.TryParse((functionCall ?? "").Trim(), out id))

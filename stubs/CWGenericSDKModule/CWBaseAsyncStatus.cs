@@ -1,7 +1,7 @@
 /*
  * Stand-in for the vendor's asynchronous status base (CWGenericSDKModule.CWBaseAsyncStatus): the
  * ISDKAsyncStatus handed to ISDKManager.RequestModule; a derived class learns the result in OnAsyncResult.
- * Completing it belongs to the SDK manager stand-in.
+ * The SDK manager completes it with Complete.
  */
 using SDKTYPELIBLib;
 
@@ -33,6 +33,15 @@ namespace CWGenericSDKModule
 		/// <summary>
 		/// The request finished: oValue is its result (for RequestModule, the module).
 		/// </summary>
+		/// <summary>
+		/// Completes the request with its result.
+		/// </summary>
+		public void Complete(object value, bool success)
+		{
+			Result = value;
+			OnAsyncResult(AsyncObjectID, value, success);
+		}
+
 		protected virtual void OnAsyncResult(int AsyncObjectID, object oValue, bool bSuccess)
 		{
 		}

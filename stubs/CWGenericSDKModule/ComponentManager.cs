@@ -1,8 +1,8 @@
 /*
  * Stand-in for the vendor's SDK helper library (CWGenericSDKModule): the component manager a GUI
  * registers its observers with, the three observer kinds and their callback interfaces.
- * Here the manager keeps its components and the SDK manager it was initialised with; delivering
- * values to the observers comes with the SDK manager stand-in.
+ * Once initialised with an SDK manager that is an IXPAttributeSource, the manager delivers each
+ * component's attributes once for the current state and again on every change, from any thread.
  * Enum members: every spelling the callers use; spellings of one role share one value.
  */
 using System.Collections.Generic;
@@ -73,9 +73,24 @@ namespace CWGenericSDKModule
 	/// <summary>
 	/// Keeps the components of one GUI module by key; a key added again replaces its component.
 	/// </summary>
+	/// <summary>
+	/// What an SDK manager offers the observers: the attributes of its variables and their changes.
+	/// </summary>
+	public interface IXPAttributeSource
+	{
+		/// <summary>
+		/// Raised with the name of a variable whose attributes changed.
+		/// </summary>
+		event System.Action<string> AttributesChanged;
+
+		bool TryGetAttribute(enumSDKAccessType accessType, string variable, enumSDKStdAttributeObserver attribute, out object value);
+		bool TryGetLabel(string variable, enumLabelModuleObserverType type, string languageId, out object value);
+	}
+
 	public class CWComponentManager : IXPComponentManager
 	{
 		private readonly Dictionary<string, IXPComponent> m_Components = new Dictionary<string, IXPComponent>();
+		private IXPAttributeSource m_Source;
 
 		public ISDKManager SDKManager { get; private set; }
 		public ISDKLabelModule LabelModule { get; private set; }
@@ -86,12 +101,17 @@ namespace CWGenericSDKModule
 			SDKManager = sdkManager;
 			LabelModule = labelModule;
 			LanguageId = languageId;
+			m_Source = sdkManager as IXPAttributeSource;
+			if (m_Source != null)
+				m_Source.AttributesChanged += OnAttributesChanged;
+			Deliver(null, true);
 		}
 
 		public void AddComponent(string key, IXPComponent component)
 		{
 			lock (m_Components)
 				m_Components[key] = component;
+			Deliver(component, true);
 		}
 
 		public void RemoveComponent(string key)
@@ -103,20 +123,90 @@ namespace CWGenericSDKModule
 		public void OnLanguageIDChange(string languageId)
 		{
 			LanguageId = languageId;
+			Deliver(null, true);
 		}
 
 		public void Release()
 		{
+			if (m_Source != null)
+				m_Source.AttributesChanged -= OnAttributesChanged;
+			m_Source = null;
 			lock (m_Components)
 				m_Components.Clear();
 			SDKManager = null;
 			LabelModule = null;
 		}
+
+		private void OnAttributesChanged(string variable)
+		{
+			List<IXPComponent> all;
+			lock (m_Components)
+				all = new List<IXPComponent>(m_Components.Values);
+			foreach (IXPComponent c in all)
+			{
+				CWSingleObserver single = c as CWSingleObserver;
+				CWControlObserver control = c as CWControlObserver;
+				if ((single != null && single.Variable == variable) || (control != null && control.Variable == variable))
+					Deliver(c, false);
+			}
+		}
+
+		/// <summary>
+		/// Hands the current attributes to one component (all when null); labels only when withLabels.
+		/// </summary>
+		private void Deliver(IXPComponent component, bool withLabels)
+		{
+			IXPAttributeSource source = m_Source;
+			if (source == null)
+				return;
+			List<IXPComponent> targets = new List<IXPComponent>();
+			if (component != null)
+				targets.Add(component);
+			else
+				lock (m_Components)
+					targets.AddRange(m_Components.Values);
+
+			foreach (IXPComponent c in targets)
+			{
+				object value;
+				CWSingleObserver single = c as CWSingleObserver;
+				CWLabelModuleObserver label = c as CWLabelModuleObserver;
+				CWControlObserver control = c as CWControlObserver;
+				if (single != null)
+				{
+					foreach (enumSDKStdAttributeObserver a in single.Attributes)
+						if (source.TryGetAttribute(single.AccessType, single.Variable, a, out value))
+							single.Callback.OnUpdate(single.Id, a, value);
+				}
+				else if (label != null && withLabels)
+				{
+					foreach (enumLabelModuleObserverType t in label.Types)
+						if (source.TryGetLabel(label.Variable, t, LanguageId, out value))
+							label.Callback.OnUpdate(label.Id, t, value);
+				}
+				else if (control != null)
+				{
+					object unit;
+					if (control.ValueControl != null && source.TryGetAttribute(control.AccessType, control.Variable, enumSDKStdAttributeObserver.SDK_VALUE, out value))
+					{
+						source.TryGetAttribute(control.AccessType, control.Variable, enumSDKStdAttributeObserver.SDK_CUR_VALUE, out unit);
+						SetText(control.ValueControl, (value + " " + unit).Trim());
+					}
+					if (control.LabelControl != null && withLabels && source.TryGetLabel(control.Variable, enumLabelModuleObserverType.SDK_LABEL_MODULE_DATA, LanguageId, out value))
+						SetText(control.LabelControl, (string)value);
+				}
+			}
+		}
+
+		private static void SetText(Control control, string text)
+		{
+			if (control.InvokeRequired)
+				control.BeginInvoke(new MethodInvoker(delegate { control.Text = text; }));
+			else
+				control.Text = text;
+		}
 	}
 
-	/// <summary>
-	/// Observes attributes of one variable.
-	/// </summary>
 	public class CWSingleObserver : IXPComponent
 	{
 		public CWSingleObserver(enumSDKAccessType accessType, string variable, IXPObserverCallback callback, int id, params enumSDKStdAttributeObserver[] attributes)

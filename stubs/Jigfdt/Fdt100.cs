@@ -21,6 +21,11 @@ namespace Jigfdt.Fdt100
 		/// Asks for a file name to save (save = true) or open; "" when cancelled.
 		/// </summary>
 		string FileDialog(string systemTag, bool save, string extension);
+
+		/// <summary>
+		/// The DTM asks the frame to close the GUI of a function it opened.
+		/// </summary>
+		void CloseActiveXControlRequest(string systemTag, string invokeId);
 	}
 
 	public interface IDtm
@@ -36,6 +41,11 @@ namespace Jigfdt.Fdt100
 		/// </summary>
 		bool SetCommunication(IFdtCommunication communication);
 		bool ReleaseCommunication();
+
+		/// <summary>
+		/// Language of the DTM and its GUIs ("en", "de", ...).
+		/// </summary>
+		bool SetLanguage(string languageId);
 	}
 
 	/// <summary>

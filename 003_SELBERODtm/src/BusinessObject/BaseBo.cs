@@ -65,6 +65,11 @@ namespace SELBERO.DTM.BusinessObject
 			m_Validator = new Validator(this);
 		}
 
+		/// <summary>
+		/// Raised with the id of a variable whose value or attributes changed in any dataset.
+		/// </summary>
+		public event Action<int> ObjectChanged;
+
 		#region Properties
 
 		public string DataPath { get { return m_DataPath; } }
@@ -216,6 +221,8 @@ namespace SELBERO.DTM.BusinessObject
 				{
 					var.ValueChanged += onChange;
 				}
+				var.ValueChanged += OnObjectChanged;
+				var.AttributeChanged += OnObjectChanged;
 			}
 
 			if (!m_Vars.ContainsKey(id))
@@ -226,6 +233,15 @@ namespace SELBERO.DTM.BusinessObject
 			m_Names[name] = id;
 
 			return entry.Write;
+		}
+
+		private void OnObjectChanged(CWGenericDataType Changed)
+		{
+			Action<int> handler = ObjectChanged;
+			if (handler != null)
+			{
+				handler(Changed.ID);
+			}
 		}
 
 		/// <summary>
@@ -348,6 +364,14 @@ namespace SELBERO.DTM.BusinessObject
 		#endregion
 
 		#region Texts
+
+		/// <summary>
+		/// Reads the texts of the language ("en", "de", ...); missing languages fall back to English.
+		/// </summary>
+		public void SetLanguage(string languageId)
+		{
+			m_Texts = new LanguageTexts(m_DataPath, languageId.ToUpperInvariant());
+		}
 
 		/// <summary>
 		/// Text of key in the current language, dflt if there is none.

@@ -3,6 +3,7 @@
  * and the communication, and hands initialisation and persistence to the business object.
  */
 using System.Collections;
+using CWBASEINTERFACESLib;
 using CWBaseDLLControl;
 using Jigfdt.Fdt100;
 using SELBERO.DTM.BusinessObject;
@@ -14,13 +15,31 @@ namespace SELBERO.DTM.Dtm
 	/// <summary>
 	/// Device DTM with a business object and a communication module.
 	/// </summary>
-	public abstract class BaseDTM : CWBaseDTM
+	public abstract class BaseDTM : CWBaseDTM, ICWGUIConnProvider
 	{
 		private readonly DtmTracer m_Tracer;
+		private readonly GuiConnector m_GuiConnector;
 
 		protected BaseDTM()
 		{
 			m_Tracer = new DtmTracer(GetType().Name);
+			m_GuiConnector = new GuiConnector(this);
+		}
+
+		/// <summary>
+		/// Connector of the DTM's GUI controls.
+		/// </summary>
+		public ICWGUIConnector GetGuiConnector()
+		{
+			return m_GuiConnector;
+		}
+
+		/// <summary>
+		/// Passes a connection or disconnection of the device on to the GUIs.
+		/// </summary>
+		internal void OnConnectionStateChanged(bool online)
+		{
+			m_GuiConnector.OnConnectionStateChanged(online);
 		}
 
 		public DtmTracer Tracer { get { return m_Tracer; } }
@@ -56,6 +75,13 @@ namespace SELBERO.DTM.Dtm
 		protected override bool Handle_ReleaseCommunication()
 		{
 			CommModule.DisconnectRequest();
+			return true;
+		}
+
+		protected override bool Handle_SetLanguage(string languageId)
+		{
+			BOModule.SetLanguage(languageId);
+			m_GuiConnector.OnLanguageChanged(languageId);
 			return true;
 		}
 

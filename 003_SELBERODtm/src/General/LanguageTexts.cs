@@ -6,13 +6,14 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
+using SDKTYPELIBLib;
 
 namespace SELBERO.DTM.General
 {
 	/// <summary>
-	/// Texts and enum item lists by key.
+	/// Texts and enum item lists by key; the label module the GUI requests.
 	/// </summary>
-	public class LanguageTexts
+	public class LanguageTexts : ISDKLabelModule
 	{
 		private readonly Dictionary<string, string> m_Texts = new Dictionary<string, string>();
 		private readonly Dictionary<string, List<KeyValuePair<int, string>>> m_Enums = new Dictionary<string, List<KeyValuePair<int, string>>>();

@@ -65,6 +65,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
 			m_Worker = new Thread(Work) { IsBackground = true, Name = "IO-Link communication" };
 			m_Worker.Start();
 			BOModule.OnCommunicationSet();
+			DTMModule.OnConnectionStateChanged(true);
 			return true;
 		}
 
@@ -82,6 +83,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
 			m_Worker.Join();
 			m_Channel.DisconnectRequest();
 			BOModule.OnCommunicationReleased();
+			DTMModule.OnConnectionStateChanged(false);
 		}
 
 		/// <summary>
