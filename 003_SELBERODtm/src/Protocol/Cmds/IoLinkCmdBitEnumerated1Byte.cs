@@ -8,44 +8,41 @@ using SELBERO.DTM.BusinessObject;
 namespace SELBERO.PROTOCOL.IOLINK.Cmds
 {
 	/// <summary>
-	/// One-byte bit field of an IO-Link index; bit n (0 = least significant bit) is mapped to
-	/// the variable of slot n, which holds 0 or 1. Slots with id -1 are unused; their bits are
-	/// written as 0 and ignored on read. The whole byte is written for every subindex.
+	/// Bit field of an IO-Link index (one byte here, more in derived commands, big-endian); bit n
+	/// (0 = least significant bit) is mapped to the variable of slot n, which holds 0 or 1. Slots
+	/// with id -1 are unused; their bits are written as 0 and ignored on read. The whole field is
+	/// written for every subindex.
 	/// </summary>
 	[ComVisible(false)]
 	public class IoLinkCmdBitEnumerated1Byte : IoLinkBaseCmd
 	{
-		#region Constants
-
 		/// <summary>
-		/// Number of bits of the field.
+		/// Number of bytes of the field.
 		/// </summary>
-		private const int CBITCOUNT = 8;
-
-		#endregion
+		private readonly int m_ByteCount;
 
 		#region Constructor
 
 		/// <summary>
-		/// Creates the command.
+		/// Creates the command; varbit0 … varbit7 are the ids of the variables of bits 0 … 7 (-1 = unused).
 		/// </summary>
 		/// <param name="bo">Business object holding the variables.</param>
 		/// <param name="iolinkindex">IO-Link index.</param>
-		/// <param name="varbit0">Id of the variable of bit 0 (-1 = unused).</param>
-		/// <param name="varbit1">Id of the variable of bit 1 (-1 = unused).</param>
-		/// <param name="varbit2">Id of the variable of bit 2 (-1 = unused).</param>
-		/// <param name="varbit3">Id of the variable of bit 3 (-1 = unused).</param>
-		/// <param name="varbit4">Id of the variable of bit 4 (-1 = unused).</param>
-		/// <param name="varbit5">Id of the variable of bit 5 (-1 = unused).</param>
-		/// <param name="varbit6">Id of the variable of bit 6 (-1 = unused).</param>
-		/// <param name="varbit7">Id of the variable of bit 7 (-1 = unused).</param>
 		/// <param name="flag">Not used.</param>
 		public IoLinkCmdBitEnumerated1Byte(BaseBo bo, ushort iolinkindex,
 			int varbit0, int varbit1, int varbit2, int varbit3,
 			int varbit4, int varbit5, int varbit6, int varbit7, bool flag)
-			: base(bo, iolinkindex, varbit0, varbit1, varbit2, varbit3, varbit4, varbit5, varbit6, varbit7)
+			: this(bo, iolinkindex, 1, varbit0, varbit1, varbit2, varbit3, varbit4, varbit5, varbit6, varbit7)
 		{
-			return;
+		}
+
+		/// <summary>
+		/// Creates a bit field of bytecount bytes; varbits are the ids by bit number.
+		/// </summary>
+		protected IoLinkCmdBitEnumerated1Byte(BaseBo bo, ushort iolinkindex, int bytecount, params int[] varbits)
+			: base(bo, iolinkindex, varbits)
+		{
+			m_ByteCount = bytecount;
 		}
 
 		#endregion
@@ -55,63 +52,52 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 		/// <summary>
 		/// A bit field is always written whole: every variable maps to subindex 0.
 		/// </summary>
-		/// <param name="varId">Id of the variable.</param>
-		/// <returns>0 (whole record).</returns>
 		public override byte GetVarSubindex(int varId)
 		{
 			return 0;
 		}
 
 		/// <summary>
-		/// Builds the byte from the variables (every subindex writes the whole byte).
+		/// Builds the field from the variables (every subindex writes the whole field).
 		/// </summary>
-		/// <param name="iolinksubindex">IO-Link subindex.</param>
-		/// <returns>One byte.</returns>
 		protected override byte[] GetCmdData(byte iolinksubindex)
 		{
-			int value = 0;
+			byte[] data = new byte[m_ByteCount];
 
-			for (int bit = 0; bit < CBITCOUNT; bit++)
+			for (int bit = 0; bit < 8 * m_ByteCount; bit++)
 			{
 				CWGenericDataType var = GetObject(bit);
 
 				if (var != null && var.Int != 0)
 				{
-					value |= (1 << bit);
+					data[m_ByteCount - 1 - bit / 8] |= (byte)(1 << (bit % 8));
 				}
 			}
 
-			return new byte[] { (byte)value };
+			return data;
 		}
 
 		/// <summary>
-		/// Decodes the bits of the first byte into the variables.
+		/// Decodes the bits of the field into the variables.
 		/// </summary>
-		/// <param name="iolinksubindex">IO-Link subindex.</param>
-		/// <param name="response">The read bytes.</param>
-		/// <returns>True if the data was decoded.</returns>
 		protected override bool SetCmdData(byte iolinksubindex, byte[] response)
 		{
-			bool ret = false;
-
-			if (response != null && response.Length >= 1)
+			if (response == null || response.Length < m_ByteCount)
 			{
-				int value = response[CORLOW];
-
-				for (int bit = 0; bit < CBITCOUNT; bit++)
-				{
-					CWGenericDataType var = GetObject(bit);
-
-					if (var != null)
-					{
-						var.Value = (value >> bit) & 0x01;
-					}
-				}
-
-				ret = true;
+				return false;
 			}
 
-			return ret;
+			for (int bit = 0; bit < 8 * m_ByteCount; bit++)
+			{
+				CWGenericDataType var = GetObject(bit);
+
+				if (var != null)
+				{
+					var.Value = (response[m_ByteCount - 1 - bit / 8] >> (bit % 8)) & 0x01;
+				}
+			}
+
+			return true;
 		}
 
 		#endregion

@@ -2,135 +2,31 @@
  * Library IO-Link command: a 16-bit bit field (big-endian); bit n <-> the variable of slot n (0/1).
  */
 using System.Runtime.InteropServices;
-using CWGenericBase;
 using SELBERO.DTM.BusinessObject;
-using SELBERO.DTM.General;
 
 namespace SELBERO.PROTOCOL.IOLINK.Cmds
 {
 	/// <summary>
-	/// 16-bit bit field of an IO-Link index, transferred big-endian; bit n (counted from the
-	/// least significant bit of the 16-bit value) is mapped to the variable of slot n, which
-	/// holds 0 or 1. Slots with id -1 are unused; their bits are written as 0 and ignored on
-	/// read. The whole field is written for every subindex.
+	/// 16-bit bit field of an IO-Link index, transferred big-endian; bit n is counted from the
+	/// least significant bit of the 16-bit value.
 	/// </summary>
 	[ComVisible(false)]
-	public class IoLinkCmdBitEnumerated2Byte : IoLinkBaseCmd
+	public class IoLinkCmdBitEnumerated2Byte : IoLinkCmdBitEnumerated1Byte
 	{
-		#region Constants
-
 		/// <summary>
-		/// Number of bits of the field.
-		/// </summary>
-		private const int CBITCOUNT = 16;
-
-		#endregion
-
-		#region Constructor
-
-		/// <summary>
-		/// Creates the command.
+		/// Creates the command; varbit0 … varbit15 are the ids of the variables of bits 0 … 15 (-1 = unused).
 		/// </summary>
 		/// <param name="bo">Business object holding the variables.</param>
 		/// <param name="iolinkindex">IO-Link index.</param>
-		/// <param name="varbit0">Id of the variable of bit 0 (-1 = unused).</param>
-		/// <param name="varbit1">Id of the variable of bit 1 (-1 = unused).</param>
-		/// <param name="varbit2">Id of the variable of bit 2 (-1 = unused).</param>
-		/// <param name="varbit3">Id of the variable of bit 3 (-1 = unused).</param>
-		/// <param name="varbit4">Id of the variable of bit 4 (-1 = unused).</param>
-		/// <param name="varbit5">Id of the variable of bit 5 (-1 = unused).</param>
-		/// <param name="varbit6">Id of the variable of bit 6 (-1 = unused).</param>
-		/// <param name="varbit7">Id of the variable of bit 7 (-1 = unused).</param>
-		/// <param name="varbit8">Id of the variable of bit 8 (-1 = unused).</param>
-		/// <param name="varbit9">Id of the variable of bit 9 (-1 = unused).</param>
-		/// <param name="varbit10">Id of the variable of bit 10 (-1 = unused).</param>
-		/// <param name="varbit11">Id of the variable of bit 11 (-1 = unused).</param>
-		/// <param name="varbit12">Id of the variable of bit 12 (-1 = unused).</param>
-		/// <param name="varbit13">Id of the variable of bit 13 (-1 = unused).</param>
-		/// <param name="varbit14">Id of the variable of bit 14 (-1 = unused).</param>
-		/// <param name="varbit15">Id of the variable of bit 15 (-1 = unused).</param>
 		/// <param name="flag">Not used.</param>
 		public IoLinkCmdBitEnumerated2Byte(BaseBo bo, ushort iolinkindex,
 			int varbit0, int varbit1, int varbit2, int varbit3,
 			int varbit4, int varbit5, int varbit6, int varbit7,
 			int varbit8, int varbit9, int varbit10, int varbit11,
 			int varbit12, int varbit13, int varbit14, int varbit15, bool flag)
-			: base(bo, iolinkindex, varbit0, varbit1, varbit2, varbit3, varbit4, varbit5, varbit6, varbit7,
+			: base(bo, iolinkindex, 2, varbit0, varbit1, varbit2, varbit3, varbit4, varbit5, varbit6, varbit7,
 				varbit8, varbit9, varbit10, varbit11, varbit12, varbit13, varbit14, varbit15)
 		{
-			return;
 		}
-
-		#endregion
-
-		#region IoLinkBaseCmd
-
-		/// <summary>
-		/// A bit field is always written whole: every variable maps to subindex 0.
-		/// </summary>
-		/// <param name="varId">Id of the variable.</param>
-		/// <returns>0 (whole record).</returns>
-		public override byte GetVarSubindex(int varId)
-		{
-			return 0;
-		}
-
-		/// <summary>
-		/// Builds the two big-endian bytes from the variables (every subindex writes the whole field).
-		/// </summary>
-		/// <param name="iolinksubindex">IO-Link subindex.</param>
-		/// <returns>Two bytes, high-order byte first.</returns>
-		protected override byte[] GetCmdData(byte iolinksubindex)
-		{
-			int value = 0;
-
-			for (int bit = 0; bit < CBITCOUNT; bit++)
-			{
-				CWGenericDataType var = GetObject(bit);
-
-				if (var != null && var.Int != 0)
-				{
-					value |= (1 << bit);
-				}
-			}
-
-			byte[] Data = new byte[2];
-			Data[CORLOW] = ToolFunctions.HighByte(value);
-			Data[CORHIGH] = ToolFunctions.LowByte(value);
-
-			return Data;
-		}
-
-		/// <summary>
-		/// Decodes the bits of the big-endian 16-bit value into the variables.
-		/// </summary>
-		/// <param name="iolinksubindex">IO-Link subindex.</param>
-		/// <param name="response">The read bytes.</param>
-		/// <returns>True if the data was decoded.</returns>
-		protected override bool SetCmdData(byte iolinksubindex, byte[] response)
-		{
-			bool ret = false;
-
-			if (response != null && response.Length >= 2)
-			{
-				int value = ToolFunctions.MakeWord(response[CORLOW], response[CORHIGH]);
-
-				for (int bit = 0; bit < CBITCOUNT; bit++)
-				{
-					CWGenericDataType var = GetObject(bit);
-
-					if (var != null)
-					{
-						var.Value = (value >> bit) & 0x01;
-					}
-				}
-
-				ret = true;
-			}
-
-			return ret;
-		}
-
-		#endregion
 	}
 }
