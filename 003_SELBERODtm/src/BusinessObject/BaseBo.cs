@@ -275,6 +275,14 @@ namespace SELBERO.DTM.BusinessObject
 		}
 
 		/// <summary>
+		/// True for a variable whose shown value is the device value (ENDAT), e.g. a measured value.
+		/// </summary>
+		public virtual bool IsDeviceValue(int id)
+		{
+			return false;
+		}
+
+		/// <summary>
 		/// True for a device variable whose DTM value differs from the device value.
 		/// </summary>
 		public bool IsToBeWritten(int id)

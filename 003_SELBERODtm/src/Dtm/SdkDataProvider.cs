@@ -49,7 +49,8 @@ namespace SELBERO.DTM.Dtm
 
 		public bool TryGetAttribute(string variable, enumSDKStdAttributeObserver attribute, out object value)
 		{
-			CWGenericDataType var = m_Dtm.BOModule.GetObject(DATASET.WRITE, m_Dtm.BOModule.GetObjectId(variable));
+			int id = m_Dtm.BOModule.GetObjectId(variable);
+			CWGenericDataType var = m_Dtm.BOModule.GetObject(m_Dtm.BOModule.IsDeviceValue(id) ? DATASET.ENDAT : DATASET.WRITE, id);
 			value = null;
 			switch (attribute)
 			{

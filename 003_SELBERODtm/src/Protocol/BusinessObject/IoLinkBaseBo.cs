@@ -55,6 +55,14 @@ namespace SELBERO.PROTOCOL.IOLINK.BusinessObject
 		}
 
 		/// <summary>
+		/// Variables of the commands the user does not write show the device value.
+		/// </summary>
+		public override bool IsDeviceValue(int id)
+		{
+			return m_Cmds.Exists(delegate(CmdEntry e) { return !e.Writable && e.Cmd.ContainsVariable(id); });
+		}
+
+		/// <summary>
 		/// Commands read by an upload.
 		/// </summary>
 		public List<IoLinkBaseCmd> UploadCmds
