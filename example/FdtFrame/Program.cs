@@ -31,6 +31,9 @@ namespace FdtFrame
 		public void OnErrorMessage(string systemTag, string message)
 		{
 			Console.WriteLine("DTM error: " + message);
+			System.Windows.Forms.Form window = Window;
+			if (window != null)
+				window.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate { System.Windows.Forms.MessageBox.Show(window, message, "FdtFrame", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error); }));
 		}
 
 		public string UserDialog(string systemTag, string message, string type, string buttons, string defaultButton)

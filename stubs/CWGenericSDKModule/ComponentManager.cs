@@ -18,12 +18,14 @@ namespace CWGenericSDKModule
 	{
 		/// <summary>Label text (string).</summary>
 		SDK_LABEL_MODULE_DATA = 0, LABELOBSERVER_TEXT = 0, enumNMLookup = 0, enumSDKOnLabelChange = 0, Observer_Attributes = 0,
-		enumSDKLabelObserverUpdate = 0,
+		enumSDKLabelObserverUpdate = 0, LabelModuleObserver_Reset = 0, enCurrentValue = 0,
 		/// <summary>Enum item list, "data=label|data=label|...".</summary>
 		SDK_LABEL_MODULE_ITEM_LIST = 1, LABELOBSERVER_ENUMERATION = 1, enumItemListEnum = 1, Observer_Structure = 1,
-		enumSDKLabelObserverInfo = 1,
+		enumSDKLabelObserverInfo = 1, LabelModuleObserver_Value = 1, enCount = 1,
 		/// <summary>Value formatted by the label module.</summary>
-		enumSDKLabelObserverValue = 2
+		enumSDKLabelObserverValue = 2,
+		/// <summary>Item index and new-values notices; not delivered here.</summary>
+		enIndex = 3, LabelModuleObserver_NewValues = 3
 	}
 
 	/// <summary>

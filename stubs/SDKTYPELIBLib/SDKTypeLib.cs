@@ -17,8 +17,12 @@ namespace SDKTYPELIBLib
 		/// <summary>A control's default: read.</summary>
 		AT_READ = 0, READ_ACCESS = 0, eSDKRead = 0, enumSDKRead = 0, CW_ACCESS_READ = 0, enuDBVar = 0,
 		SDKACCESS_LOCAL = 0, enumSDKAccessProc = 0, SDKAccessType_Unbound = 0,
+		ACCESS_READ = 0, ACCESSTYPE_READONLY = 0, Read = 0, ReadAccess = 0, ReadOnly = 0, SDKAccessRead = 0, SDKREADONLY = 0,
+		_enumSDKAccessType_Read = 0, okAccessReadOnly = 0, cwSDKReadStdData = 0, sdfCurrentRef = 0, sdkAccessInstance = 0,
+		SDKAccessType_MasterDevice = 0, SDK_OPERATOR_RESTRICTED_ACCESS = 0,
 		/// <summary>The container's default: the work data set.</summary>
-		TYPE_WORK = 1,
+		TYPE_WORK = 1, SDK_READ_WRITE = 1, sdkReadWrite = 1, enumSDKAccessTypeReadWrite = 1, enumSDKAccessType_DEVICE = 1,
+		SDK_ACCESS_TRANSACTION = 1,
 		/// <summary>The cache.</summary>
 		enumSDKAccessCache = 2,
 		/// <summary>Local (internal __DDC__) variables.</summary>
@@ -33,11 +37,14 @@ namespace SDKTYPELIBLib
 		/// <summary>Raw value.</summary>
 		SDK_VALUE = 0, ATID_VALUE = 0, SDKStdAttributeObserver_Value = 0, SDKOBSERVER_VALUE = 0, enuSDKValue = 0,
 		CW_SDKSTD_VALUECHANGED = 0, enumSDKOnValueChange = 0, eSDKObserverNameValue = 0, enumSDKObserverValueUnformatted = 0,
+		SDK_STDATTR_VALUE = 0, STDATTRIB_VALUE = 0, cwSDKValue = 0, enCurrentValue = 0, enSDKStdAttrObsOnValue = 0,
+		enumSDKStdAttributeObserverValue = 0, sstOnValueChanged = 0, SDKStdAttributeObserver_Access = 0,
 		/// <summary>Unit text.</summary>
 		SDK_CUR_VALUE = 1, enumSDKObserverUnit = 1, SDKOBSERVER_UNIT = 1, eSDKObserverNameUnitValue = 1,
 		/// <summary>Validity (bool): the control is visible.</summary>
 		SDK_ISVALIDATE = 2, ATID_VALID = 2, SDKStdAttributeObserver_Validity = 2, SDKOBSERVER_VISIBLE = 2, enuSDKCommonStatus = 2,
 		CW_SDKSTD_ACTIVECHANGED = 2, enumSDKOnValidityChange = 2, eSDKObserverNameValidity = 2, enumSDKObserverValidity = 2,
+		enumSDKStdAttributeObserverValid = 2,
 		/// <summary>Handling (boxed int, 1 = read-only).</summary>
 		SDK_ACCESS_HANDLING = 3, SDKOBSERVER_READ_ONLY = 3, enuSDKGenericMode = 3, CW_SDKSTD_READWRITERIGHTS = 3,
 		enumSDKOnHandlingChange = 3, eSDKObserverNameHandling = 3, enumSDKObserverHandling = 3, SDKStdAttributeObserver_Writability = 3,

@@ -382,6 +382,10 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 AddObjectInt((int)VAR.VarModeSwitchStatus, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
                 AddObjectInt((int)VAR.VarButtonStatus, -1, "", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, -1);
                 AddObjectInt((int)VAR.VarTrendData, "", "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarTrendDISTANCE, 0f, "mm", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarTrendQUALITY, 0, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarTrendSWSIGNAL1, 0, "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarTrendSWSIGNAL2, 0, "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarSensorParameter1, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarSensorParameter2, 0, "", PERSISTENT.FULL, true, null, true);
                 AddObjectInt((int)VAR.VarSensorParameter3, 0, "", PERSISTENT.FULL, true, null, true);

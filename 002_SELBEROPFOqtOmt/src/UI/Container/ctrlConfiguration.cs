@@ -19,7 +19,6 @@ using SELBERO.PF.OqtOmt.UI.Display;
 using SDKTYPELIBLib;
 using CWGenericSDKModule;
 using SELBERO.BaseUI.Container;
-using SELBERO.PF.OqtOmt.UI.Log;
 using SELBERO.BaseUI.GenericControl;
 using System.Collections.Generic;
 using System;
@@ -72,7 +71,7 @@ namespace SELBERO.PF.OqtOmt.UI.Container
             BackColor = DtmConsts.CCOLOR_DEFBACKCOLOR;
 
             // Set default write value mode
-            base.DefaultWriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Block;
+            base.DefaultWriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ExplicitTrigger;
             // Set Menu write variable
             SetWriteMenu(VAR.MenuParameter.ToString());
 
@@ -262,6 +261,8 @@ namespace SELBERO.PF.OqtOmt.UI.Container
             // case for each of their names.
             this.AddTreeItem(VAR.MenuDiagnosisDevice.ToString(), 1);
             this.AddTreeItem(VAR.MenuDiagnosisProcessData.ToString(), 1);
+            this.AddTreeItem(VAR.MenuDiagnosisEvents.ToString(), 1);
+            this.AddTreeItem(VAR.MenuDiagnosisUserInterface.ToString(), 1);
             
             // Observe / Measurement
             this.AddTreeItem(VAR.MenuObserve.ToString(), 0, VAR.MenuObserveMeasurement.ToString());

@@ -196,10 +196,10 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         /// These IBaseVariable properties return fixed values, and their setters discard whatever
         /// is assigned.
         /// </summary>
-        [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumWriteValueMode.NotUsed)]
+        [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting)]
         public SELBERO.BaseUI.enumWriteValueMode WriteValueMode
         {
-            get { return SELBERO.BaseUI.enumWriteValueMode.NotUsed; }
+            get { return SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting; }
             set { return; }
         }
 
@@ -232,10 +232,10 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
             set { return; }
         }
 
-        [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumHandling.AccessLevel)]
+        [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumHandling.ReadWrite)]
         public SELBERO.BaseUI.enumHandling Handling
         {
-            get { return SELBERO.BaseUI.enumHandling.AccessLevel; }
+            get { return SELBERO.BaseUI.enumHandling.ReadWrite; }
             set { return; }
         }
 
@@ -268,7 +268,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 
         public SELBERO.BaseUI.enumSDKLabelUsage LabelUsage
         {
-            get { return SELBERO.BaseUI.enumSDKLabelUsage.Description; }
+            get { return SELBERO.BaseUI.enumSDKLabelUsage.Text; }
             set { return; }
         }
 

@@ -19,6 +19,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
   using SELBERO.BaseUI;
   using SELBERO.DTM.General;
   using CWGenericSDKModule;
+  using GenericControl = SELBERO.BaseUI.GenericControl;
 
   /// <summary>
   /// Shows picData1 when the observed value is 1 and picData0 for any other value.
@@ -198,12 +199,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     }
 
 
-    [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumWriteValueMode.enUseDisplayType)]
+    [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting)]
     public SELBERO.BaseUI.enumWriteValueMode WriteValueMode
     {
       get
       {
-        return SELBERO.BaseUI.enumWriteValueMode.enUseDisplayType;
+        return SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting;
       }
       set
       {
@@ -244,12 +245,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
       }
     }
 
-    [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumHandling.enAllowed)]
+    [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumHandling.ReadWrite)]
     public SELBERO.BaseUI.enumHandling Handling
     {
       get
       {
-        return SELBERO.BaseUI.enumHandling.enAllowed;
+        return SELBERO.BaseUI.enumHandling.ReadWrite;
       }
       set
       {
@@ -296,7 +297,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     {
       get
       {
-        return SELBERO.BaseUI.enumSDKLabelUsage.enAutomatic;
+        return SELBERO.BaseUI.enumSDKLabelUsage.Text;
       }
       set
       {
@@ -955,12 +956,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     }
 
 
-    [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumWriteValueMode.enUseDisplayType)]
+    [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting)]
     public SELBERO.BaseUI.enumWriteValueMode WriteValueMode
     {
       get
       {
-        return SELBERO.BaseUI.enumWriteValueMode.enUseDisplayType;
+        return SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting;
       }
       set
       {
@@ -1001,12 +1002,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
       }
     }
 
-    [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumHandling.enAllowed)]
+    [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumHandling.ReadWrite)]
     public SELBERO.BaseUI.enumHandling Handling
     {
       get
       {
-        return SELBERO.BaseUI.enumHandling.enAllowed;
+        return SELBERO.BaseUI.enumHandling.ReadWrite;
       }
       set
       {
@@ -1058,7 +1059,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     {
       get
       {
-        return SELBERO.BaseUI.enumSDKLabelUsage.enAutomatic;
+        return SELBERO.BaseUI.enumSDKLabelUsage.Text;
       }
       set
       {

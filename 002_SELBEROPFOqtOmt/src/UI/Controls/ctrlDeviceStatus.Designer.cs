@@ -53,14 +53,14 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
             this.lblQuality.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblQuality.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblQuality.LabelFormat = "";
-            this.lblQuality.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Normal;
+            this.lblQuality.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
             this.lblQuality.Location = new System.Drawing.Point(0, 0);
             this.lblQuality.Name = "lblQuality";
             this.lblQuality.Size = new System.Drawing.Size(216, 85);
             this.lblQuality.TabIndex = 5;
             this.lblQuality.Text = "#Quality#";
             this.lblQuality.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.lblQuality.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.INFO;
+            this.lblQuality.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // ctrlQuality
             // 

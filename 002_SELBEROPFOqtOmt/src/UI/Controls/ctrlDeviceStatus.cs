@@ -144,11 +144,11 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
         /// Each DefaultValue matches its constant getter, so the designer never writes these
         /// properties into form code, and their setters discard what they get.
         /// </summary>
-        [DefaultValue(enumWriteValueMode.DEFAULT)]
+        [DefaultValue(enumWriteValueMode.UseContainerSetting)]
         public enumWriteValueMode WriteValueMode
         {
             set { }
-            get { return enumWriteValueMode.DEFAULT; }
+            get { return enumWriteValueMode.UseContainerSetting; }
         }
 
         [DefaultValue(false)]
@@ -174,11 +174,11 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
             get { return true; }
         }
 
-        [DefaultValue(enumHandling.ITEM)]
+        [DefaultValue(enumHandling.ReadWrite)]
         public enumHandling Handling
         {
             set { }
-            get { return enumHandling.ITEM; }
+            get { return enumHandling.ReadWrite; }
         }
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
         {
             set { }
 
-            get { return enumSDKLabelUsage.DEFAULT; }
+            get { return enumSDKLabelUsage.Text; }
         }
 
         public bool AutoWrite

@@ -328,7 +328,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 										newRow[CCOL_INSTANCE] = GetHashItem(m_InstanceHash,((int)dtmlistitem.Instance).ToString(),dtmlistitem.Instance.ToString());
 
 										// Only error entries fill the error code column.
-										if (dtmlistitem.ListType == DtmEventListType.EventList_Error)
+										if (dtmlistitem.ListType == enumDtmEventListItemType.IoLinkEvent)
 										{
 											newRow[2] = dtmlistitem.EventErrorCode;
 										}
@@ -342,7 +342,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 										// Non-error entries take their name and description from
 										// the event type tables; error entries look them up by
 										// error code. A missing key leaves the cell empty.
-										if (dtmlistitem.ListType != DtmEventListType.EventList_Error)
+										if (dtmlistitem.ListType != enumDtmEventListItemType.IoLinkEvent)
 										{
 											newRow[4] = GetHashItem(m_EventTypeHash,((int)dtmlistitem.ListType).ToString(),"");
 											newRow[5] = GetHashItem(m_EventTypeDescriptionHash,((int)dtmlistitem.ListType).ToString(),"");
@@ -355,7 +355,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 
 										// Inserts newRow at row 1, starting at column 0.
 										C1.Win.C1FlexGrid.Row row = gridData.AddItem(newRow,1,0);
-										if (dtmlistitem.ListType != DtmEventListType.EventList_Error)
+										if (dtmlistitem.ListType != enumDtmEventListItemType.IoLinkEvent)
 										{
 											// Icons are looked up by the enum name, so they appear
 											// only where the name matches a key set in
@@ -369,15 +369,15 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 												gridData.SetCellImage(row.Index,CCOL_DESC,(System.Drawing.Image)imgListEventType.Images[dtmlistitem.ListType.ToString()]);
 											}
 										}
-										else if ((dtmlistitem.Mode == enumIoLinkMode.IoLinkMode_Stop) ||
-											(dtmlistitem.Mode == enumIoLinkMode.IoLinkMode_Operation))
+										else if ((dtmlistitem.Mode == enumIoLinkMode.EVENT_MODE_INCOME) ||
+											(dtmlistitem.Mode == enumIoLinkMode.EVENT_MODE_SINGLESHOT))
 										{
 											if (imgListEventType.Images.ContainsKey(dtmlistitem.Type.ToString()))
 											{
 												gridData.SetCellImage(row.Index,CCOL_DESC,(System.Drawing.Image)imgListEventType.Images[dtmlistitem.Type.ToString()]);
 											}
 										}
-										else if (dtmlistitem.Mode == enumIoLinkMode.IoLinkMode_Error)
+										else if (dtmlistitem.Mode == enumIoLinkMode.EVENT_MODE_OUTGO)
 										{
 											gridData.SetCellImage(row.Index,CCOL_DESC,(System.Drawing.Image)imgListEventType.Images["OK"]);
 										}

@@ -132,8 +132,8 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         }
 
         // Indicates the mode that is used for writing dirty modified SDK variables.
-        [DefaultValue(enumWriteValueMode.wvmImmediate)]
-        public enumWriteValueMode WriteValueMode { get { return enumWriteValueMode.wvmImmediate; } set { } }
+        [DefaultValue(enumWriteValueMode.AutoWrite)]
+        public enumWriteValueMode WriteValueMode { get { return enumWriteValueMode.AutoWrite; } set { } }
 
         // Indicates if the changed variable will be highlighted. Not supported in this version
         [DefaultValue(false)]
@@ -148,8 +148,8 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         public bool UseHandling { get { return true; } set { } }
 
         // Element's handling
-        [DefaultValue(enumHandling.Normal)]
-        public enumHandling Handling { get { return enumHandling.Normal; } set { } }
+        [DefaultValue(enumHandling.ReadWrite)]
+        public enumHandling Handling { get { return enumHandling.ReadWrite; } set { } }
 
         // Calls the validation method of the variable
         public bool ValidateVariable() { return false; }
@@ -173,7 +173,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         public bool ShowStatus { get { return false; } set { } }
 
         // Gets or sets the label usage (DisplayName or ShortLabel)
-        public enumSDKLabelUsage LabelUsage { get { return enumSDKLabelUsage.DisplayName; } set { } }
+        public enumSDKLabelUsage LabelUsage { get { return enumSDKLabelUsage.Text; } set { } }
 
         /// <summary>
         /// Specifies if the component uses automatic synchronization to SDK

@@ -202,12 +202,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 		/// The getter always returns the DefaultValue constant and the setter discards input, so
 		/// the designer never serializes it; the other constant stubs below behave the same way.
 		/// </summary>
-		[DefaultValue(SELBERO.BaseUI.enumWriteValueMode.defaultMode)]
+		[DefaultValue(SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting)]
 		public SELBERO.BaseUI.enumWriteValueMode WriteValueMode
 		{
 			get
 			{
-				return SELBERO.BaseUI.enumWriteValueMode.defaultMode;
+				return SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting;
 			}
 			set
 			{
@@ -251,12 +251,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			}
 		}
 
-		[DefaultValue(SELBERO.BaseUI.enumHandling.none)]
+		[DefaultValue(SELBERO.BaseUI.enumHandling.ReadWrite)]
 		public SELBERO.BaseUI.enumHandling Handling
 		{
 			get
 			{
-				return SELBERO.BaseUI.enumHandling.none;
+				return SELBERO.BaseUI.enumHandling.ReadWrite;
 			}
 			set
 			{
@@ -323,7 +323,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			}
 			get
 			{
-				return SELBERO.BaseUI.enumSDKLabelUsage.none;
+				return SELBERO.BaseUI.enumSDKLabelUsage.None;
 			}
 		}
 

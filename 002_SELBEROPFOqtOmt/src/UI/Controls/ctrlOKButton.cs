@@ -200,12 +200,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 		/// The DefaultValue matches the constant getter, and the setter ignores input, so
 		/// designer-set values are never kept; the following stubs work the same way.
 		/// </summary>
-		[DefaultValue(SELBERO.BaseUI.enumWriteValueMode.defaultMode)]
+		[DefaultValue(SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting)]
 		public SELBERO.BaseUI.enumWriteValueMode WriteValueMode
 		{
 			get
 			{
-				return SELBERO.BaseUI.enumWriteValueMode.defaultMode;
+				return SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting;
 			}
 			set
 			{
@@ -249,12 +249,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			}
 		}
 
-		[DefaultValue(SELBERO.BaseUI.enumHandling.none)]
+		[DefaultValue(SELBERO.BaseUI.enumHandling.ReadWrite)]
 		public SELBERO.BaseUI.enumHandling Handling
 		{
 			get
 			{
-				return SELBERO.BaseUI.enumHandling.none;
+				return SELBERO.BaseUI.enumHandling.ReadWrite;
 			}
 			set
 			{
@@ -319,7 +319,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			}
 			get
 			{
-				return SELBERO.BaseUI.enumSDKLabelUsage.none;
+				return SELBERO.BaseUI.enumSDKLabelUsage.None;
 			}
 		}
 

@@ -205,12 +205,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 		/// The getter returns the DefaultValue constant and the setter discards input, so nothing
 		/// is serialized; the other constant stubs follow this pattern.
 		/// </summary>
-		[DefaultValue(SELBERO.BaseUI.enumWriteValueMode.defaultMode)]
+		[DefaultValue(SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting)]
 		public SELBERO.BaseUI.enumWriteValueMode WriteValueMode
 		{
 			get
 			{
-				return SELBERO.BaseUI.enumWriteValueMode.defaultMode;
+				return SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting;
 			}
 			set
 			{
@@ -254,12 +254,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			}
 		}
 
-		[DefaultValue(SELBERO.BaseUI.enumHandling.none)]
+		[DefaultValue(SELBERO.BaseUI.enumHandling.ReadWrite)]
 		public SELBERO.BaseUI.enumHandling Handling
 		{
 			get
 			{
-				return SELBERO.BaseUI.enumHandling.none;
+				return SELBERO.BaseUI.enumHandling.ReadWrite;
 			}
 			set
 			{
@@ -320,7 +320,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			}
 			get
 			{
-				return SELBERO.BaseUI.enumSDKLabelUsage.none;
+				return SELBERO.BaseUI.enumSDKLabelUsage.None;
 			}
 		}
 

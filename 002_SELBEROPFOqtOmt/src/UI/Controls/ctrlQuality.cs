@@ -119,7 +119,7 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
             this.lblQuality.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblQuality.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblQuality.LabelFormat = "";
-            this.lblQuality.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.DISPLAY_COMPUTEDVALUE;
+            this.lblQuality.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblQuality.Location = new System.Drawing.Point(0, 0);
             this.lblQuality.Name = "lblQuality";
             this.lblQuality.Size = new System.Drawing.Size(216, 85);
@@ -231,10 +231,10 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
         /// These IBaseVariable properties return constants, and their setters ignore the value they
         /// are given.
         /// </summary>
-        [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumWriteValueMode.NotUsed)]
+        [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting)]
         public SELBERO.BaseUI.enumWriteValueMode WriteValueMode
         {
-            get { return SELBERO.BaseUI.enumWriteValueMode.NotUsed; }
+            get { return SELBERO.BaseUI.enumWriteValueMode.UseContainerSetting; }
             set { return; }
         }
 
@@ -267,10 +267,10 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
             set { return; }
         }
 
-        [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumHandling.AccessLevel)]
+        [System.ComponentModel.DefaultValue(SELBERO.BaseUI.enumHandling.ReadWrite)]
         public SELBERO.BaseUI.enumHandling Handling
         {
-            get { return SELBERO.BaseUI.enumHandling.AccessLevel; }
+            get { return SELBERO.BaseUI.enumHandling.ReadWrite; }
             set { return; }
         }
 
@@ -314,7 +314,7 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
 
         public SELBERO.BaseUI.enumSDKLabelUsage LabelUsage
         {
-            get { return SELBERO.BaseUI.enumSDKLabelUsage.Description; }
+            get { return SELBERO.BaseUI.enumSDKLabelUsage.Text; }
             set { return; }
         }
 

@@ -53,14 +53,14 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
             this.lblTemperatureIndication.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblTemperatureIndication.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblTemperatureIndication.LabelFormat = "";
-            this.lblTemperatureIndication.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Normal;
+            this.lblTemperatureIndication.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
             this.lblTemperatureIndication.Location = new System.Drawing.Point(0, 0);
             this.lblTemperatureIndication.Name = "lblQuality";
             this.lblTemperatureIndication.Size = new System.Drawing.Size(216, 85);
             this.lblTemperatureIndication.TabIndex = 5;
             this.lblTemperatureIndication.Text = "#Quality#";
             this.lblTemperatureIndication.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.lblTemperatureIndication.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.INFO;
+            this.lblTemperatureIndication.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // ctrlQuality
             // 

@@ -146,11 +146,11 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
         /// Like the properties below it, this has a getter that always returns its DefaultValue and
         /// a setter that ignores input, so the designer leaves it out of form code.
         /// </summary>
-        [DefaultValue(enumWriteValueMode.DEFAULT)]
+        [DefaultValue(enumWriteValueMode.UseContainerSetting)]
         public enumWriteValueMode WriteValueMode
         {
             set { }
-            get { return enumWriteValueMode.DEFAULT; }
+            get { return enumWriteValueMode.UseContainerSetting; }
         }
 
         [DefaultValue(false)]
@@ -176,11 +176,11 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
             get { return true; }
         }
 
-        [DefaultValue(enumHandling.ITEM)]
+        [DefaultValue(enumHandling.ReadWrite)]
         public enumHandling Handling
         {
             set { }
-            get { return enumHandling.ITEM; }
+            get { return enumHandling.ReadWrite; }
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace SELBERO.PF.OqtOmt.Ui.Controls
         {
             set { }
 
-            get { return enumSDKLabelUsage.DEFAULT; }
+            get { return enumSDKLabelUsage.Text; }
         }
 
         public bool AutoWrite

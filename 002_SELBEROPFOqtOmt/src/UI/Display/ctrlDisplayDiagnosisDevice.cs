@@ -7,17 +7,11 @@ using System.Runtime.InteropServices;
 using SDKTYPELIBLib;
 using SELBERO.BaseUI;
 using SELBERO.BaseUI.GenericControl;
-using SELBERO.BaseUI.UI;
-using SELBERO.BaseUI.UI.Controller;
 using SELBERO.PF.BaseUi.UI.Display;
 using SELBERO.PF.BaseUi.General;
 using SELBERO.PF.BaseUi.UI.Controls;
-using SELBERO.PF.BaseUi.UI.Controller;
 
 using SELBERO.PF.OqtOmt.Dtm;
-using SELBERO.PF.OqtOmt.UI.General;
-using SELBERO.PF.OqtOmt.UI.Controller;
-using SELBERO.PF.OqtOmt.UI.Communication;
 using SELBERO.PF.OqtOmt.Ui.Controls;
 
 using C1.Win.C1FlexGrid;
@@ -66,7 +60,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblOperationHours.VariableName = VAR.VarOperationHours.ToString();
 			this.lblOperationHours.BackColor = UiConsts.CCOLOR_READONLY;
 			this.lblCUnitOperationHours.VariableName = VAR.VarOperationHours.ToString();
-			this.lblCUnitOperationHours.LabelType = EnumBaseLabelType.LABEL_TYPE_UNITS;
+			this.lblCUnitOperationHours.LabelType = EnumBaseLabelType.Unit;
 			this.lblCTemperatureIndication.VariableName = VAR.VarTemperatureIndication.ToString();
 			this.ctrlTemperatureIndication.VariableName = VAR.VarTemperatureIndication.ToString();
 			this.ctrlTemperatureIndication.BackColor = UiConsts.CCOLOR_READONLY;
@@ -135,7 +129,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCDeviceDiagnosis.Text = "#DeviceDiagnosis#";
 			this.lblCDeviceDiagnosis.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCDeviceDiagnosis.UseMnemonic = false;
-			this.lblCDeviceDiagnosis.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteOnLostFocus;
+			this.lblCDeviceDiagnosis.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCDeviceStatus
 			// 
@@ -147,7 +141,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCDeviceStatus.Text = "#DeviceStatus#";
 			this.lblCDeviceStatus.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCDeviceStatus.UseMnemonic = false;
-			this.lblCDeviceStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteOnLostFocus;
+			this.lblCDeviceStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCDeviceState
 			// 
@@ -159,7 +153,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCDeviceState.Text = "#DeviceState#";
 			this.lblCDeviceState.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCDeviceState.UseMnemonic = false;
-			this.lblCDeviceState.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteOnLostFocus;
+			this.lblCDeviceState.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCOperationHours
 			// 
@@ -171,7 +165,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCOperationHours.Text = "#OperationHours#";
 			this.lblCOperationHours.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCOperationHours.UseMnemonic = false;
-			this.lblCOperationHours.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteOnLostFocus;
+			this.lblCOperationHours.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCTemperatureIndication
 			// 
@@ -183,7 +177,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCTemperatureIndication.Text = "#TempratureIndication#";
 			this.lblCTemperatureIndication.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCTemperatureIndication.UseMnemonic = false;
-			this.lblCTemperatureIndication.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteOnLostFocus;
+			this.lblCTemperatureIndication.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCLocalControlEnabled
 			// 
@@ -195,7 +189,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCLocalControlEnabled.Text = "#LocalControlEnabled#";
 			this.lblCLocalControlEnabled.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCLocalControlEnabled.UseMnemonic = false;
-			this.lblCLocalControlEnabled.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteOnLostFocus;
+			this.lblCLocalControlEnabled.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCEmitterDisabled
 			// 
@@ -207,21 +201,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCEmitterDisabled.Text = "#EmitterDisabled#";
 			this.lblCEmitterDisabled.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCEmitterDisabled.UseMnemonic = false;
-			this.lblCEmitterDisabled.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteOnLostFocus;
+			this.lblCEmitterDisabled.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblOperationHours
 			// 
 			this.lblOperationHours.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.ACCESSTYPE_READONLY));
 			this.lblOperationHours.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblOperationHours.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.lblOperationHours.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LABEL_TYPE_NUMERIC;
+			this.lblOperationHours.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
 			this.lblOperationHours.Location = new System.Drawing.Point(36, 68);
 			this.lblOperationHours.Name = "lblOperationHours";
 			this.lblOperationHours.Size = new System.Drawing.Size(191, 22);
 			this.lblOperationHours.TabIndex = 107;
 			this.lblOperationHours.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.lblOperationHours.UseMnemonic = false;
-			this.lblOperationHours.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteOnLostFocus;
+			this.lblOperationHours.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCUnitOperationHours
 			// 
@@ -233,7 +227,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCUnitOperationHours.Text = "#h#";
 			this.lblCUnitOperationHours.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCUnitOperationHours.UseMnemonic = false;
-			this.lblCUnitOperationHours.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteOnLostFocus;
+			this.lblCUnitOperationHours.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlTemperatureIndication
 			// 
@@ -241,7 +235,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.ctrlTemperatureIndication.AutoWrite = true;
 			this.ctrlTemperatureIndication.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.ctrlTemperatureIndication.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.ctrlTemperatureIndication.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.SDKLABELUSAGE_NONE;
+			this.ctrlTemperatureIndication.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.None;
 			this.ctrlTemperatureIndication.Location = new System.Drawing.Point(36, 126);
 			this.ctrlTemperatureIndication.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
 			this.ctrlTemperatureIndication.Name = "ctrlTemperatureIndication";
@@ -257,7 +251,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.ctrlDeviceStatus.AutoWrite = true;
 			this.ctrlDeviceStatus.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.ctrlDeviceStatus.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.ctrlDeviceStatus.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.SDKLABELUSAGE_NONE;
+			this.ctrlDeviceStatus.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.None;
 			this.ctrlDeviceStatus.Location = new System.Drawing.Point(36, 242);
 			this.ctrlDeviceStatus.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
 			this.ctrlDeviceStatus.Name = "ctrlDeviceStatus";

@@ -73,7 +73,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCEventHistory.Text = "#EventHistory#";
             this.lblCEventHistory.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCEventHistory.UseMnemonic = false;
-            this.lblCEventHistory.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.enumWriteValueMode_SingleWrite;
+            this.lblCEventHistory.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // btClear
             // 

@@ -82,7 +82,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCProcessDataOutput.Text = "#ProcessDataOutput#";
             this.lblCProcessDataOutput.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCProcessDataOutput.UseMnemonic = false;
-            this.lblCProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.enumWriteValueMode_SingleWrite;
+            this.lblCProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // ctrlProcessDataOutput
             // 
@@ -91,7 +91,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.ctrlProcessDataOutput.BitNotUsedRange = 6;
             this.ctrlProcessDataOutput.BitNumberRange = ((uint)(0u));
             this.ctrlProcessDataOutput.BitRange = 8;
-            this.ctrlProcessDataOutput.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.enumSDKLabelUsage_SMALL;
+            this.ctrlProcessDataOutput.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.None;
             this.ctrlProcessDataOutput.Location = new System.Drawing.Point(16, 256);
             this.ctrlProcessDataOutput.Name = "ctrlProcessDataOutput";
             this.ctrlProcessDataOutput.Scope = "GLOBAL";
@@ -109,7 +109,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.ctrlProcessDataInput.BitNotUsedRange = 4;
             this.ctrlProcessDataInput.BitNumberRange = ((uint)(16u));
             this.ctrlProcessDataInput.BitRange = 24;
-            this.ctrlProcessDataInput.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.enumSDKLabelUsage_SMALL;
+            this.ctrlProcessDataInput.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.None;
             this.ctrlProcessDataInput.Location = new System.Drawing.Point(16, 42);
             this.ctrlProcessDataInput.Name = "ctrlProcessDataInput";
             this.ctrlProcessDataInput.Scope = "GLOBAL";

@@ -47,7 +47,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCProcessDataOutput.Text = "#ProcessDataOutput#";
             this.lblCProcessDataOutput.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCProcessDataOutput.UseMnemonic = false;
-            this.lblCProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+            this.lblCProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // ctrlProcessDataOutput
             // 
@@ -56,7 +56,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.ctrlProcessDataOutput.BitNotUsedRange = 6;
             this.ctrlProcessDataOutput.BitNumberRange = 0;
             this.ctrlProcessDataOutput.BitRange = 8;
-            this.ctrlProcessDataOutput.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.NotUsed;
+            this.ctrlProcessDataOutput.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.None;
             this.ctrlProcessDataOutput.Location = new System.Drawing.Point(16, 256);
             this.ctrlProcessDataOutput.Name = "ctrlProcessDataOutput";
             this.ctrlProcessDataOutput.Scope = "GLOBAL";
@@ -74,7 +74,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.ctrlProcessDataInput.BitNotUsedRange = 6;
             this.ctrlProcessDataInput.BitNumberRange = 0;
             this.ctrlProcessDataInput.BitRange = 8;
-            this.ctrlProcessDataInput.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.NotUsed;
+            this.ctrlProcessDataInput.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.None;
             this.ctrlProcessDataInput.Location = new System.Drawing.Point(16, 42);
             this.ctrlProcessDataInput.Name = "ctrlProcessDataInput";
             this.ctrlProcessDataInput.Scope = "GLOBAL";

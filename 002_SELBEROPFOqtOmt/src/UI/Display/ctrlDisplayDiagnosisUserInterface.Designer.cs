@@ -62,14 +62,14 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblButtonStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_DEVICE;
             this.lblButtonStatus.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblButtonStatus.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblButtonStatus.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.enumLabelType_Variable;
+            this.lblButtonStatus.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
             this.lblButtonStatus.Location = new System.Drawing.Point(36, 126);
             this.lblButtonStatus.Name = "lblButtonStatus";
             this.lblButtonStatus.Size = new System.Drawing.Size(318, 22);
             this.lblButtonStatus.TabIndex = 98;
             this.lblButtonStatus.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblButtonStatus.UseMnemonic = false;
-            this.lblButtonStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.enumWriteValueMode_SingleWrite;
+            this.lblButtonStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCButtonStatus
             // 
@@ -81,21 +81,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCButtonStatus.Text = "#ButtonStatus#";
             this.lblCButtonStatus.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCButtonStatus.UseMnemonic = false;
-            this.lblCButtonStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.enumWriteValueMode_SingleWrite;
+            this.lblCButtonStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblModeSwitchStatus
             // 
             this.lblModeSwitchStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_DEVICE;
             this.lblModeSwitchStatus.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblModeSwitchStatus.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblModeSwitchStatus.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.enumLabelType_Variable;
+            this.lblModeSwitchStatus.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
             this.lblModeSwitchStatus.Location = new System.Drawing.Point(36, 68);
             this.lblModeSwitchStatus.Name = "lblModeSwitchStatus";
             this.lblModeSwitchStatus.Size = new System.Drawing.Size(318, 22);
             this.lblModeSwitchStatus.TabIndex = 96;
             this.lblModeSwitchStatus.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblModeSwitchStatus.UseMnemonic = false;
-            this.lblModeSwitchStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.enumWriteValueMode_SingleWrite;
+            this.lblModeSwitchStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCModeSwitchStatus
             // 
@@ -107,7 +107,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCModeSwitchStatus.Text = "#ModeSwitchStatus#";
             this.lblCModeSwitchStatus.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCModeSwitchStatus.UseMnemonic = false;
-            this.lblCModeSwitchStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.enumWriteValueMode_SingleWrite;
+            this.lblCModeSwitchStatus.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // ctrlSensor1
             // 

@@ -104,7 +104,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblDistance.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
 			this.lblDistance.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblDistance.Font = new System.Drawing.Font( "Arial", 20.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
-			this.lblDistance.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.PK1d;
+			this.lblDistance.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
 			this.lblDistance.Location = new System.Drawing.Point( 130, 99 );
 			this.lblDistance.Name = "lblDistance";
 			this.lblDistance.Size = new System.Drawing.Size( 132, 38 );
@@ -112,7 +112,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblDistance.Text = "#-/-#";
 			this.lblDistance.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.lblDistance.UseMnemonic = false;
-			this.lblDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // lblCDistance
 // 
@@ -124,13 +124,13 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCDistance.Text = "#Distance#";
 			this.lblCDistance.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCDistance.UseMnemonic = false;
-			this.lblCDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblCDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // lblCDistanceUnit
 // 
 			this.lblCDistanceUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
 			this.lblCDistanceUnit.Font = new System.Drawing.Font( "Arial", 20.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
-			this.lblCDistanceUnit.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.PK0d;
+			this.lblCDistanceUnit.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCDistanceUnit.Location = new System.Drawing.Point( 268, 99 );
 			this.lblCDistanceUnit.Name = "lblCDistanceUnit";
 			this.lblCDistanceUnit.Size = new System.Drawing.Size( 100, 38 );
@@ -138,14 +138,14 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCDistanceUnit.Text = "#mm#";
 			this.lblCDistanceUnit.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCDistanceUnit.UseMnemonic = false;
-			this.lblCDistanceUnit.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblCDistanceUnit.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // ctrlQuality
 // 
 			this.ctrlQuality.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
 			this.ctrlQuality.AutoWrite = true;
 			this.ctrlQuality.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			this.ctrlQuality.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.okLabelReadData;
+			this.ctrlQuality.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlQuality.Location = new System.Drawing.Point( 391, 99 );
 			this.ctrlQuality.Name = "ctrlQuality";
 			this.ctrlQuality.ShowStatus = false;
@@ -164,21 +164,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCQuality.Text = "#Quality#";
 			this.lblCQuality.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCQuality.UseMnemonic = false;
-			this.lblCQuality.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblCQuality.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // lblSwitchingSignal2
 // 
 			this.lblSwitchingSignal2.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
 			this.lblSwitchingSignal2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblSwitchingSignal2.Font = new System.Drawing.Font( "Arial", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
-			this.lblSwitchingSignal2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ENUM4d;
+			this.lblSwitchingSignal2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.lblSwitchingSignal2.Location = new System.Drawing.Point( 36, 385 );
 			this.lblSwitchingSignal2.Name = "lblSwitchingSignal2";
 			this.lblSwitchingSignal2.Size = new System.Drawing.Size( 136, 18 );
 			this.lblSwitchingSignal2.TabIndex = 108;
 			this.lblSwitchingSignal2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.lblSwitchingSignal2.UseMnemonic = false;
-			this.lblSwitchingSignal2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblSwitchingSignal2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // lblCSSC2
 // 
@@ -190,7 +190,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCSSC2.Text = "#SSC1#";
 			this.lblCSSC2.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCSSC2.UseMnemonic = false;
-			this.lblCSSC2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblCSSC2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // lblCSwitchingSignal2
 // 
@@ -202,21 +202,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCSwitchingSignal2.Text = "#Switching Signal 1#";
 			this.lblCSwitchingSignal2.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCSwitchingSignal2.UseMnemonic = false;
-			this.lblCSwitchingSignal2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblCSwitchingSignal2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // lblSwitchingSignal1
 // 
 			this.lblSwitchingSignal1.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
 			this.lblSwitchingSignal1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblSwitchingSignal1.Font = new System.Drawing.Font( "Arial", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
-			this.lblSwitchingSignal1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ENUM4d;
+			this.lblSwitchingSignal1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.lblSwitchingSignal1.Location = new System.Drawing.Point( 36, 291 );
 			this.lblSwitchingSignal1.Name = "lblSwitchingSignal1";
 			this.lblSwitchingSignal1.Size = new System.Drawing.Size( 136, 18 );
 			this.lblSwitchingSignal1.TabIndex = 111;
 			this.lblSwitchingSignal1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.lblSwitchingSignal1.UseMnemonic = false;
-			this.lblSwitchingSignal1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblSwitchingSignal1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // lblCSSC1
 // 
@@ -228,7 +228,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCSSC1.Text = "#SSC1#";
 			this.lblCSSC1.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCSSC1.UseMnemonic = false;
-			this.lblCSSC1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblCSSC1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // lblCSwitchingSignal1
 // 
@@ -240,14 +240,14 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCSwitchingSignal1.Text = "#Switching Signal 1#";
 			this.lblCSwitchingSignal1.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCSwitchingSignal1.UseMnemonic = false;
-			this.lblCSwitchingSignal1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.okText;
+			this.lblCSwitchingSignal1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 // 
 // ctrlMeasurement
 // 
 			this.ctrlMeasurement.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
 			this.ctrlMeasurement.AutoWrite = true;
 			this.ctrlMeasurement.Font = new System.Drawing.Font( "Arial", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
-			this.ctrlMeasurement.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.okLabelReadData;
+			this.ctrlMeasurement.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlMeasurement.Location = new System.Drawing.Point( 192, 150 );
 			this.ctrlMeasurement.Margin = new System.Windows.Forms.Padding( 3, 2, 3, 2 );
 			this.ctrlMeasurement.Name = "ctrlMeasurement";

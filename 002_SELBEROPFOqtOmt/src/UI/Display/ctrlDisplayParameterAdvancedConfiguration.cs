@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CWGenericSDKModule;
 using SELBERO.PF.BaseUi.General;
 using SELBERO.BaseUI.GenericControl;
-using SELBERO.BaseUI.Lib.DTM;
 using SELBERO.PF.BaseUi.UI.Controls;
 using SELBERO.PF.BaseUi.UI.Display;
 using SELBERO.PF.OqtOmt.Dtm;
@@ -20,7 +19,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 	[ComVisible(false)]
 	public class ctrlDisplayParameterAdvancedConfiguration : ctrlBaseDisplayControl
 	{
-		private Container components;
+		private System.ComponentModel.Container components;
 
 		private BaseLabel lblCSwitchingSignal1;
 
@@ -151,6 +150,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			lblCLocalControlHeadline.VariableName = VAR.LabelLocalControl.ToString();
 			lblCLocalControl.VariableName = VAR.VarLocalControl.ToString();
 			chkLocalControl.VariableName = VAR.VarLocalControl.ToString();
+			// Local control is switched in the device at once (not a downloaded parameter).
+			chkLocalControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			chkLocalControl.CheckedBackColor = Color.FromArgb(250, 250, 0);
 			chkLocalControl.UncheckedBackColor = Color.FromArgb(220, 220, 220);
 		}
@@ -218,7 +219,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCSwitchingSignal1.Text = "#SwitchingSignal1#";
 			this.lblCSwitchingSignal1.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCSwitchingSignal1.UseMnemonic = false;
-			this.lblCSwitchingSignal1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCSwitchingSignal1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCSwitchingSignal2
 			// 
@@ -230,7 +231,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCSwitchingSignal2.Text = "#SwitchingSignal2#";
 			this.lblCSwitchingSignal2.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCSwitchingSignal2.UseMnemonic = false;
-			this.lblCSwitchingSignal2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCSwitchingSignal2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCLocalControlHeadline
 			// 
@@ -242,7 +243,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCLocalControlHeadline.Text = "#LocalControl#";
 			this.lblCLocalControlHeadline.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCLocalControlHeadline.UseMnemonic = false;
-			this.lblCLocalControlHeadline.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCLocalControlHeadline.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCHysteresis
 			// 
@@ -254,7 +255,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCHysteresis.Text = "#Hysteresis#";
 			this.lblCHysteresis.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCHysteresis.UseMnemonic = false;
-			this.lblCHysteresis.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCHysteresis.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCHysteresis2
 			// 
@@ -266,7 +267,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCHysteresis2.Text = "#Hysteresis#";
 			this.lblCHysteresis2.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCHysteresis2.UseMnemonic = false;
-			this.lblCHysteresis2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCHysteresis2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCDelayMode
 			// 
@@ -278,7 +279,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCDelayMode.Text = "#DelayMode#";
 			this.lblCDelayMode.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCDelayMode.UseMnemonic = false;
-			this.lblCDelayMode.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCDelayMode.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCDelayMode2
 			// 
@@ -290,7 +291,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCDelayMode2.Text = "#DelayMode#";
 			this.lblCDelayMode2.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCDelayMode2.UseMnemonic = false;
-			this.lblCDelayMode2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCDelayMode2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCOnDelayTime
 			// 
@@ -302,7 +303,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCOnDelayTime.Text = "#OnDelayTime#";
 			this.lblCOnDelayTime.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCOnDelayTime.UseMnemonic = false;
-			this.lblCOnDelayTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCOnDelayTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCOnDelayTime2
 			// 
@@ -314,7 +315,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCOnDelayTime2.Text = "#OnDelayTime#";
 			this.lblCOnDelayTime2.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCOnDelayTime2.UseMnemonic = false;
-			this.lblCOnDelayTime2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCOnDelayTime2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCOffDelayTime
 			// 
@@ -326,7 +327,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCOffDelayTime.Text = "#OffDelayTime#";
 			this.lblCOffDelayTime.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCOffDelayTime.UseMnemonic = false;
-			this.lblCOffDelayTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCOffDelayTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCOffDelayTime2
 			// 
@@ -338,7 +339,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCOffDelayTime2.Text = "#OffDelayTime#";
 			this.lblCOffDelayTime2.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCOffDelayTime2.UseMnemonic = false;
-			this.lblCOffDelayTime2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCOffDelayTime2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCLocalControl
 			// 
@@ -350,7 +351,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCLocalControl.Text = "#LocalParameterization#";
 			this.lblCLocalControl.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCLocalControl.UseMnemonic = false;
-			this.lblCLocalControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCLocalControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// cmbHysteresis1
 			// 
@@ -359,7 +360,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbHysteresis1.Location = new System.Drawing.Point(36, 126);
 			this.cmbHysteresis1.Name = "cmbHysteresis1";
 			this.cmbHysteresis1.ReadOnlyBackColor = System.Drawing.Color.Empty;
-			this.cmbHysteresis1.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.EnumText;
+			this.cmbHysteresis1.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbHysteresis1.Size = new System.Drawing.Size(185, 24);
 			this.cmbHysteresis1.TabIndex = 0;
 			// 
@@ -370,7 +371,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbHysteresis2.Location = new System.Drawing.Point(298, 126);
 			this.cmbHysteresis2.Name = "cmbHysteresis2";
 			this.cmbHysteresis2.ReadOnlyBackColor = System.Drawing.Color.Empty;
-			this.cmbHysteresis2.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.EnumText;
+			this.cmbHysteresis2.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbHysteresis2.Size = new System.Drawing.Size(185, 24);
 			this.cmbHysteresis2.TabIndex = 4;
 			// 
@@ -381,7 +382,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbDelayMode1.Location = new System.Drawing.Point(36, 184);
 			this.cmbDelayMode1.Name = "cmbDelayMode1";
 			this.cmbDelayMode1.ReadOnlyBackColor = System.Drawing.Color.Empty;
-			this.cmbDelayMode1.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.EnumText;
+			this.cmbDelayMode1.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbDelayMode1.Size = new System.Drawing.Size(185, 24);
 			this.cmbDelayMode1.TabIndex = 1;
 			// 
@@ -392,7 +393,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbDelayMode2.Location = new System.Drawing.Point(298, 184);
 			this.cmbDelayMode2.Name = "cmbDelayMode2";
 			this.cmbDelayMode2.ReadOnlyBackColor = System.Drawing.Color.Empty;
-			this.cmbDelayMode2.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.EnumText;
+			this.cmbDelayMode2.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
 			this.cmbDelayMode2.Size = new System.Drawing.Size(185, 24);
 			this.cmbDelayMode2.TabIndex = 5;
 			// 
@@ -406,7 +407,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCUnitOnDelayTime1.Text = "#ms#";
 			this.lblCUnitOnDelayTime1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCUnitOnDelayTime1.UseMnemonic = false;
-			this.lblCUnitOnDelayTime1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCUnitOnDelayTime1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtOnDelayTime1
 			// 
@@ -429,7 +430,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCUnitOnDelayTime2.Text = "#ms#";
 			this.lblCUnitOnDelayTime2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCUnitOnDelayTime2.UseMnemonic = false;
-			this.lblCUnitOnDelayTime2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCUnitOnDelayTime2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtOnDelayTime2
 			// 
@@ -452,7 +453,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCUnitOffDelayTime1.Text = "#ms#";
 			this.lblCUnitOffDelayTime1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCUnitOffDelayTime1.UseMnemonic = false;
-			this.lblCUnitOffDelayTime1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCUnitOffDelayTime1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtOffDelayTime1
 			// 
@@ -475,7 +476,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCUnitOffDelayTime2.Text = "#ms#";
 			this.lblCUnitOffDelayTime2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblCUnitOffDelayTime2.UseMnemonic = false;
-			this.lblCUnitOffDelayTime2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.None;
+			this.lblCUnitOffDelayTime2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtOffDelayTime2
 			// 
@@ -493,7 +494,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.chkLocalControl.Appearance = System.Windows.Forms.Appearance.Button;
 			this.chkLocalControl.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
 			this.chkLocalControl.CheckedBackColor = System.Drawing.Color.Empty;
-			this.chkLocalControl.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
+			this.chkLocalControl.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
 			this.chkLocalControl.Location = new System.Drawing.Point(573, 124);
 			this.chkLocalControl.Name = "chkLocalControl";
 			this.chkLocalControl.Size = new System.Drawing.Size(90, 26);
@@ -506,8 +507,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSHysteresis1
 			// 
 			this.ctrlVSHysteresis1.AutoWrite = true;
-			this.ctrlVSHysteresis1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
-			this.ctrlVSHysteresis1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlVSHysteresis1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+			this.ctrlVSHysteresis1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSHysteresis1.Location = new System.Drawing.Point(6, 126);
 			this.ctrlVSHysteresis1.Name = "ctrlVSHysteresis1";
 			this.ctrlVSHysteresis1.ShowBorder = false;
@@ -519,8 +520,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSDelayMode1
 			// 
 			this.ctrlVSDelayMode1.AutoWrite = true;
-			this.ctrlVSDelayMode1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
-			this.ctrlVSDelayMode1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlVSDelayMode1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+			this.ctrlVSDelayMode1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSDelayMode1.Location = new System.Drawing.Point(6, 184);
 			this.ctrlVSDelayMode1.Name = "ctrlVSDelayMode1";
 			this.ctrlVSDelayMode1.ShowBorder = false;
@@ -532,8 +533,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSOnDelayTime1
 			// 
 			this.ctrlVSOnDelayTime1.AutoWrite = true;
-			this.ctrlVSOnDelayTime1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
-			this.ctrlVSOnDelayTime1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlVSOnDelayTime1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+			this.ctrlVSOnDelayTime1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSOnDelayTime1.Location = new System.Drawing.Point(6, 242);
 			this.ctrlVSOnDelayTime1.Name = "ctrlVSOnDelayTime1";
 			this.ctrlVSOnDelayTime1.ShowBorder = false;
@@ -545,8 +546,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSOffDelayTime1
 			// 
 			this.ctrlVSOffDelayTime1.AutoWrite = true;
-			this.ctrlVSOffDelayTime1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
-			this.ctrlVSOffDelayTime1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlVSOffDelayTime1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+			this.ctrlVSOffDelayTime1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSOffDelayTime1.Location = new System.Drawing.Point(6, 298);
 			this.ctrlVSOffDelayTime1.Name = "ctrlVSOffDelayTime1";
 			this.ctrlVSOffDelayTime1.ShowBorder = false;
@@ -558,8 +559,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSHysteresis2
 			// 
 			this.ctrlVSHysteresis2.AutoWrite = true;
-			this.ctrlVSHysteresis2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
-			this.ctrlVSHysteresis2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlVSHysteresis2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+			this.ctrlVSHysteresis2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSHysteresis2.Location = new System.Drawing.Point(268, 126);
 			this.ctrlVSHysteresis2.Name = "ctrlVSHysteresis2";
 			this.ctrlVSHysteresis2.ShowBorder = false;
@@ -571,8 +572,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSDelayMode2
 			// 
 			this.ctrlVSDelayMode2.AutoWrite = true;
-			this.ctrlVSDelayMode2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
-			this.ctrlVSDelayMode2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlVSDelayMode2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+			this.ctrlVSDelayMode2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSDelayMode2.Location = new System.Drawing.Point(268, 184);
 			this.ctrlVSDelayMode2.Name = "ctrlVSDelayMode2";
 			this.ctrlVSDelayMode2.ShowBorder = false;
@@ -584,8 +585,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSOnDelayTime2
 			// 
 			this.ctrlVSOnDelayTime2.AutoWrite = true;
-			this.ctrlVSOnDelayTime2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
-			this.ctrlVSOnDelayTime2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlVSOnDelayTime2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+			this.ctrlVSOnDelayTime2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSOnDelayTime2.Location = new System.Drawing.Point(268, 242);
 			this.ctrlVSOnDelayTime2.Name = "ctrlVSOnDelayTime2";
 			this.ctrlVSOnDelayTime2.ShowBorder = false;
@@ -597,8 +598,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSOffDelayTime2
 			// 
 			this.ctrlVSOffDelayTime2.AutoWrite = true;
-			this.ctrlVSOffDelayTime2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
-			this.ctrlVSOffDelayTime2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlVSOffDelayTime2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+			this.ctrlVSOffDelayTime2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSOffDelayTime2.Location = new System.Drawing.Point(268, 296);
 			this.ctrlVSOffDelayTime2.Name = "ctrlVSOffDelayTime2";
 			this.ctrlVSOffDelayTime2.ShowBorder = false;
@@ -610,8 +611,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSLocalControl
 			// 
 			this.ctrlVSLocalControl.AutoWrite = true;
-			this.ctrlVSLocalControl.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelAssignment;
-			this.ctrlVSLocalControl.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlVSLocalControl.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+			this.ctrlVSLocalControl.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSLocalControl.Location = new System.Drawing.Point(540, 126);
 			this.ctrlVSLocalControl.Name = "ctrlVSLocalControl";
 			this.ctrlVSLocalControl.ShowBorder = false;
@@ -625,7 +626,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// 
 			this.ctrlDelayMode2.AccessType = SDKTYPELIBLib.enumSDKAccessType._enumSDKAccessType_Read;
 			this.ctrlDelayMode2.AutoWrite = true;
-			this.ctrlDelayMode2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlDelayMode2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlDelayMode2.Location = new System.Drawing.Point(298, 340);
 			this.ctrlDelayMode2.Name = "ctrlDelayMode2";
 			this.ctrlDelayMode2.Scope = "GLOBAL";
@@ -640,7 +641,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// 
 			this.ctrlDelayMode1.AccessType = SDKTYPELIBLib.enumSDKAccessType._enumSDKAccessType_Read;
 			this.ctrlDelayMode1.AutoWrite = true;
-			this.ctrlDelayMode1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Use;
+			this.ctrlDelayMode1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlDelayMode1.Location = new System.Drawing.Point(36, 340);
 			this.ctrlDelayMode1.Name = "ctrlDelayMode1";
 			this.ctrlDelayMode1.Scope = "GLOBAL";

@@ -11,19 +11,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SELBERO.BaseUI.SDKFrame;
 using SDKTYPELIBLib;
 
 using SELBERO.PF.BaseUi.UI;
 using SELBERO.PF.BaseUi.UI.Display;
-using SELBERO.PF.BaseUi.Modal;
 using SELBERO.PF.BaseUi.UI.Controls;
-using PFUCBaseUi;
 using SELBERO.BaseUI.GenericControl;
-using PF_OQT_OMT;
-using SELBERO.PF.Common.Module;
 using SELBERO.PF.OqtOmt.UI.Controls;
-using PF_OQT_OMT.Base.BaseDtmUi.Generic;
 using SELBERO.PF.OqtOmt.Dtm;
 using System.Runtime.InteropServices;
 using SELBERO.PF.BaseUi.General;
@@ -198,9 +192,9 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             //Set variablename on minimum part of captions
             lblCDistance.VariableName = VAR.VarDistance.ToString();
             // Caption and unit label bind to the same distance variable; the unit label uses
-            // UsedLabelDescription, as every unit label below does.
+            // Unit, as every unit label below does.
             lblCUnitDistance.VariableName = VAR.VarDistance.ToString();
-            lblCUnitDistance.LabelType = EnumBaseLabelType.UsedLabelDescription;
+            lblCUnitDistance.LabelType = EnumBaseLabelType.Unit;
 
             //Set variable names on labels
             lblDistance.VariableName = VAR.VarDistanceText.ToString();
@@ -235,14 +229,14 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
 
                 lblCSetPoint1.VariableName = VAR.VarSetPoint11.ToString();
                 lblCUnitSetPoint1.VariableName = VAR.VarSetPoint11.ToString();
-                lblCUnitSetPoint1.LabelType = EnumBaseLabelType.UsedLabelDescription;
+                lblCUnitSetPoint1.LabelType = EnumBaseLabelType.Unit;
                 txtSetPoint1.VariableName = VAR.VarSetPoint11.ToString();
                 ctrlSwitchModeDisplay.SetPoint1Variable = VAR.VarSetPoint11.ToString();
                 ctrlVSSetPoint1.VariableName = VAR.VarSetPoint11.ToString();
 
                 lblCSetPoint2.VariableName = VAR.VarSetPoint21.ToString();
                 lblCUnitSetPoint2.VariableName = VAR.VarSetPoint21.ToString();
-                lblCUnitSetPoint2.LabelType = EnumBaseLabelType.UsedLabelDescription;
+                lblCUnitSetPoint2.LabelType = EnumBaseLabelType.Unit;
                 txtSetPoint2.VariableName = VAR.VarSetPoint21.ToString();
                 ctrlSwitchModeDisplay.SetPoint2Variable = VAR.VarSetPoint21.ToString();
                 ctrlVSSetPoint2.VariableName = VAR.VarSetPoint21.ToString();
@@ -262,7 +256,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
 
                 lblCSetpointOffset.VariableName = VAR.VarSetPointOffset1.ToString();
                 lblCUnitSetPointOffset.VariableName = VAR.VarSetPointOffset1.ToString();
-                lblCUnitSetPointOffset.LabelType = EnumBaseLabelType.UsedLabelDescription;
+                lblCUnitSetPointOffset.LabelType = EnumBaseLabelType.Unit;
                 txtSetpointOffset.VariableName = VAR.VarSetPointOffset1.ToString();
                 ctrlSwitchModeDisplay.SetPointOffsetVariable = VAR.VarSetPointOffset1.ToString();
                 ctrlVSSetpointOffset.VariableName = VAR.VarSetPointOffset1.ToString();
@@ -275,14 +269,14 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
 
                 lblCSetPoint1.VariableName = VAR.VarSetPoint12.ToString();
                 lblCUnitSetPoint1.VariableName = VAR.VarSetPoint12.ToString();
-                lblCUnitSetPoint1.LabelType = EnumBaseLabelType.UsedLabelDescription;
+                lblCUnitSetPoint1.LabelType = EnumBaseLabelType.Unit;
                 txtSetPoint1.VariableName = VAR.VarSetPoint12.ToString();
                 ctrlSwitchModeDisplay.SetPoint1Variable = VAR.VarSetPoint12.ToString();
                 ctrlVSSetPoint1.VariableName = VAR.VarSetPoint12.ToString();
 
                 lblCSetPoint2.VariableName = VAR.VarSetPoint22.ToString();
                 lblCUnitSetPoint2.VariableName = VAR.VarSetPoint22.ToString();
-                lblCUnitSetPoint2.LabelType = EnumBaseLabelType.UsedLabelDescription;
+                lblCUnitSetPoint2.LabelType = EnumBaseLabelType.Unit;
                 txtSetPoint2.VariableName = VAR.VarSetPoint22.ToString();
                 ctrlSwitchModeDisplay.SetPoint2Variable = VAR.VarSetPoint22.ToString();
                 ctrlVSSetPoint2.VariableName = VAR.VarSetPoint22.ToString();
@@ -300,7 +294,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
 
                 lblCSetpointOffset.VariableName = VAR.VarSetPointOffset2.ToString();
                 lblCUnitSetPointOffset.VariableName = VAR.VarSetPointOffset2.ToString();
-                lblCUnitSetPointOffset.LabelType = EnumBaseLabelType.UsedLabelDescription;
+                lblCUnitSetPointOffset.LabelType = EnumBaseLabelType.Unit;
                 txtSetpointOffset.VariableName = VAR.VarSetPointOffset2.ToString();
                 ctrlSwitchModeDisplay.SetPointOffsetVariable = VAR.VarSetPointOffset2.ToString();
                 ctrlVSSetpointOffset.VariableName = VAR.VarSetPointOffset2.ToString();
@@ -365,13 +359,13 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblDistance.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblDistance.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblDistance.LabelFormat = "";
-            this.lblDistance.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.UsedLabelVariableName;
+            this.lblDistance.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblDistance.Location = new System.Drawing.Point(145, 119);
             this.lblDistance.Name = "lblDistance";
             this.lblDistance.Size = new System.Drawing.Size(66, 22);
             this.lblDistance.TabIndex = 86;
             this.lblDistance.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lblDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCDistance
             // 
@@ -383,7 +377,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCDistance.TabIndex = 87;
             this.lblCDistance.Text = "#Distance#";
             this.lblCDistance.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lblCDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitDistance
             // 
@@ -395,7 +389,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCUnitDistance.TabIndex = 88;
             this.lblCUnitDistance.Text = "#mm#";
             this.lblCUnitDistance.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lblCUnitDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCUnitDistance.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitSetPoint1
             // 
@@ -407,7 +401,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCUnitSetPoint1.TabIndex = 91;
             this.lblCUnitSetPoint1.Text = "#mm#";
             this.lblCUnitSetPoint1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lblCUnitSetPoint1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCUnitSetPoint1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // txtSetPoint1
             // 
@@ -417,7 +411,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.txtSetPoint1.Location = new System.Drawing.Point(145, 158);
             this.txtSetPoint1.MaxLength = 6;
             this.txtSetPoint1.Name = "txtSetPoint1";
-            this.txtSetPoint1.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.VariableModeAndReadOnly;
+            this.txtSetPoint1.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.Disabled;
             this.txtSetPoint1.Size = new System.Drawing.Size(66, 22);
             this.txtSetPoint1.TabIndex = 0;
             // 
@@ -427,13 +421,13 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCSetPoint1.LabelFormat = "";
             this.lblCSetPoint1.Location = new System.Drawing.Point(35, 158);
             this.lblCSetPoint1.Name = "lblCSetPoint1";
-            this.lblCSetPoint1.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.VariableModeAndReadOnly;
+            this.lblCSetPoint1.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.Disabled;
             this.lblCSetPoint1.Size = new System.Drawing.Size(116, 22);
             this.lblCSetPoint1.TabIndex = 90;
             this.lblCSetPoint1.Text = "#SetPoint1#";
             this.lblCSetPoint1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCSetPoint1.UseHandling = true;
-            this.lblCSetPoint1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCSetPoint1.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // cmbPolarity
             // 
@@ -442,7 +436,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.cmbPolarity.Location = new System.Drawing.Point(39, 387);
             this.cmbPolarity.Name = "cmbPolarity";
             this.cmbPolarity.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbPolarity.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.EnumItemsFromVariable;
+            this.cmbPolarity.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbPolarity.Size = new System.Drawing.Size(202, 24);
             this.cmbPolarity.TabIndex = 3;
             // 
@@ -456,7 +450,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCPolarity.TabIndex = 93;
             this.lblCPolarity.Text = "#Polarity#";
             this.lblCPolarity.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
-            this.lblCPolarity.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCPolarity.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitSetPoint2
             // 
@@ -468,7 +462,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCUnitSetPoint2.TabIndex = 96;
             this.lblCUnitSetPoint2.Text = "#mm#";
             this.lblCUnitSetPoint2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lblCUnitSetPoint2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCUnitSetPoint2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // txtSetPoint2
             // 
@@ -478,7 +472,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.txtSetPoint2.Location = new System.Drawing.Point(145, 197);
             this.txtSetPoint2.MaxLength = 6;
             this.txtSetPoint2.Name = "txtSetPoint2";
-            this.txtSetPoint2.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.VariableModeAndReadOnly;
+            this.txtSetPoint2.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.Disabled;
             this.txtSetPoint2.Size = new System.Drawing.Size(66, 22);
             this.txtSetPoint2.TabIndex = 1;
             // 
@@ -488,13 +482,13 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCSetPoint2.LabelFormat = "";
             this.lblCSetPoint2.Location = new System.Drawing.Point(35, 197);
             this.lblCSetPoint2.Name = "lblCSetPoint2";
-            this.lblCSetPoint2.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.VariableModeAndReadOnly;
+            this.lblCSetPoint2.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.Disabled;
             this.lblCSetPoint2.Size = new System.Drawing.Size(116, 22);
             this.lblCSetPoint2.TabIndex = 95;
             this.lblCSetPoint2.Text = "#SetPoint2#";
             this.lblCSetPoint2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCSetPoint2.UseHandling = true;
-            this.lblCSetPoint2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCSetPoint2.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCSwitchingSignal
             // 
@@ -506,7 +500,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCSwitchingSignal.TabIndex = 97;
             this.lblCSwitchingSignal.Text = "#SwitchingSignalN#";
             this.lblCSwitchingSignal.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
-            this.lblCSwitchingSignal.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCSwitchingSignal.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCSwitchingConfiguration
             // 
@@ -518,7 +512,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCSwitchingConfiguration.TabIndex = 98;
             this.lblCSwitchingConfiguration.Text = "#SwitchingConfiguration#";
             this.lblCSwitchingConfiguration.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
-            this.lblCSwitchingConfiguration.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCSwitchingConfiguration.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCSetpointOffset
             // 
@@ -526,13 +520,13 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCSetpointOffset.LabelFormat = "";
             this.lblCSetpointOffset.Location = new System.Drawing.Point(319, 358);
             this.lblCSetpointOffset.Name = "lblCSetpointOffset";
-            this.lblCSetpointOffset.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.VariableModeAndReadOnly;
+            this.lblCSetpointOffset.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.Disabled;
             this.lblCSetpointOffset.Size = new System.Drawing.Size(161, 22);
             this.lblCSetpointOffset.TabIndex = 99;
             this.lblCSetpointOffset.Text = "#SetpointOffset#";
             this.lblCSetpointOffset.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCSetpointOffset.UseHandling = true;
-            this.lblCSetpointOffset.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCSetpointOffset.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitSetPointOffset
             // 
@@ -544,7 +538,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCUnitSetPointOffset.TabIndex = 101;
             this.lblCUnitSetPointOffset.Text = "#mm#";
             this.lblCUnitSetPointOffset.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.lblCUnitSetPointOffset.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCUnitSetPointOffset.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // txtSetpointOffset
             // 
@@ -554,7 +548,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.txtSetpointOffset.Location = new System.Drawing.Point(319, 387);
             this.txtSetpointOffset.MaxLength = 6;
             this.txtSetpointOffset.Name = "txtSetpointOffset";
-            this.txtSetpointOffset.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.VariableModeAndReadOnly;
+            this.txtSetpointOffset.ReadonlyHandlingMode = SELBERO.BaseUI.enumReadonlyHandlingMode.Disabled;
             this.txtSetpointOffset.Size = new System.Drawing.Size(180, 22);
             this.txtSetpointOffset.TabIndex = 4;
             // 
@@ -568,7 +562,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCSwitchMode.TabIndex = 103;
             this.lblCSwitchMode.Text = "#SwitchMode#";
             this.lblCSwitchMode.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
-            this.lblCSwitchMode.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnPropertyChanged;
+            this.lblCSwitchMode.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // btTeachSetPoint1
             // 
@@ -598,7 +592,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // 
             this.ctrlVSSetpointOffset.AutoWrite = true;
             this.ctrlVSSetpointOffset.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
-            this.ctrlVSSetpointOffset.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Information;
+            this.ctrlVSSetpointOffset.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSSetpointOffset.Location = new System.Drawing.Point(289, 387);
             this.ctrlVSSetpointOffset.Name = "ctrlVSSetpointOffset";
             this.ctrlVSSetpointOffset.ShowBorder = false;
@@ -611,7 +605,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // 
             this.ctrlVSPolarity.AutoWrite = true;
             this.ctrlVSPolarity.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
-            this.ctrlVSPolarity.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Information;
+            this.ctrlVSPolarity.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSPolarity.Location = new System.Drawing.Point(6, 387);
             this.ctrlVSPolarity.Name = "ctrlVSPolarity";
             this.ctrlVSPolarity.ShowBorder = false;
@@ -623,7 +617,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // ctrlVSSetPoint2
             // 
             this.ctrlVSSetPoint2.AutoWrite = true;
-            this.ctrlVSSetPoint2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Information;
+            this.ctrlVSSetPoint2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSSetPoint2.Location = new System.Drawing.Point(5, 197);
             this.ctrlVSSetPoint2.Name = "ctrlVSSetPoint2";
             this.ctrlVSSetPoint2.ShowBorder = false;
@@ -635,7 +629,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // ctrlVSSetPoint1
             // 
             this.ctrlVSSetPoint1.AutoWrite = true;
-            this.ctrlVSSetPoint1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Information;
+            this.ctrlVSSetPoint1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSSetPoint1.Location = new System.Drawing.Point(5, 158);
             this.ctrlVSSetPoint1.Name = "ctrlVSSetPoint1";
             this.ctrlVSSetPoint1.ShowBorder = false;
@@ -648,7 +642,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // 
             this.ctrlVSSwitchMode.AutoWrite = true;
             this.ctrlVSSwitchMode.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
-            this.ctrlVSSwitchMode.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Information;
+            this.ctrlVSSwitchMode.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSSwitchMode.Location = new System.Drawing.Point(292, 70);
             this.ctrlVSSwitchMode.Name = "ctrlVSSwitchMode";
             this.ctrlVSSwitchMode.ShowBorder = false;
@@ -664,7 +658,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.ctrlSwitchMode.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.ctrlSwitchMode.Name = "ctrlSwitchMode";
             this.ctrlSwitchMode.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.ctrlSwitchMode.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.EnumItemsFromLabelDescription;
+            this.ctrlSwitchMode.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
             this.ctrlSwitchMode.Size = new System.Drawing.Size(248, 30);
             this.ctrlSwitchMode.TabIndex = 2;
             // 
@@ -673,7 +667,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.ctrlSwitchModeDisplay.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
             this.ctrlSwitchModeDisplay.AutoWrite = true;
             this.ctrlSwitchModeDisplay.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ctrlSwitchModeDisplay.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Information;
+            this.ctrlSwitchModeDisplay.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlSwitchModeDisplay.Location = new System.Drawing.Point(268, 110);
             this.ctrlSwitchModeDisplay.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.ctrlSwitchModeDisplay.Name = "ctrlSwitchModeDisplay";

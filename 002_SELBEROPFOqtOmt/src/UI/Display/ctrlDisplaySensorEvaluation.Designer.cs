@@ -46,7 +46,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.cmbSignalFilterAveraging.Location = new System.Drawing.Point(36, 68);
       this.cmbSignalFilterAveraging.Name = "cmbSignalFilterAveraging";
       this.cmbSignalFilterAveraging.ReadOnlyBackColor = System.Drawing.Color.Empty;
-      this.cmbSignalFilterAveraging.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.InvisibleItems;
+      this.cmbSignalFilterAveraging.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
       this.cmbSignalFilterAveraging.Size = new System.Drawing.Size(136, 24);
       this.cmbSignalFilterAveraging.TabIndex = 0;
       // 
@@ -61,7 +61,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.lblCSignalFilterAveraging.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       this.lblCSignalFilterAveraging.UseMnemonic = false;
       this.lblCSignalFilterAveraging.UseValidity = false;
-      this.lblCSignalFilterAveraging.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Write;
+      this.lblCSignalFilterAveraging.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
       // 
       // lblCMeasurementOffset
       // 
@@ -73,7 +73,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.lblCMeasurementOffset.Text = "#MeasurementOffset#";
       this.lblCMeasurementOffset.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       this.lblCMeasurementOffset.UseMnemonic = false;
-      this.lblCMeasurementOffset.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Write;
+      this.lblCMeasurementOffset.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
       // 
       // txtMeasurementOffset
       // 
@@ -97,14 +97,14 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.lblCUnitMeasurementOffset.Text = "#mm#";
       this.lblCUnitMeasurementOffset.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       this.lblCUnitMeasurementOffset.UseMnemonic = false;
-      this.lblCUnitMeasurementOffset.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Write;
+      this.lblCUnitMeasurementOffset.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
       // 
       // ctrlVSSignalFilterAveraging
       // 
       this.ctrlVSSignalFilterAveraging.AutoWrite = true;
       this.ctrlVSSignalFilterAveraging.BackColor = System.Drawing.Color.Transparent;
-      this.ctrlVSSignalFilterAveraging.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Normal;
-      this.ctrlVSSignalFilterAveraging.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.WriteName;
+      this.ctrlVSSignalFilterAveraging.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+      this.ctrlVSSignalFilterAveraging.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
       this.ctrlVSSignalFilterAveraging.Location = new System.Drawing.Point(6, 68);
       this.ctrlVSSignalFilterAveraging.Name = "ctrlVSSignalFilterAveraging";
       this.ctrlVSSignalFilterAveraging.ShowBorder = false;
@@ -117,8 +117,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       // 
       this.ctrlVSMeasurementOffset.AutoWrite = true;
       this.ctrlVSMeasurementOffset.BackColor = System.Drawing.Color.Transparent;
-      this.ctrlVSMeasurementOffset.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Normal;
-      this.ctrlVSMeasurementOffset.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.WriteName;
+      this.ctrlVSMeasurementOffset.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+      this.ctrlVSMeasurementOffset.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
       this.ctrlVSMeasurementOffset.Location = new System.Drawing.Point(6, 124);
       this.ctrlVSMeasurementOffset.Name = "ctrlVSMeasurementOffset";
       this.ctrlVSMeasurementOffset.ShowBorder = false;
@@ -131,8 +131,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       // 
       this.ctrlVSSignalFilterAveragingOQT.AutoWrite = true;
       this.ctrlVSSignalFilterAveragingOQT.BackColor = System.Drawing.Color.Transparent;
-      this.ctrlVSSignalFilterAveragingOQT.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Normal;
-      this.ctrlVSSignalFilterAveragingOQT.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.WriteName;
+      this.ctrlVSSignalFilterAveragingOQT.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+      this.ctrlVSSignalFilterAveragingOQT.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
       this.ctrlVSSignalFilterAveragingOQT.Location = new System.Drawing.Point(6, 68);
       this.ctrlVSSignalFilterAveragingOQT.Name = "ctrlVSSignalFilterAveragingOQT";
       this.ctrlVSSignalFilterAveragingOQT.ShowBorder = false;
@@ -148,7 +148,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.cmbSignalFilterAveragingOQT.Location = new System.Drawing.Point(36, 68);
       this.cmbSignalFilterAveragingOQT.Name = "cmbSignalFilterAveragingOQT";
       this.cmbSignalFilterAveragingOQT.ReadOnlyBackColor = System.Drawing.Color.Empty;
-      this.cmbSignalFilterAveragingOQT.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.InvisibleItems;
+      this.cmbSignalFilterAveragingOQT.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
       this.cmbSignalFilterAveragingOQT.Size = new System.Drawing.Size(136, 24);
       this.cmbSignalFilterAveragingOQT.TabIndex = 139;
       

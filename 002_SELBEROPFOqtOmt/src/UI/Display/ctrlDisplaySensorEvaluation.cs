@@ -34,6 +34,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 
       ctrlVSSignalFilterAveraging.WriteVariableName = VAR.VarWriteValue.ToString();
       ctrlVSMeasurementOffset.WriteVariableName = VAR.VarWriteValue.ToString();
+      ctrlVSSignalFilterAveragingOQT.WriteVariableName = VAR.VarWriteValue.ToString();
 
       lblCSignalFilterAveraging.VariableName = VAR.VarSignalFilterAveraging.ToString();
       cmbSignalFilterAveraging.VariableName = VAR.VarSignalFilterAveraging.ToString();

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using SELBERO.BaseUI;
 using SELBERO.BaseUI.GenericControl;
-using SELBERO.PF.BaseUi.UI.BaseClasses;
 using SELBERO.PF.BaseUi.UI.Controls;
 using SELBERO.PF.BaseUi.UI.Display;
 using SELBERO.PF.OqtOmt.Dtm;
@@ -14,7 +13,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 	[ComVisible(false)]
 	public class ctrlDisplaySensorEvent : ctrlBaseDisplayControl
 	{
-		private Container components = null;
+		private System.ComponentModel.Container components = null;
 
 		private BaseLabel lblCWMeasrurement;
 
@@ -69,7 +68,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCWMeasrurement.Text = "#Warning-MearsurementInvalid#";
 			this.lblCWMeasrurement.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCWMeasrurement.UseMnemonic = false;
-			this.lblCWMeasrurement.WriteValueMode = enumWriteValueMode.Label;
+			this.lblCWMeasrurement.WriteValueMode = enumWriteValueMode.AutoWrite;
 			this.lblCWEmitterOff.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			this.lblCWEmitterOff.Location = new System.Drawing.Point(36, 105);
 			this.lblCWEmitterOff.Name = "lblCWEmitterOff";
@@ -78,13 +77,13 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCWEmitterOff.Text = "#Warning-EmitterOff#";
 			this.lblCWEmitterOff.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCWEmitterOff.UseMnemonic = false;
-			this.lblCWEmitterOff.WriteValueMode = enumWriteValueMode.Label;
+			this.lblCWEmitterOff.WriteValueMode = enumWriteValueMode.AutoWrite;
 			this.cmbWMeasurementInvalid.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.cmbWMeasurementInvalid.Font = new System.Drawing.Font("Arial", 9.75f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.cmbWMeasurementInvalid.Location = new System.Drawing.Point(36, 68);
 			this.cmbWMeasurementInvalid.Name = "cmbWMeasurementInvalid";
 			this.cmbWMeasurementInvalid.ReadOnlyBackColor = Color.Empty;
-			this.cmbWMeasurementInvalid.ShowEnumItems = enumSDKShowEnumItems.Both;
+			this.cmbWMeasurementInvalid.ShowEnumItems = enumSDKShowEnumItems.AllItems;
 			this.cmbWMeasurementInvalid.Size = new System.Drawing.Size(181, 24);
 			this.cmbWMeasurementInvalid.TabIndex = 0;
 			this.cmbWEmitterOff.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -92,12 +91,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbWEmitterOff.Location = new System.Drawing.Point(36, 134);
 			this.cmbWEmitterOff.Name = "cmbWEmitterOff";
 			this.cmbWEmitterOff.ReadOnlyBackColor = Color.Empty;
-			this.cmbWEmitterOff.ShowEnumItems = enumSDKShowEnumItems.Both;
+			this.cmbWEmitterOff.ShowEnumItems = enumSDKShowEnumItems.AllItems;
 			this.cmbWEmitterOff.Size = new System.Drawing.Size(181, 24);
 			this.cmbWEmitterOff.TabIndex = 2;
 			this.ctrlVSWMeasurementInvalid.AutoWrite = true;
-			this.ctrlVSWMeasurementInvalid.LabelType = EnumBaseLabelType.ControlWorks;
-			this.ctrlVSWMeasurementInvalid.LabelUsage = enumSDKLabelUsage.RunTime;
+			this.ctrlVSWMeasurementInvalid.LabelType = EnumBaseLabelType.Unit;
+			this.ctrlVSWMeasurementInvalid.LabelUsage = enumSDKLabelUsage.Tooltip;
 			this.ctrlVSWMeasurementInvalid.Location = new System.Drawing.Point(6, 68);
 			this.ctrlVSWMeasurementInvalid.Name = "ctrlVSWMeasurementInvalid";
 			this.ctrlVSWMeasurementInvalid.ShowBorder = false;
@@ -106,8 +105,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.ctrlVSWMeasurementInvalid.TabIndex = 154;
 			this.ctrlVSWMeasurementInvalid.UseValidity = true;
 			this.ctrlVSWEmitterOff.AutoWrite = true;
-			this.ctrlVSWEmitterOff.LabelType = EnumBaseLabelType.ControlWorks;
-			this.ctrlVSWEmitterOff.LabelUsage = enumSDKLabelUsage.RunTime;
+			this.ctrlVSWEmitterOff.LabelType = EnumBaseLabelType.Unit;
+			this.ctrlVSWEmitterOff.LabelUsage = enumSDKLabelUsage.Tooltip;
 			this.ctrlVSWEmitterOff.Location = new System.Drawing.Point(6, 134);
 			this.ctrlVSWEmitterOff.Name = "ctrlVSWEmitterOff";
 			this.ctrlVSWEmitterOff.ShowBorder = false;

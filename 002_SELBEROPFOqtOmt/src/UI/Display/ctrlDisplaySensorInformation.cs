@@ -138,7 +138,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblMenuSensorInformation.TabIndex = 6;
 			this.lblMenuSensorInformation.Text = "#MenuSensorInformation#";
 			this.lblMenuSensorInformation.UseMnemonic = false;
-			this.lblMenuSensorInformation.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteValueSelect;
+			this.lblMenuSensorInformation.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblCVendor
 			// 
@@ -150,7 +150,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCVendor.Text = "#Vendor#";
 			this.lblCVendor.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCVendor.UseMnemonic = false;
-			this.lblCVendor.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteValueSelect;
+			this.lblCVendor.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtVendor
 			// 
@@ -192,7 +192,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCDeviceName.Text = "#DeviceName#";
 			this.lblCDeviceName.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCDeviceName.UseMnemonic = false;
-			this.lblCDeviceName.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteValueSelect;
+			this.lblCDeviceName.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtDeviceFamily
 			// 
@@ -219,7 +219,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCDeviceFamily.Text = "#DeviceFamily#";
 			this.lblCDeviceFamily.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCDeviceFamily.UseMnemonic = false;
-			this.lblCDeviceFamily.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteValueSelect;
+			this.lblCDeviceFamily.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtOrderNumber
 			// 
@@ -246,7 +246,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCOrderNumber.Text = "#OrderNumber#";
 			this.lblCOrderNumber.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCOrderNumber.UseMnemonic = false;
-			this.lblCOrderNumber.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteValueSelect;
+			this.lblCOrderNumber.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtSerialNumber
 			// 
@@ -273,7 +273,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCSerialNumber.Text = "#SerialNumber#";
 			this.lblCSerialNumber.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCSerialNumber.UseMnemonic = false;
-			this.lblCSerialNumber.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteValueSelect;
+			this.lblCSerialNumber.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// lblMenuUserSpecificInfo
 			// 
@@ -285,7 +285,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblMenuUserSpecificInfo.Text = "#MenuUserSpecificInfo#";
 			this.lblMenuUserSpecificInfo.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblMenuUserSpecificInfo.UseMnemonic = false;
-			this.lblMenuUserSpecificInfo.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteValueSelect;
+			this.lblMenuUserSpecificInfo.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtTag
 			// 
@@ -310,7 +310,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCTag.Text = "#Tag#";
 			this.lblCTag.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCTag.UseMnemonic = false;
-			this.lblCTag.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteValueSelect;
+			this.lblCTag.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// txtApplicationTag
 			// 
@@ -335,12 +335,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCApplicationTag.Text = "#ApplicationTag#";
 			this.lblCApplicationTag.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			this.lblCApplicationTag.UseMnemonic = false;
-			this.lblCApplicationTag.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.WriteValueSelect;
+			this.lblCApplicationTag.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 			// 
 			// ctrlVSApplicationTag
 			// 
 			this.ctrlVSApplicationTag.AutoWrite = true;
-			this.ctrlVSApplicationTag.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.SDKLabelLeft;
+			this.ctrlVSApplicationTag.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSApplicationTag.Location = new System.Drawing.Point(2, 397);
 			this.ctrlVSApplicationTag.Name = "ctrlVSApplicationTag";
 			this.ctrlVSApplicationTag.ShowBorder = false;
@@ -353,7 +353,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// ctrlVSTag
 			// 
 			this.ctrlVSTag.AutoWrite = true;
-			this.ctrlVSTag.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.SDKLabelLeft;
+			this.ctrlVSTag.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlVSTag.Location = new System.Drawing.Point(2, 455);
 			this.ctrlVSTag.Name = "ctrlVSTag";
 			this.ctrlVSTag.ShowBorder = false;

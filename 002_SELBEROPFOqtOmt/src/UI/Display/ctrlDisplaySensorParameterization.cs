@@ -6,19 +6,12 @@ using System.ComponentModel;
 
 using System.Runtime.InteropServices;
 
-using SELBERO.OmtOqt.Dtm.Wrap;
-using SELBERO.Driver;
 
-using SELBERO.PF.BaseUi.Dtm;
 using SELBERO.PF.BaseUi.UI.Display;
 using SELBERO.PF.BaseUi.UI.Controls;
-using SELBERO.PF.BaseUi.UI.Forms;
 
 using SELBERO.PF.OqtOmt.Dtm;
-using SELBERO.PF.OqtOmt.UI.Forms;
 using SELBERO.PF.OqtOmt.UI.Controls;
-using SELBERO.PF.OqtOmt.UI.Measurement;
-using SELBERO.PF.OqtOmt.UI.Communication;
 
 using SELBERO.BaseUI;
 using SELBERO.BaseUI.GenericControl;
@@ -100,7 +93,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCParameterAccess.Text = "#ParameterAccess#";
             this.lblCParameterAccess.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCParameterAccess.UseMnemonic = false;
-            this.lblCParameterAccess.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ReadOnly;
+            this.lblCParameterAccess.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCLocalParameterization
             // 
@@ -112,7 +105,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.lblCLocalParameterization.Text = "#LocalParameterization#";
             this.lblCLocalParameterization.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCLocalParameterization.UseMnemonic = false;
-            this.lblCLocalParameterization.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.ReadOnly;
+            this.lblCLocalParameterization.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // cmbParameterAccess
             // 
@@ -121,7 +114,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.cmbParameterAccess.Location = new System.Drawing.Point(36, 126);
             this.cmbParameterAccess.Name = "cmbParameterAccess";
             this.cmbParameterAccess.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbParameterAccess.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.SDK_Disabled;
+            this.cmbParameterAccess.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbParameterAccess.Size = new System.Drawing.Size(181, 24);
             this.cmbParameterAccess.TabIndex = 1;
             // 
@@ -132,7 +125,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.cmbLocalParameterization.Location = new System.Drawing.Point(36, 68);
             this.cmbLocalParameterization.Name = "cmbLocalParameterization";
             this.cmbLocalParameterization.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbLocalParameterization.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.SDK_Disabled;
+            this.cmbLocalParameterization.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbLocalParameterization.Size = new System.Drawing.Size(181, 24);
             this.cmbLocalParameterization.TabIndex = 0;
             // 
@@ -140,7 +133,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // 
             this.ctrlParameterAccess.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_OPERATOR_RESTRICTED_ACCESS;
             this.ctrlParameterAccess.AutoWrite = true;
-            this.ctrlParameterAccess.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.SDK_ScopeWithVariableName;
+            this.ctrlParameterAccess.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlParameterAccess.Location = new System.Drawing.Point(223, 121);
             this.ctrlParameterAccess.Name = "ctrlParameterAccess";
             this.ctrlParameterAccess.Scope = "GLOBAL";
@@ -154,7 +147,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // 
             this.ctrlLocalParameterization.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_OPERATOR_RESTRICTED_ACCESS;
             this.ctrlLocalParameterization.AutoWrite = true;
-            this.ctrlLocalParameterization.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.SDK_ScopeWithVariableName;
+            this.ctrlLocalParameterization.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlLocalParameterization.Location = new System.Drawing.Point(223, 63);
             this.ctrlLocalParameterization.Name = "ctrlLocalParameterization";
             this.ctrlLocalParameterization.Scope = "GLOBAL";
@@ -167,8 +160,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // ctrlVSLocalParameterization
             // 
             this.ctrlVSLocalParameterization.AutoWrite = true;
-            this.ctrlVSLocalParameterization.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Write;
-            this.ctrlVSLocalParameterization.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.SDK_ScopeWithVariableName;
+            this.ctrlVSLocalParameterization.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+            this.ctrlVSLocalParameterization.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSLocalParameterization.Location = new System.Drawing.Point(6, 68);
             this.ctrlVSLocalParameterization.Name = "ctrlVSLocalParameterization";
             this.ctrlVSLocalParameterization.ShowBorder = false;
@@ -180,8 +173,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // ctrlVSParameterAccess
             // 
             this.ctrlVSParameterAccess.AutoWrite = true;
-            this.ctrlVSParameterAccess.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Write;
-            this.ctrlVSParameterAccess.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.SDK_ScopeWithVariableName;
+            this.ctrlVSParameterAccess.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+            this.ctrlVSParameterAccess.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSParameterAccess.Location = new System.Drawing.Point(6, 126);
             this.ctrlVSParameterAccess.Name = "ctrlVSParameterAccess";
             this.ctrlVSParameterAccess.ShowBorder = false;

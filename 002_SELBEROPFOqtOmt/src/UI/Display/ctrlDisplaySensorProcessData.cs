@@ -116,7 +116,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCProcessDataOutput.Text = "#ProcessDataOutput#";
             this.lblCProcessDataOutput.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCProcessDataOutput.UseMnemonic = false;
-            this.lblCProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnValueChanged;
+            this.lblCProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCIQType
             // 
@@ -128,7 +128,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCIQType.Text = "#I/QType#";
             this.lblCIQType.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCIQType.UseMnemonic = false;
-            this.lblCIQType.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnValueChanged;
+            this.lblCIQType.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCInputFunction
             // 
@@ -140,7 +140,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCInputFunction.Text = "#InputFunction#";
             this.lblCInputFunction.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCInputFunction.UseMnemonic = false;
-            this.lblCInputFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnValueChanged;
+            this.lblCInputFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCEmitterControl
             // 
@@ -152,7 +152,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCEmitterControl.Text = "#EmitterControl#";
             this.lblCEmitterControl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCEmitterControl.UseMnemonic = false;
-            this.lblCEmitterControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnValueChanged;
+            this.lblCEmitterControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCEvaluationHoldControl
             // 
@@ -164,7 +164,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCEvaluationHoldControl.Text = "#EvaluationHoldControl#";
             this.lblCEvaluationHoldControl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCEvaluationHoldControl.UseMnemonic = false;
-            this.lblCEvaluationHoldControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnValueChanged;
+            this.lblCEvaluationHoldControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // cmbIQType
             // 
@@ -173,7 +173,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbIQType.Location = new System.Drawing.Point(44, 251);
             this.cmbIQType.Name = "cmbIQType";
             this.cmbIQType.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbIQType.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.byValue;
+            this.cmbIQType.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbIQType.Size = new System.Drawing.Size(197, 24);
             this.cmbIQType.TabIndex = 0;
             // 
@@ -184,7 +184,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbOutputFunction.Location = new System.Drawing.Point(44, 309);
             this.cmbOutputFunction.Name = "cmbOutputFunction";
             this.cmbOutputFunction.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbOutputFunction.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.byValue;
+            this.cmbOutputFunction.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbOutputFunction.Size = new System.Drawing.Size(197, 24);
             this.cmbOutputFunction.TabIndex = 1;
             // 
@@ -195,7 +195,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbEmitterControl.Location = new System.Drawing.Point(44, 79);
             this.cmbEmitterControl.Name = "cmbEmitterControl";
             this.cmbEmitterControl.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbEmitterControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.byValue;
+            this.cmbEmitterControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbEmitterControl.Size = new System.Drawing.Size(197, 24);
             this.cmbEmitterControl.TabIndex = 2;
             // 
@@ -206,7 +206,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbEvaluationHoldControl.Location = new System.Drawing.Point(44, 137);
             this.cmbEvaluationHoldControl.Name = "cmbEvaluationHoldControl";
             this.cmbEvaluationHoldControl.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbEvaluationHoldControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.byValue;
+            this.cmbEvaluationHoldControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbEvaluationHoldControl.Size = new System.Drawing.Size(197, 24);
             this.cmbEvaluationHoldControl.TabIndex = 3;
             // 
@@ -217,7 +217,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbInputFunction.Location = new System.Drawing.Point(44, 309);
             this.cmbInputFunction.Name = "cmbInputFunction";
             this.cmbInputFunction.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbInputFunction.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.byValue;
+            this.cmbInputFunction.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
             this.cmbInputFunction.Size = new System.Drawing.Size(197, 24);
             this.cmbInputFunction.TabIndex = 150;
             // 
@@ -231,13 +231,13 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCOutputFunction.Text = "#OutputFunction#";
             this.lblCOutputFunction.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCOutputFunction.UseMnemonic = false;
-            this.lblCOutputFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.OnValueChanged;
+            this.lblCOutputFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // ctrlVSIQType
             // 
             this.ctrlVSIQType.AutoWrite = true;
-            this.ctrlVSIQType.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Edit;
-            this.ctrlVSIQType.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.DEVICE;
+            this.ctrlVSIQType.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+            this.ctrlVSIQType.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSIQType.Location = new System.Drawing.Point(14, 251);
             this.ctrlVSIQType.Name = "ctrlVSIQType";
             this.ctrlVSIQType.ShowBorder = false;
@@ -249,8 +249,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // ctrlVSOutputFunction
             // 
             this.ctrlVSOutputFunction.AutoWrite = true;
-            this.ctrlVSOutputFunction.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Edit;
-            this.ctrlVSOutputFunction.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.DEVICE;
+            this.ctrlVSOutputFunction.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+            this.ctrlVSOutputFunction.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSOutputFunction.Location = new System.Drawing.Point(14, 309);
             this.ctrlVSOutputFunction.Name = "ctrlVSOutputFunction";
             this.ctrlVSOutputFunction.ShowBorder = false;
@@ -262,8 +262,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // ctrlVSInputFunction
             // 
             this.ctrlVSInputFunction.AutoWrite = true;
-            this.ctrlVSInputFunction.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Edit;
-            this.ctrlVSInputFunction.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.DEVICE;
+            this.ctrlVSInputFunction.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+            this.ctrlVSInputFunction.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSInputFunction.Location = new System.Drawing.Point(14, 309);
             this.ctrlVSInputFunction.Name = "ctrlVSInputFunction";
             this.ctrlVSInputFunction.ShowBorder = false;
@@ -275,8 +275,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // ctrlVSEmitterControl
             // 
             this.ctrlVSEmitterControl.AutoWrite = true;
-            this.ctrlVSEmitterControl.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Edit;
-            this.ctrlVSEmitterControl.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.DEVICE;
+            this.ctrlVSEmitterControl.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+            this.ctrlVSEmitterControl.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSEmitterControl.Location = new System.Drawing.Point(14, 79);
             this.ctrlVSEmitterControl.Name = "ctrlVSEmitterControl";
             this.ctrlVSEmitterControl.ShowBorder = false;
@@ -288,8 +288,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // ctrlVSEvaluationHoldControl
             // 
             this.ctrlVSEvaluationHoldControl.AutoWrite = true;
-            this.ctrlVSEvaluationHoldControl.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Edit;
-            this.ctrlVSEvaluationHoldControl.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.DEVICE;
+            this.ctrlVSEvaluationHoldControl.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
+            this.ctrlVSEvaluationHoldControl.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlVSEvaluationHoldControl.Location = new System.Drawing.Point(14, 137);
             this.ctrlVSEvaluationHoldControl.Name = "ctrlVSEvaluationHoldControl";
             this.ctrlVSEvaluationHoldControl.ShowBorder = false;
@@ -302,7 +302,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             this.ctrlOutputType.AccessType = enumSDKAccessType.SDKREADONLY;
             this.ctrlOutputType.AutoWrite = true;
-            this.ctrlOutputType.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.DEVICE;
+            this.ctrlOutputType.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlOutputType.Location = new System.Drawing.Point(250, 241);
             this.ctrlOutputType.Name = "ctrlOutputType";
             this.ctrlOutputType.Scope = "GLOBAL";
@@ -310,7 +310,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.ctrlOutputType.Size = new System.Drawing.Size(228, 88);
             this.ctrlOutputType.TabIndex = 149;
             this.ctrlOutputType.UseValidity = true;
-            this.ctrlOutputType.Value = ((object)(0));
+            this.ctrlOutputType.Value = 0;
             this.ctrlOutputType.VariableName = "";
             // 
             // ctrlDisplaySensorProcessData

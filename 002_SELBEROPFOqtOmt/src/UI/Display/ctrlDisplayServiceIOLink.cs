@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using SELBERO.BaseUI.GenericControl;
-using SELBERO.PF.BaseUi.Common;
 using SELBERO.PF.BaseUi.General;
 using SELBERO.PF.BaseUi.UI.Display;
 using SELBERO.PF.OqtOmt.Dtm;
@@ -17,7 +16,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
         /// <summary> 
         /// Required designer variable.
         /// </summary>
-        private Container components = null;
+        private System.ComponentModel.Container components = null;
 
         private BaseLabel lblCUnitVendorId;
         private BaseLabel lblVendorId;
@@ -114,12 +113,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblMenuTestFunction.TabIndex = 82;
             this.lblMenuTestFunction.Text = "#TestFunction#";
             this.lblMenuTestFunction.UseMnemonic = false;
-            this.lblMenuTestFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblMenuTestFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitVendorId
             // 
             this.lblCUnitVendorId.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCUnitVendorId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingleOff;
+            this.lblCUnitVendorId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitVendorId.Location = new System.Drawing.Point(143, 68);
             this.lblCUnitVendorId.Name = "lblCUnitVendorId";
             this.lblCUnitVendorId.Size = new System.Drawing.Size(55, 22);
@@ -127,21 +126,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitVendorId.Text = "#mm#";
             this.lblCUnitVendorId.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitVendorId.UseMnemonic = false;
-            this.lblCUnitVendorId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCUnitVendorId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblVendorId
             // 
             this.lblVendorId.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblVendorId.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblVendorId.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblVendorId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingle;
+            this.lblVendorId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblVendorId.Location = new System.Drawing.Point(36, 68);
             this.lblVendorId.Name = "lblVendorId";
             this.lblVendorId.Size = new System.Drawing.Size(101, 22);
             this.lblVendorId.TabIndex = 126;
             this.lblVendorId.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblVendorId.UseMnemonic = false;
-            this.lblVendorId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblVendorId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCVendorId
             // 
@@ -153,12 +152,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCVendorId.Text = "#VendorId#";
             this.lblCVendorId.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCVendorId.UseMnemonic = false;
-            this.lblCVendorId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCVendorId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitVendorIdHex
             // 
             this.lblCUnitVendorIdHex.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCUnitVendorIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingleOff;
+            this.lblCUnitVendorIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitVendorIdHex.Location = new System.Drawing.Point(322, 68);
             this.lblCUnitVendorIdHex.Name = "lblCUnitVendorIdHex";
             this.lblCUnitVendorIdHex.Size = new System.Drawing.Size(55, 22);
@@ -166,26 +165,26 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitVendorIdHex.Text = "#mm#";
             this.lblCUnitVendorIdHex.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitVendorIdHex.UseMnemonic = false;
-            this.lblCUnitVendorIdHex.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCUnitVendorIdHex.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblVendorIdHex
             // 
             this.lblVendorIdHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblVendorIdHex.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblVendorIdHex.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblVendorIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingle;
+            this.lblVendorIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblVendorIdHex.Location = new System.Drawing.Point(211, 68);
             this.lblVendorIdHex.Name = "lblVendorIdHex";
             this.lblVendorIdHex.Size = new System.Drawing.Size(101, 22);
             this.lblVendorIdHex.TabIndex = 128;
             this.lblVendorIdHex.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblVendorIdHex.UseMnemonic = false;
-            this.lblVendorIdHex.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblVendorIdHex.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitDeviceIdHex
             // 
             this.lblCUnitDeviceIdHex.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCUnitDeviceIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingleOff;
+            this.lblCUnitDeviceIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitDeviceIdHex.Location = new System.Drawing.Point(322, 126);
             this.lblCUnitDeviceIdHex.Name = "lblCUnitDeviceIdHex";
             this.lblCUnitDeviceIdHex.Size = new System.Drawing.Size(55, 22);
@@ -193,26 +192,26 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitDeviceIdHex.Text = "#mm#";
             this.lblCUnitDeviceIdHex.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitDeviceIdHex.UseMnemonic = false;
-            this.lblCUnitDeviceIdHex.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCUnitDeviceIdHex.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblDeviceIdHex
             // 
             this.lblDeviceIdHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblDeviceIdHex.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblDeviceIdHex.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblDeviceIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingle;
+            this.lblDeviceIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblDeviceIdHex.Location = new System.Drawing.Point(211, 126);
             this.lblDeviceIdHex.Name = "lblDeviceIdHex";
             this.lblDeviceIdHex.Size = new System.Drawing.Size(101, 22);
             this.lblDeviceIdHex.TabIndex = 133;
             this.lblDeviceIdHex.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblDeviceIdHex.UseMnemonic = false;
-            this.lblDeviceIdHex.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblDeviceIdHex.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitDeviceId
             // 
             this.lblCUnitDeviceId.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCUnitDeviceId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingleOff;
+            this.lblCUnitDeviceId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitDeviceId.Location = new System.Drawing.Point(143, 126);
             this.lblCUnitDeviceId.Name = "lblCUnitDeviceId";
             this.lblCUnitDeviceId.Size = new System.Drawing.Size(55, 22);
@@ -220,21 +219,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitDeviceId.Text = "#mm#";
             this.lblCUnitDeviceId.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitDeviceId.UseMnemonic = false;
-            this.lblCUnitDeviceId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCUnitDeviceId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblDeviceId
             // 
             this.lblDeviceId.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblDeviceId.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblDeviceId.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblDeviceId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingle;
+            this.lblDeviceId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblDeviceId.Location = new System.Drawing.Point(36, 126);
             this.lblDeviceId.Name = "lblDeviceId";
             this.lblDeviceId.Size = new System.Drawing.Size(101, 22);
             this.lblDeviceId.TabIndex = 131;
             this.lblDeviceId.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblDeviceId.UseMnemonic = false;
-            this.lblDeviceId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblDeviceId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCDeviceId
             // 
@@ -246,7 +245,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCDeviceId.Text = "#DeviceId#";
             this.lblCDeviceId.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCDeviceId.UseMnemonic = false;
-            this.lblCDeviceId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCDeviceId.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblMenuIOLinkCommunicationParameter
             // 
@@ -258,12 +257,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblMenuIOLinkCommunicationParameter.Text = "#IOLinkCommunicationParameter#";
             this.lblMenuIOLinkCommunicationParameter.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblMenuIOLinkCommunicationParameter.UseMnemonic = false;
-            this.lblMenuIOLinkCommunicationParameter.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblMenuIOLinkCommunicationParameter.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitMinCylcleTime
             // 
             this.lblCUnitMinCylcleTime.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCUnitMinCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingleOff;
+            this.lblCUnitMinCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitMinCylcleTime.Location = new System.Drawing.Point(143, 300);
             this.lblCUnitMinCylcleTime.Name = "lblCUnitMinCylcleTime";
             this.lblCUnitMinCylcleTime.Size = new System.Drawing.Size(55, 22);
@@ -271,21 +270,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitMinCylcleTime.Text = "#mm#";
             this.lblCUnitMinCylcleTime.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitMinCylcleTime.UseMnemonic = false;
-            this.lblCUnitMinCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCUnitMinCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblMinCylcleTime
             // 
             this.lblMinCylcleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblMinCylcleTime.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblMinCylcleTime.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblMinCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingle;
+            this.lblMinCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblMinCylcleTime.Location = new System.Drawing.Point(36, 300);
             this.lblMinCylcleTime.Name = "lblMinCylcleTime";
             this.lblMinCylcleTime.Size = new System.Drawing.Size(101, 22);
             this.lblMinCylcleTime.TabIndex = 139;
             this.lblMinCylcleTime.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblMinCylcleTime.UseMnemonic = false;
-            this.lblMinCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblMinCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCMinCylcleTime
             // 
@@ -297,21 +296,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCMinCylcleTime.Text = "#MinCylcleTime#";
             this.lblCMinCylcleTime.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCMinCylcleTime.UseMnemonic = false;
-            this.lblCMinCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCMinCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblProtocolVersion
             // 
             this.lblProtocolVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblProtocolVersion.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblProtocolVersion.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblProtocolVersion.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingle;
+            this.lblProtocolVersion.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblProtocolVersion.Location = new System.Drawing.Point(36, 242);
             this.lblProtocolVersion.Name = "lblProtocolVersion";
             this.lblProtocolVersion.Size = new System.Drawing.Size(101, 22);
             this.lblProtocolVersion.TabIndex = 137;
             this.lblProtocolVersion.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblProtocolVersion.UseMnemonic = false;
-            this.lblProtocolVersion.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblProtocolVersion.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCProtocolVersion
             // 
@@ -323,12 +322,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCProtocolVersion.Text = "#ProtocolVersion#";
             this.lblCProtocolVersion.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCProtocolVersion.UseMnemonic = false;
-            this.lblCProtocolVersion.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCProtocolVersion.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitMasterCylcleTime
             // 
             this.lblCUnitMasterCylcleTime.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCUnitMasterCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingleOff;
+            this.lblCUnitMasterCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitMasterCylcleTime.Location = new System.Drawing.Point(143, 358);
             this.lblCUnitMasterCylcleTime.Name = "lblCUnitMasterCylcleTime";
             this.lblCUnitMasterCylcleTime.Size = new System.Drawing.Size(55, 22);
@@ -336,21 +335,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitMasterCylcleTime.Text = "#mm#";
             this.lblCUnitMasterCylcleTime.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitMasterCylcleTime.UseMnemonic = false;
-            this.lblCUnitMasterCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCUnitMasterCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblMasterCylcleTime
             // 
             this.lblMasterCylcleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblMasterCylcleTime.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblMasterCylcleTime.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblMasterCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingle;
+            this.lblMasterCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblMasterCylcleTime.Location = new System.Drawing.Point(36, 358);
             this.lblMasterCylcleTime.Name = "lblMasterCylcleTime";
             this.lblMasterCylcleTime.Size = new System.Drawing.Size(101, 22);
             this.lblMasterCylcleTime.TabIndex = 142;
             this.lblMasterCylcleTime.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblMasterCylcleTime.UseMnemonic = false;
-            this.lblMasterCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblMasterCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCMasterCylcleTime
             // 
@@ -362,12 +361,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCMasterCylcleTime.Text = "#MasterCylcleTime#";
             this.lblCMasterCylcleTime.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCMasterCylcleTime.UseMnemonic = false;
-            this.lblCMasterCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCMasterCylcleTime.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitProcessDataOutput
             // 
             this.lblCUnitProcessDataOutput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCUnitProcessDataOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingleOff;
+            this.lblCUnitProcessDataOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitProcessDataOutput.Location = new System.Drawing.Point(318, 358);
             this.lblCUnitProcessDataOutput.Name = "lblCUnitProcessDataOutput";
             this.lblCUnitProcessDataOutput.Size = new System.Drawing.Size(55, 22);
@@ -375,21 +374,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitProcessDataOutput.Text = "#mm#";
             this.lblCUnitProcessDataOutput.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitProcessDataOutput.UseMnemonic = false;
-            this.lblCUnitProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCUnitProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblProcessDataOutput
             // 
             this.lblProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblProcessDataOutput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblProcessDataOutput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblProcessDataOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingle;
+            this.lblProcessDataOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblProcessDataOutput.Location = new System.Drawing.Point(211, 358);
             this.lblProcessDataOutput.Name = "lblProcessDataOutput";
             this.lblProcessDataOutput.Size = new System.Drawing.Size(101, 22);
             this.lblProcessDataOutput.TabIndex = 150;
             this.lblProcessDataOutput.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblProcessDataOutput.UseMnemonic = false;
-            this.lblProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCProcessDataOutput
             // 
@@ -401,12 +400,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCProcessDataOutput.Text = "#ProcessDataOutput#";
             this.lblCProcessDataOutput.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCProcessDataOutput.UseMnemonic = false;
-            this.lblCProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCProcessDataOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitProcessDataInput
             // 
             this.lblCUnitProcessDataInput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCUnitProcessDataInput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingleOff;
+            this.lblCUnitProcessDataInput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitProcessDataInput.Location = new System.Drawing.Point(318, 300);
             this.lblCUnitProcessDataInput.Name = "lblCUnitProcessDataInput";
             this.lblCUnitProcessDataInput.Size = new System.Drawing.Size(55, 22);
@@ -414,21 +413,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitProcessDataInput.Text = "#mm#";
             this.lblCUnitProcessDataInput.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitProcessDataInput.UseMnemonic = false;
-            this.lblCUnitProcessDataInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCUnitProcessDataInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblProcessDataInput
             // 
             this.lblProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblProcessDataInput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblProcessDataInput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblProcessDataInput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.BaseLabelSingle;
+            this.lblProcessDataInput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblProcessDataInput.Location = new System.Drawing.Point(211, 300);
             this.lblProcessDataInput.Name = "lblProcessDataInput";
             this.lblProcessDataInput.Size = new System.Drawing.Size(101, 22);
             this.lblProcessDataInput.TabIndex = 147;
             this.lblProcessDataInput.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblProcessDataInput.UseMnemonic = false;
-            this.lblProcessDataInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblProcessDataInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCProcessDataInput
             // 
@@ -440,21 +439,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCProcessDataInput.Text = "#ProcessDataInput#";
             this.lblCProcessDataInput.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCProcessDataInput.UseMnemonic = false;
-            this.lblCProcessDataInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCProcessDataInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblSIOSupport
             // 
             this.lblSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
             this.lblSIOSupport.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblSIOSupport.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblSIOSupport.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.LabelReadAccessOffline;
+            this.lblSIOSupport.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
             this.lblSIOSupport.Location = new System.Drawing.Point(211, 242);
             this.lblSIOSupport.Name = "lblSIOSupport";
             this.lblSIOSupport.Size = new System.Drawing.Size(101, 22);
             this.lblSIOSupport.TabIndex = 145;
             this.lblSIOSupport.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblSIOSupport.UseMnemonic = false;
-            this.lblSIOSupport.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblSIOSupport.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCSIOSupport
             // 
@@ -466,7 +465,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCSIOSupport.Text = "#SIOSupport#";
             this.lblCSIOSupport.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCSIOSupport.UseMnemonic = false;
-            this.lblCSIOSupport.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.UsePropDefault;
+            this.lblCSIOSupport.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // ctrlDisplayServiceIOLink
             // 

@@ -140,21 +140,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblMenuTestFunction.TabIndex = 82;
             this.lblMenuTestFunction.Text = "#TestFunction#";
             this.lblMenuTestFunction.UseMnemonic = false;
-            this.lblMenuTestFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblMenuTestFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblSensorRangeMax
             // 
             this.lblSensorRangeMax.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
             this.lblSensorRangeMax.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblSensorRangeMax.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblSensorRangeMax.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.baseLabelTypeValue;
+            this.lblSensorRangeMax.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblSensorRangeMax.Location = new System.Drawing.Point(36, 68);
             this.lblSensorRangeMax.Name = "lblSensorRangeMax";
             this.lblSensorRangeMax.Size = new System.Drawing.Size(159, 22);
             this.lblSensorRangeMax.TabIndex = 110;
             this.lblSensorRangeMax.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblSensorRangeMax.UseMnemonic = false;
-            this.lblSensorRangeMax.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblSensorRangeMax.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCSensorRangeMax
             // 
@@ -166,21 +166,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCSensorRangeMax.Text = "#SensorRangeMax#";
             this.lblCSensorRangeMax.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCSensorRangeMax.UseMnemonic = false;
-            this.lblCSensorRangeMax.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblCSensorRangeMax.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblSensorRangeMin
             // 
             this.lblSensorRangeMin.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
             this.lblSensorRangeMin.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblSensorRangeMin.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblSensorRangeMin.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.baseLabelTypeValue;
+            this.lblSensorRangeMin.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblSensorRangeMin.Location = new System.Drawing.Point(36, 126);
             this.lblSensorRangeMin.Name = "lblSensorRangeMin";
             this.lblSensorRangeMin.Size = new System.Drawing.Size(159, 22);
             this.lblSensorRangeMin.TabIndex = 112;
             this.lblSensorRangeMin.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblSensorRangeMin.UseMnemonic = false;
-            this.lblSensorRangeMin.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblSensorRangeMin.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCSensorRangeMin
             // 
@@ -192,21 +192,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCSensorRangeMin.Text = "#SensorRangeMin#";
             this.lblCSensorRangeMin.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCSensorRangeMin.UseMnemonic = false;
-            this.lblCSensorRangeMin.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblCSensorRangeMin.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblHardwareRevision
             // 
             this.lblHardwareRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
             this.lblHardwareRevision.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblHardwareRevision.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblHardwareRevision.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.baseLabelTypeValue;
+            this.lblHardwareRevision.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblHardwareRevision.Location = new System.Drawing.Point(36, 237);
             this.lblHardwareRevision.Name = "lblHardwareRevision";
             this.lblHardwareRevision.Size = new System.Drawing.Size(159, 22);
             this.lblHardwareRevision.TabIndex = 114;
             this.lblHardwareRevision.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblHardwareRevision.UseMnemonic = false;
-            this.lblHardwareRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblHardwareRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCHardwareRevision
             // 
@@ -218,7 +218,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCHardwareRevision.Text = "#HardwareRevision#";
             this.lblCHardwareRevision.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCHardwareRevision.UseMnemonic = false;
-            this.lblCHardwareRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblCHardwareRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblMenuDeviceRevision
             // 
@@ -230,7 +230,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblMenuDeviceRevision.Text = "#DeviceRevision#";
             this.lblMenuDeviceRevision.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblMenuDeviceRevision.UseMnemonic = false;
-            this.lblMenuDeviceRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblMenuDeviceRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblMenuDeviceFeatures
             // 
@@ -242,21 +242,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblMenuDeviceFeatures.Text = "#DeviceFeatures#";
             this.lblMenuDeviceFeatures.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblMenuDeviceFeatures.UseMnemonic = false;
-            this.lblMenuDeviceFeatures.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblMenuDeviceFeatures.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblFirmwareRevision
             // 
             this.lblFirmwareRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
             this.lblFirmwareRevision.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblFirmwareRevision.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblFirmwareRevision.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.baseLabelTypeValue;
+            this.lblFirmwareRevision.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblFirmwareRevision.Location = new System.Drawing.Point(36, 295);
             this.lblFirmwareRevision.Name = "lblFirmwareRevision";
             this.lblFirmwareRevision.Size = new System.Drawing.Size(159, 22);
             this.lblFirmwareRevision.TabIndex = 117;
             this.lblFirmwareRevision.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblFirmwareRevision.UseMnemonic = false;
-            this.lblFirmwareRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblFirmwareRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCFirmwareRevision
             // 
@@ -268,21 +268,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCFirmwareRevision.Text = "#FirmwareRevision#";
             this.lblCFirmwareRevision.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCFirmwareRevision.UseMnemonic = false;
-            this.lblCFirmwareRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblCFirmwareRevision.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblConfigurableInOutput
             // 
             this.lblConfigurableInOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
             this.lblConfigurableInOutput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblConfigurableInOutput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblConfigurableInOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.baseLabelTypeValue;
+            this.lblConfigurableInOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
             this.lblConfigurableInOutput.Location = new System.Drawing.Point(297, 68);
             this.lblConfigurableInOutput.Name = "lblConfigurableInOutput";
             this.lblConfigurableInOutput.Size = new System.Drawing.Size(159, 22);
             this.lblConfigurableInOutput.TabIndex = 119;
             this.lblConfigurableInOutput.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblConfigurableInOutput.UseMnemonic = false;
-            this.lblConfigurableInOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblConfigurableInOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCConfigurableInOutput
             // 
@@ -294,14 +294,14 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCConfigurableInOutput.Text = "#CinfigurableInOutput#";
             this.lblCConfigurableInOutput.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCConfigurableInOutput.UseMnemonic = false;
-            this.lblCConfigurableInOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblCConfigurableInOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblAnalogOutput
             // 
             this.lblAnalogOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
             this.lblAnalogOutput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblAnalogOutput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblAnalogOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.baseLabelTypeValue;
+            this.lblAnalogOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
             this.lblAnalogOutput.Location = new System.Drawing.Point(308, 271);
             this.lblAnalogOutput.Name = "lblAnalogOutput";
             this.lblAnalogOutput.Size = new System.Drawing.Size(159, 22);
@@ -310,7 +310,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblAnalogOutput.UseMnemonic = false;
             this.lblAnalogOutput.UseValidity = false;
             this.lblAnalogOutput.Visible = false;
-            this.lblAnalogOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblAnalogOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCAnalogOutput
             // 
@@ -324,21 +324,21 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCAnalogOutput.UseMnemonic = false;
             this.lblCAnalogOutput.UseValidity = false;
             this.lblCAnalogOutput.Visible = false;
-            this.lblCAnalogOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblCAnalogOutput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblConfigurabelInput
             // 
             this.lblConfigurabelInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
             this.lblConfigurabelInput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblConfigurabelInput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblConfigurabelInput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.baseLabelTypeValue;
+            this.lblConfigurabelInput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
             this.lblConfigurabelInput.Location = new System.Drawing.Point(297, 126);
             this.lblConfigurabelInput.Name = "lblConfigurabelInput";
             this.lblConfigurabelInput.Size = new System.Drawing.Size(159, 22);
             this.lblConfigurabelInput.TabIndex = 123;
             this.lblConfigurabelInput.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.lblConfigurabelInput.UseMnemonic = false;
-            this.lblConfigurabelInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblConfigurabelInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCConfigurabelInput
             // 
@@ -350,12 +350,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCConfigurabelInput.Text = "#ConfigurabelInput#";
             this.lblCConfigurabelInput.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
             this.lblCConfigurabelInput.UseMnemonic = false;
-            this.lblCConfigurabelInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblCConfigurabelInput.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitSensorRangeMax
             // 
             this.lblCUnitSensorRangeMax.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCUnitSensorRangeMax.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.baseLabelTypeStandard;
+            this.lblCUnitSensorRangeMax.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitSensorRangeMax.Location = new System.Drawing.Point(201, 68);
             this.lblCUnitSensorRangeMax.Name = "lblCUnitSensorRangeMax";
             this.lblCUnitSensorRangeMax.Size = new System.Drawing.Size(70, 22);
@@ -363,12 +363,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitSensorRangeMax.Text = "#mm#";
             this.lblCUnitSensorRangeMax.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitSensorRangeMax.UseMnemonic = false;
-            this.lblCUnitSensorRangeMax.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblCUnitSensorRangeMax.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // lblCUnitSensorRangeMin
             // 
             this.lblCUnitSensorRangeMin.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-            this.lblCUnitSensorRangeMin.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.baseLabelTypeStandard;
+            this.lblCUnitSensorRangeMin.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
             this.lblCUnitSensorRangeMin.Location = new System.Drawing.Point(201, 126);
             this.lblCUnitSensorRangeMin.Name = "lblCUnitSensorRangeMin";
             this.lblCUnitSensorRangeMin.Size = new System.Drawing.Size(70, 22);
@@ -376,7 +376,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblCUnitSensorRangeMin.Text = "#mm#";
             this.lblCUnitSensorRangeMin.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.lblCUnitSensorRangeMin.UseMnemonic = false;
-            this.lblCUnitSensorRangeMin.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Clear;
+            this.lblCUnitSensorRangeMin.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
             // 
             // ctrlDisplayServiceSensorDetails
             // 

@@ -2,8 +2,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using SELBERO.Dtm.pl.Runtime;
-using SELBERO.Dtm.pl.Runtime.Dtm;
 using SELBERO.BaseUI.GenericControl;
 using SELBERO.PF.BaseUi.UI;
 using SELBERO.PF.BaseUi.UI.Display;
@@ -46,6 +44,9 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 
       lblCDeviceControl.VariableName = VAR.VarDeviceControl.ToString();
       cmbDeviceControl.VariableName = VAR.VarDeviceControl.ToString();
+      // Locator and device control are commands the device carries out at once, not parameters.
+      cmbLocatorIndication.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
+      cmbDeviceControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
 		}
 
 		protected override void Dispose( bool disposing )
@@ -87,7 +88,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.lblMenuTestFunction.TabIndex = 82;
       this.lblMenuTestFunction.Text = "#TestFunction#";
       this.lblMenuTestFunction.UseMnemonic = false;
-      this.lblMenuTestFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Write;
+      this.lblMenuTestFunction.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
       // 
       // btFactorySetting
       // 
@@ -109,7 +110,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.cmbLocatorIndication.Location = new System.Drawing.Point(36, 155);
       this.cmbLocatorIndication.Name = "cmbLocatorIndication";
       this.cmbLocatorIndication.ReadOnlyBackColor = System.Drawing.Color.Empty;
-      this.cmbLocatorIndication.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.InvisibleItems;
+      this.cmbLocatorIndication.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
       this.cmbLocatorIndication.Size = new System.Drawing.Size(124, 24);
       this.cmbLocatorIndication.TabIndex = 147;
       // 
@@ -123,7 +124,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.lblCLocatorIndication.Text = "#LocatorIndication#";
       this.lblCLocatorIndication.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
       this.lblCLocatorIndication.UseMnemonic = false;
-      this.lblCLocatorIndication.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Write;
+      this.lblCLocatorIndication.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
       // 
       // lblCFactorySettings
       // 
@@ -135,13 +136,13 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.lblCFactorySettings.Text = "#FactorySettings#";
       this.lblCFactorySettings.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
       this.lblCFactorySettings.UseMnemonic = false;
-      this.lblCFactorySettings.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Write;
+      this.lblCFactorySettings.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
       // 
       // ctrlIndicator
       // 
       this.ctrlIndicator.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkAccessInstance;
       this.ctrlIndicator.AutoWrite = true;
-      this.ctrlIndicator.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.WriteName;
+      this.ctrlIndicator.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
       this.ctrlIndicator.Location = new System.Drawing.Point(176, 151);
       this.ctrlIndicator.Name = "ctrlIndicator";
       this.ctrlIndicator.Scope = "GLOBAL";
@@ -159,7 +160,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.cmbDeviceControl.Location = new System.Drawing.Point(36, 222);
       this.cmbDeviceControl.Name = "cmbDeviceControl";
       this.cmbDeviceControl.ReadOnlyBackColor = System.Drawing.Color.Empty;
-      this.cmbDeviceControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.InvisibleItems;
+      this.cmbDeviceControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
       this.cmbDeviceControl.Size = new System.Drawing.Size(124, 24);
       this.cmbDeviceControl.TabIndex = 151;
       // 
@@ -173,7 +174,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.lblCDeviceControl.Text = "#DeviceControl#";
       this.lblCDeviceControl.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
       this.lblCDeviceControl.UseMnemonic = false;
-      this.lblCDeviceControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.Write;
+      this.lblCDeviceControl.WriteValueMode = SELBERO.BaseUI.enumWriteValueMode.AutoWrite;
       // 
       // ctrlDisplayServiceService
       // 
