@@ -255,12 +255,12 @@ namespace Tests
 			BaseComboBox mode = new ctrlSelectionComboBox { VariableName = "VarSwitchMode1" };
 			Open(false, mode);
 			Tree.SelectedNode = Tree.Nodes[1];
-			List<KeyValuePair<int, string>> items = m_Dtm.BOModule.Texts.GetEnumItems("VarSwitchMode1");
+			List<KeyValuePair<string, string>> items = m_Dtm.BOModule.Texts.GetEnumItems("VarSwitchMode1");
 			Pump(() => mode.Items.Count == items.Count, "the item texts");
 			Assert.Equal(items.Select(i => i.Value), mode.Items.Cast<string>());
-			Assert.Equal(items.Find(i => i.Key == m_Dtm.Var("VarSwitchMode1").Int).Value, mode.Text);
+			Assert.Equal(items.Find(i => i.Key == m_Dtm.Var("VarSwitchMode1").String).Value, mode.Text);
 
-			mode.SelectedIndex = items.FindIndex(i => i.Key == 2);
+			mode.SelectedIndex = items.FindIndex(i => i.Key == "2");
 			Assert.NotEqual(2, m_Dtm.Var("VarSwitchMode1").Int);
 			Assert.NotNull(Tree.Nodes[1].NodeFont);
 			Assert.True(m_Window.WriteValues());
@@ -268,7 +268,7 @@ namespace Tests
 			Assert.Null(Tree.Nodes[1].NodeFont);
 
 			m_Window.DefaultWriteValueMode = enumWriteValueMode.AutoWrite;
-			mode.SelectedIndex = items.FindIndex(i => i.Key == 3);
+			mode.SelectedIndex = items.FindIndex(i => i.Key == "3");
 			Assert.Equal(3, m_Dtm.Var("VarSwitchMode1").Int);
 		}
 

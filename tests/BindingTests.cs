@@ -131,7 +131,7 @@ namespace Tests
 			{
 				Open(caption, mode);
 				m_Dtm.Set("VarSwitchMode1", 2);
-				string window = m_Dtm.BOModule.Texts.GetEnumItems("VarSwitchMode1").Find(i => i.Key == 2).Value;
+				string window = m_Dtm.BOModule.Texts.GetEnumItems("VarSwitchMode1").Find(i => i.Key == "2").Value;
 				Pump(() => mode.Text == window, "the item text of switch mode 2");
 
 				caption.Text = "";

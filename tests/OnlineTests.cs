@@ -303,7 +303,7 @@ namespace Tests
 			{
 				o.Upload();
 				o.Dtm.Set("VarSetPoint11", 150f);
-				o.Dtm.Set("VarHysteresis1", 33);
+				o.Dtm.Set("VarHysteresis1", 2);
 				string[] uploaded = names.Select(n => o.Dtm.Var(n).String).ToArray();
 
 				o.Frame.Answer = "NO";
@@ -313,7 +313,7 @@ namespace Tests
 				o.Frame.Answer = "YES";
 				o.Press("ButtonDefault");
 				Assert.Equal(2, o.Frame.Questions.Count);
-				Assert.Equal(10, o.Dtm.Var("VarHysteresis1", DATASET.ENDAT).Int);
+				Assert.Equal(20f, o.Dtm.Var("VarSetPoint11", DATASET.ENDAT).Float);
 				// set point: its default 0; switch mode: its initial value, as it does not take the default -1
 				Assert.Equal(new[] { "0", "0", "0", "-/-", "-/- " }, names.Select(n => o.Dtm.Var(n).String).ToArray());
 			}

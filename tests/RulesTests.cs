@@ -109,5 +109,21 @@ namespace Tests
 			Assert.Equal(item.Mode, back.Mode);
 			Assert.Equal(item.EventErrorCode, back.EventErrorCode);
 		}
+
+		[Theory]
+		[InlineData("VarSetPoint11=50,5", true, "50.5")]
+		[InlineData("VarSetPoint11=500", false, "20")]
+		[InlineData("VarSetPointOffset1=0.1", false, "1")]
+		[InlineData("VarSetPoint11=1.2.3", false, "20")]
+		public void A_typed_value_is_validated_against_its_type_and_the_device_limits(string request, bool valid, string value)
+		{
+			DtmMain dtm = Dtm.New("OQT 200 Switch");
+			string name = request.Substring(0, request.IndexOf('='));
+			dtm.Set("VarValidateVariable", "VALIDATE:" + request);
+			Assert.Equal(valid, dtm.Var("VarLastValidationFailVariable").String == name + ":+");
+			Assert.Equal(valid ? "UPDATE:" + name + "=" + value : "VALIDATE:" + request, dtm.Var("VarValidateVariable").String);
+			Assert.Equal(valid, dtm.BOModule.WriteGUIValue(DATASET.WRITE, dtm.Id(name), request.Substring(name.Length + 1)));
+			Assert.Equal(value, dtm.Var(name).String);
+		}
 	}
 }

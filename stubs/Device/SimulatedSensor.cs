@@ -69,7 +69,7 @@ namespace Device
 			foreach (int i in new int[] { 60, 62 })
 				Add(i, Words(m_RangeMin * m_Res, m_RangeMax * m_Res), new int[] { 2, 2 }, true);
 			foreach (int i in new int[] { 61, 63 })
-				Add(i, new byte[] { 0, 1, 0, 10 }, new int[] { 1, 1, 2 }, true);
+				Add(i, new byte[] { 0, 1, 0, 0 }, new int[] { 1, 1, 2 }, true);
 			foreach (int i in new int[] { 64, 65 })
 				Add(i, new byte[5], new int[] { 2, 2, 1 }, true);
 			foreach (int i in new int[] { 66, 67 })

@@ -292,18 +292,18 @@ namespace SELBERO.DTM.BusinessObject
 		}
 
 		/// <summary>
-		/// Writes a value from the GUI; returns true if it was accepted.
+		/// Writes a value from the GUI; returns true if the validator accepted it.
 		/// </summary>
 		public virtual bool WriteGUIValue(DATASET enDataSet, int ObjectId, object Value)
 		{
 			CWGenericDataType var = GetObject(enDataSet, ObjectId);
-			object converted;
+			bool valid = false;
 
-			if (var == null || !var.TryConvert(Value, out converted))
+			if (var == null || !m_Validator.ValidateValue(ObjectId, ref Value, ref valid, true, null))
 			{
 				return false;
 			}
-			var.Value = converted;
+			var.Value = Value;
 			return true;
 		}
 

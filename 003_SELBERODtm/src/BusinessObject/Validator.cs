@@ -19,7 +19,8 @@ namespace SELBERO.DTM.BusinessObject
 		}
 
 		/// <summary>
-		/// Checks that value fits the variable's type and allowed enum values.
+		/// Checks that value fits the variable's type and allowed enum values, and lies within
+		/// the limits the device type sets for the variable.
 		/// </summary>
 		/// <param name="varId">Id of the variable.</param>
 		/// <param name="value">Value to check; with convert, replaced by the converted value.</param>
@@ -32,7 +33,14 @@ namespace SELBERO.DTM.BusinessObject
 			CWGenericDataType var = m_Bo.GetObject(DATASET.WRITE, varId);
 			object converted = null;
 
+			float min, max;
+
 			valid = var != null && var.TryConvert(value, out converted);
+			if (valid && m_Bo.DeviceDescriptor != null && m_Bo.DeviceDescriptor.GetLimits(var.Name, out min, out max))
+			{
+				float number = System.Convert.ToSingle(converted, System.Globalization.CultureInfo.InvariantCulture);
+				valid = number >= min && number <= max;
+			}
 			if (valid && convert)
 			{
 				value = converted;

@@ -2,13 +2,16 @@
  * Description of one device type, read from its element of the device list.
  */
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
 namespace SELBERO.DTM.DeviceDescription
 {
 	/// <summary>
-	/// Name, picture and icon of a device type (attributes DeviceName, DevicePicture, DeviceIcon).
+	/// Name, picture and icon of a device type (attributes DeviceName, DevicePicture, DeviceIcon),
+	/// and the limits of its variables (child elements &lt;Limit Name Min Max/&gt;).
 	/// </summary>
 	public class DeviceDescriptor : IDisposable
 	{
@@ -16,6 +19,7 @@ namespace SELBERO.DTM.DeviceDescription
 		private readonly string m_DeviceName;
 		private readonly string m_DevicePicture;
 		private readonly string m_DeviceIcon;
+		private readonly Dictionary<string, float[]> m_Limits = new Dictionary<string, float[]>();
 
 		public DeviceDescriptor(XmlElement deviceelement, string datapath, string id)
 		{
@@ -23,6 +27,24 @@ namespace SELBERO.DTM.DeviceDescription
 			m_DeviceName = deviceelement.GetAttribute("DeviceName");
 			m_DevicePicture = DataFile(datapath, deviceelement.GetAttribute("DevicePicture"));
 			m_DeviceIcon = DataFile(datapath, deviceelement.GetAttribute("DeviceIcon"));
+			foreach (XmlElement limit in deviceelement.SelectNodes("Limit"))
+			{
+				m_Limits[limit.GetAttribute("Name")] = new float[] {
+					float.Parse(limit.GetAttribute("Min"), CultureInfo.InvariantCulture),
+					float.Parse(limit.GetAttribute("Max"), CultureInfo.InvariantCulture) };
+			}
+		}
+
+		/// <summary>
+		/// Smallest and largest value of a variable; false if the device type sets none.
+		/// </summary>
+		public bool GetLimits(string name, out float min, out float max)
+		{
+			float[] limits;
+			bool known = m_Limits.TryGetValue(name, out limits);
+			min = known ? limits[0] : 0;
+			max = known ? limits[1] : 0;
+			return known;
 		}
 
 		public string Id { get { return m_Id; } }

@@ -99,13 +99,13 @@ namespace SELBERO.DTM.Dtm
 					value = m_Dtm.BOModule.GetLangString(name, name);
 					return true;
 				case enumLabelModuleObserverType.SDK_LABEL_MODULE_ITEM_LIST:
-					List<KeyValuePair<int, string>> items = m_Dtm.BOModule.Texts.GetEnumItems(name);
+					List<KeyValuePair<string, string>> items = m_Dtm.BOModule.Texts.GetEnumItems(name);
 					if (items == null)
 					{
 						return false;
 					}
 					StringBuilder list = new StringBuilder();
-					foreach (KeyValuePair<int, string> item in items)
+					foreach (KeyValuePair<string, string> item in items)
 					{
 						list.Append(list.Length == 0 ? "" : "|").Append(item.Key).Append('=').Append(item.Value);
 					}

@@ -16,7 +16,7 @@ namespace SELBERO.DTM.General
 	public class LanguageTexts : ISDKLabelModule
 	{
 		private readonly Dictionary<string, string> m_Texts = new Dictionary<string, string>();
-		private readonly Dictionary<string, List<KeyValuePair<int, string>>> m_Enums = new Dictionary<string, List<KeyValuePair<int, string>>>();
+		private readonly Dictionary<string, List<KeyValuePair<string, string>>> m_Enums = new Dictionary<string, List<KeyValuePair<string, string>>>();
 
 		/// <summary>
 		/// Reads the texts of the language ("EN", "DE", ...) from datapath.
@@ -41,10 +41,10 @@ namespace SELBERO.DTM.General
 			}
 			foreach (XmlElement list in doc.DocumentElement.SelectNodes("Enum"))
 			{
-				List<KeyValuePair<int, string>> items = new List<KeyValuePair<int, string>>();
+				List<KeyValuePair<string, string>> items = new List<KeyValuePair<string, string>>();
 				foreach (XmlElement item in list.SelectNodes("Item"))
 				{
-					items.Add(new KeyValuePair<int, string>(ToolFunctions.ToInt(item.GetAttribute("value")), item.InnerText));
+					items.Add(new KeyValuePair<string, string>(item.GetAttribute("value"), item.InnerText));
 				}
 				m_Enums[list.GetAttribute("key")] = items;
 			}
@@ -62,9 +62,9 @@ namespace SELBERO.DTM.General
 		/// <summary>
 		/// Item list (value, text) of an enumerated variable, or null.
 		/// </summary>
-		public List<KeyValuePair<int, string>> GetEnumItems(string key)
+		public List<KeyValuePair<string, string>> GetEnumItems(string key)
 		{
-			List<KeyValuePair<int, string>> items;
+			List<KeyValuePair<string, string>> items;
 			return m_Enums.TryGetValue(key, out items) ? items : null;
 		}
 	}
