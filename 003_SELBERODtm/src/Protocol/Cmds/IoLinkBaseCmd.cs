@@ -139,13 +139,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 		/// <returns>True if the device accepted the transaction.</returns>
 		public bool OnResponse(BaseTransactionInfo TInfo)
 		{
-			if (TInfo.CommError != CommunicationError.NONE)
-			{
-				return false;
-			}
-
-			IOLinkIsduTransactionInfo isdu = TInfo as IOLinkIsduTransactionInfo;
-			if (isdu != null && isdu.IoLinkErrorCode != 0)
+			if (!Succeeded(TInfo))
 			{
 				return false;
 			}
@@ -175,6 +169,15 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 				}
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// True if the device answered a transaction without a communication or IO-Link error.
+		/// </summary>
+		public static bool Succeeded(BaseTransactionInfo TInfo)
+		{
+			IOLinkIsduTransactionInfo isdu = TInfo as IOLinkIsduTransactionInfo;
+			return TInfo.CommError == CommunicationError.NONE && (isdu == null || isdu.IoLinkErrorCode == 0);
 		}
 
 		/// <summary>

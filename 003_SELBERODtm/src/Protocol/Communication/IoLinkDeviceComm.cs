@@ -112,8 +112,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Communication
 					BaseTransactionInfo read = cmd.GetReadTransaction(CommunicationReference);
 					Run(read);
 					bo.OnTransactionResponse(read);
-					IOLinkReadTransactionInfo answer = (IOLinkReadTransactionInfo)read;
-					if (answer.CommError == CommunicationError.NONE && answer.IoLinkErrorCode == 0)
+					if (IoLinkBaseCmd.Succeeded(read))
 					{
 						cmd.CopyDeviceValuesToWrite();
 					}
