@@ -160,9 +160,9 @@ namespace Tests
 		[Fact]
 		public void Id_parameters_decode_the_direct_parameter_page()
 		{
-			Decode(Cmd("VarIOLinkVendorId", 0, "IoLinkCmdIdParameter"), "00 46 17 2B 11 88 02 00 01 10 07 05");
+			Decode(Cmd("VarIOLinkVendorId", 0, "IoLinkCmdIdParameter"), "00 46 17 2B 11 C8 02 00 01 10 07 05");
 			string[] names = { "VendorId", "VendorIdHex", "DeviceId", "DeviceIdHex", "ProtocolVersion", "MinCylceTime", "MasterCylceTime", "DataInput", "DataOutput", "SIOSupport" };
-			Assert.Equal(new[] { "1", "0x0001", "1050373", "0x100705", "1.1", "2.3", "8.8", "72", "2", "43" }, names.Select(n => Dev("VarIOLink" + n).String));
+			Assert.Equal(new[] { "1", "0x0001", "1050373", "0x100705", "1.1", "2.3", "8.8", "72", "2", "1" }, names.Select(n => Dev("VarIOLink" + n).String));
 		}
 
 		[Fact]

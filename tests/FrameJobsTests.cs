@@ -117,16 +117,21 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Documentation_of_the_configuration_lists_the_current_values()
+		public void Documentation_of_the_configuration_lists_the_valid_variables_with_their_labels_and_value_texts()
 		{
 			DtmMain dtm = Dtm.New(Sensor);
 			dtm.Set("VarSetPoint11", 123.4f);
+			dtm.Set("VarSwitchMode1", 1);
 			XmlNamespaceManager ns;
 			XmlDocument doc = Dtm.Xml(dtm.GetDocumentation(Dtm.FunctionCall(100)), out ns);
 			Assert.Equal("Parameter", doc.SelectSingleNode("//x:Documentation/@title", ns).Value);
 			XmlElement sp = (XmlElement)doc.SelectSingleNode("//x:Variable[@name='VarSetPoint11']", ns);
 			Assert.Equal("123.4", sp.GetAttribute("value"));
 			Assert.Equal("mm", sp.GetAttribute("unit"));
+			Assert.Equal("Operating hours", doc.SelectSingleNode("//x:Variable[@name='VarOperationHours']/@label", ns).Value);
+			Assert.Equal("Single point", doc.SelectSingleNode("//x:Variable[@name='VarSwitchMode1']/@value", ns).Value);
+			Assert.Equal(1, doc.SelectNodes("//x:Variable[@name='VarSignalFilterAveragingOQT']", ns).Count);
+			Assert.Equal(0, doc.SelectNodes("//x:Variable[@name='VarSignalFilterAveraging' or @name='VarMeasurementOffset']", ns).Count);
 		}
 
 		[Fact]

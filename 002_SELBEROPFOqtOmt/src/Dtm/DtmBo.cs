@@ -598,7 +598,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
 
                 menu3 = new PrintMenu(this.Tracer, VAR.LabelOperationMonitor.ToString());
                 menu3.AddSubNode(new PrintVariable(this.Tracer, VAR.VarDeviceManufacturer.ToString(), DATASET.ENDAT, "", false, null));
-                menu3.AddSubNode(new PrintVariable(this.Tracer, VAR.VarOperationHours.ToString(), DATASET.ENDAT, VAR.VarDeviceName.ToString(), false, null));
+                menu3.AddSubNode(new PrintVariable(this.Tracer, VAR.VarOperationHours.ToString(), DATASET.ENDAT, "", false, null));
                 menu3.AddSubNode(new PrintVariable(this.Tracer, VAR.VarTemperatureIndication.ToString(), DATASET.ENDAT, "", false, null));
                 menu2.AddSubNode(menu3);
 

@@ -2,6 +2,7 @@
  * A variable of the printed FDT documentation: label, current value and unit of one
  * business-object variable in one dataset.
  */
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Xml;
 using CWBaseDefinitions;
@@ -13,7 +14,8 @@ namespace SELBERO.DTM.Printing
 {
 	/// <summary>
 	/// Variable node of a print menu tree; rendered as &lt;Variable name=".." label=".." value=".." unit=".."/&gt;.
-	/// A variable the business object does not hold is left out.
+	/// A variable the business object does not hold, or holds invalid for the device type, is left out;
+	/// the value of an enumerated variable is printed as the text of its item.
 	/// </summary>
 	[ComVisible(false)]
 	public class PrintVariable : PrintNode
@@ -96,7 +98,7 @@ namespace SELBERO.DTM.Printing
 		#region Methods
 
 		/// <summary>
-		/// Writes &lt;Variable&gt; if the business object holds the variable in the dataset.
+		/// Writes &lt;Variable&gt; if the business object holds the variable valid in the dataset.
 		/// </summary>
 		/// <param name="writer">Target writer.</param>
 		/// <param name="bo">Business object holding the variables and texts.</param>
@@ -112,17 +114,30 @@ namespace SELBERO.DTM.Printing
 
 			CWGenericDataType var = bo.GetObject(m_DataSet, id);
 
-			if (var == null)
+			if (var == null || !var.Validity)
 			{
 				return;
 			}
 
 			string labelKey = (m_LabelVarName != "") ? m_LabelVarName : Id;
+			string value = var.String;
+			List<KeyValuePair<string, string>> items = bo.Texts.GetEnumItems(Id);
+
+			if (items != null)
+			{
+				foreach (KeyValuePair<string, string> item in items)
+				{
+					if (item.Key == value)
+					{
+						value = item.Value;
+					}
+				}
+			}
 
 			writer.WriteStartElement("Variable", documentationNamespace);
 			writer.WriteAttributeString("name", Id);
 			writer.WriteAttributeString("label", GetLabel(bo, labelKey));
-			writer.WriteAttributeString("value", CleanText(var.String));
+			writer.WriteAttributeString("value", CleanText(value));
 			writer.WriteAttributeString("unit", CleanText(var.Unit));
 			writer.WriteEndElement();
 		}

@@ -16,7 +16,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 	/// [4] RevisionID, [5] ProcessDataIn, [6] ProcessDataOut, [7..8] VendorID, [9..11] DeviceID, ...
 	/// Vendor/device id are given as decimal and hex text, the revision as "major.minor",
 	/// cycle times as text in ms, process data lengths as text in bits and the
-	/// M-sequence capability as the raw byte.
+	/// SIO support as the flag of bit 6 of ProcessDataIn (0 = no, 1 = yes).
 	/// </summary>
 	[ComVisible(false)]
 	public class IoLinkCmdIdParameter : IoLinkBaseCmd
@@ -32,11 +32,10 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 		private const int CVARMASTERCYCLETIME = 6;
 		private const int CVARPDINLENGTH = 7;
 		private const int CVARPDOUTLENGTH = 8;
-		private const int CVARMSEQUENCECAPABILITY = 9;
+		private const int CVARSIOSUPPORT = 9;
 
 		private const int CPOS_MASTERCYCLETIME = 1;
 		private const int CPOS_MINCYCLETIME = 2;
-		private const int CPOS_MSEQUENCECAPABILITY = 3;
 		private const int CPOS_REVISIONID = 4;
 		private const int CPOS_PROCESSDATAIN = 5;
 		private const int CPOS_PROCESSDATAOUT = 6;
@@ -71,12 +70,12 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 		/// <param name="varmastercycletime">Variable for the master cycle time in ms (text).</param>
 		/// <param name="varpdinlength">Variable for the process data input length in bits (text).</param>
 		/// <param name="varpdoutlength">Variable for the process data output length in bits (text).</param>
-		/// <param name="varmsequencecapability">Variable for the M-sequence capability byte (int).</param>
+		/// <param name="varsiosupport">Variable for the SIO support flag (int, 0 or 1).</param>
 		public IoLinkCmdIdParameter(BaseBo bo, ushort iolinkindex, int varvendoriddec, int varvendoridhex,
 			int vardeviceiddec, int vardeviceidhex, int varrevisionid, int varmincycletime, int varmastercycletime,
-			int varpdinlength, int varpdoutlength, int varmsequencecapability)
+			int varpdinlength, int varpdoutlength, int varsiosupport)
 			: base(bo, iolinkindex, varvendoriddec, varvendoridhex, vardeviceiddec, vardeviceidhex, varrevisionid,
-				varmincycletime, varmastercycletime, varpdinlength, varpdoutlength, varmsequencecapability)
+				varmincycletime, varmastercycletime, varpdinlength, varpdoutlength, varsiosupport)
 		{
 			return;
 		}
@@ -113,7 +112,7 @@ namespace SELBERO.PROTOCOL.IOLINK.Cmds
 				SetValue(CVARMASTERCYCLETIME, DecodeCycleTime(response[CPOS_MASTERCYCLETIME]));
 				SetValue(CVARPDINLENGTH, DecodeProcessDataLength(response[CPOS_PROCESSDATAIN]));
 				SetValue(CVARPDOUTLENGTH, DecodeProcessDataLength(response[CPOS_PROCESSDATAOUT]));
-				SetValue(CVARMSEQUENCECAPABILITY, (int)response[CPOS_MSEQUENCECAPABILITY]);
+				SetValue(CVARSIOSUPPORT, (response[CPOS_PROCESSDATAIN] >> 6) & 0x01);
 
 				ret = true;
 			}
