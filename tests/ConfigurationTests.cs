@@ -134,6 +134,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void A_typed_set_point_and_a_chosen_switch_mode_reach_the_sensor_in_one_download()
+		{
+			Open();
+			BaseTextBox sp1 = On<BaseTextBox>("MenuParameterSwitchingSignal1", "txtSetPoint1");
+			Pump(() => sp1.Text == "20.0", "set point 1");
+			sp1.Focus();
+			sp1.Text = "120";
+			On<ctrlSelectionComboBox>("MenuParameterSwitchingSignal1", "ctrlSwitchMode").SelectedIndex = 3;
+			Assert.Equal("120", sp1.Text);
+			Find<BaseButton>(b => b.VariableName == "ButtonDownload").PerformClick();
+			Pump(() => Memory(61)[1] == 3 && Memory(60)[0] == 0x04 && Memory(60)[1] == 0xB0, "two point mode and set point 120.0 in the sensor");
+		}
+
+		[Fact]
+		public void An_OMT_offers_only_its_valid_switch_modes()
+		{
+			Open("OMT 300 Switch");
+			ctrlSelectionComboBox mode = On<ctrlSelectionComboBox>("MenuParameterSwitchingSignal1", "ctrlSwitchMode");
+			Pump(() => mode.Items.Count > 0, "the switch modes");
+			Assert.Equal(new[] { "Deactivated", "Single point", "Window", "Two point", "Single point with offset" }, mode.Items.Cast<object>().Select(i => i.ToString()));
+		}
+
+		[Fact]
 		public void A_set_point_that_is_no_number_is_refused_with_the_validation_message()
 		{
 			Open();

@@ -88,13 +88,8 @@ namespace CWGenericBase
 		}
 
 		/// <summary>
-		/// Allowed values of an enumerated variable; null allows any value.
+		/// Sets the allowed values of an enumerated variable; null allows any value.
 		/// </summary>
-		public int[] ValidEnums
-		{
-			get { return m_ValidEnums; }
-		}
-
 		public void SetValidEnums(int[] values)
 		{
 			m_ValidEnums = values;

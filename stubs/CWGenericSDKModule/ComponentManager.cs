@@ -81,9 +81,9 @@ namespace CWGenericSDKModule
 	public interface IXPAttributeSource
 	{
 		/// <summary>
-		/// Raised with the name of a variable whose attributes changed.
+		/// Raised with the name of a variable whose value (false) or validity or handling (true) changed.
 		/// </summary>
-		event System.Action<string> AttributesChanged;
+		event System.Action<string, bool> AttributesChanged;
 
 		bool TryGetAttribute(enumSDKAccessType accessType, string variable, enumSDKStdAttributeObserver attribute, out object value);
 		bool TryGetLabel(string variable, enumLabelModuleObserverType type, string languageId, out object value);
@@ -139,7 +139,7 @@ namespace CWGenericSDKModule
 			LabelModule = null;
 		}
 
-		private void OnAttributesChanged(string variable)
+		private void OnAttributesChanged(string variable, bool attributes)
 		{
 			List<IXPComponent> all;
 			lock (m_Components)
@@ -149,14 +149,16 @@ namespace CWGenericSDKModule
 				CWSingleObserver single = c as CWSingleObserver;
 				CWControlObserver control = c as CWControlObserver;
 				if ((single != null && single.Variable == variable) || (control != null && control.Variable == variable))
-					Deliver(c, false);
+					Deliver(c, false, attributes);
 			}
 		}
 
 		/// <summary>
 		/// Hands the current attributes to one component (all when null); labels only when withLabels.
+		/// A change (not withLabels) hands on validity and handling alone after an attribute change,
+		/// the other attributes alone after a value change.
 		/// </summary>
-		private void Deliver(IXPComponent component, bool withLabels)
+		private void Deliver(IXPComponent component, bool withLabels, bool attributes = false)
 		{
 			IXPAttributeSource source = m_Source;
 			if (source == null)
@@ -177,7 +179,8 @@ namespace CWGenericSDKModule
 				if (single != null)
 				{
 					foreach (enumSDKStdAttributeObserver a in single.Attributes)
-						if (source.TryGetAttribute(single.AccessType, single.Variable, a, out value))
+						if ((withLabels || attributes == (a == enumSDKStdAttributeObserver.SDK_ISVALIDATE || a == enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING))
+							&& source.TryGetAttribute(single.AccessType, single.Variable, a, out value))
 							single.Callback.OnUpdate(single.Id, a, value);
 				}
 				else if (label != null && withLabels)
@@ -189,7 +192,7 @@ namespace CWGenericSDKModule
 				else if (control != null)
 				{
 					object unit;
-					if (control.ValueControl != null && source.TryGetAttribute(control.AccessType, control.Variable, enumSDKStdAttributeObserver.SDK_VALUE, out value))
+					if (control.ValueControl != null && !attributes && source.TryGetAttribute(control.AccessType, control.Variable, enumSDKStdAttributeObserver.SDK_VALUE, out value))
 					{
 						source.TryGetAttribute(control.AccessType, control.Variable, enumSDKStdAttributeObserver.SDK_CUR_VALUE, out unit);
 						SetText(control.ValueControl, (value + " " + unit).Trim());

@@ -21,9 +21,9 @@ namespace XPComponent.CustomSDK1Manager
 		string DataPath { get; }
 
 		/// <summary>
-		/// Raised with the name of a variable whose value or attributes changed; "" for all.
+		/// Raised with the name of a variable whose value (false) or validity or handling (true) changed.
 		/// </summary>
-		event Action<string> Changed;
+		event Action<string, bool> Changed;
 
 		bool IsKnown(string name);
 		bool TryGetAttribute(string variable, enumSDKStdAttributeObserver attribute, out object value);
@@ -62,7 +62,7 @@ namespace XPComponent.CustomSDK1Manager
 			m_Locals[CDATASETLOCK] = 0;
 		}
 
-		public event Action<string> AttributesChanged;
+		public event Action<string, bool> AttributesChanged;
 
 		/// <summary>
 		/// Serves the data of provider from now on.
@@ -82,14 +82,14 @@ namespace XPComponent.CustomSDK1Manager
 		{
 			lock (m_Locals)
 				m_Locals[name] = value;
-			OnChanged(name);
+			OnChanged(name, false);
 		}
 
-		private void OnChanged(string name)
+		private void OnChanged(string name, bool attributes)
 		{
-			Action<string> handler = AttributesChanged;
+			Action<string, bool> handler = AttributesChanged;
 			if (handler != null)
-				handler(name);
+				handler(name, attributes);
 		}
 
 		#region ISDKManager, ISDKDDInformation, ISDKUserInteraction

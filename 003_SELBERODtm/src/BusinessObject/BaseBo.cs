@@ -66,9 +66,9 @@ namespace SELBERO.DTM.BusinessObject
 		}
 
 		/// <summary>
-		/// Raised with the id of a variable whose value or attributes changed in any dataset.
+		/// Raised with the id of a variable whose value (false) or validity or handling (true) changed in any dataset.
 		/// </summary>
-		public event Action<int> ObjectChanged;
+		public event Action<int, bool> ObjectChanged;
 
 		#region Properties
 
@@ -222,7 +222,7 @@ namespace SELBERO.DTM.BusinessObject
 					var.ValueChanged += onChange;
 				}
 				var.ValueChanged += OnObjectChanged;
-				var.AttributeChanged += OnObjectChanged;
+				var.AttributeChanged += OnObjectAttributeChanged;
 			}
 
 			if (!m_Vars.ContainsKey(id))
@@ -237,10 +237,19 @@ namespace SELBERO.DTM.BusinessObject
 
 		private void OnObjectChanged(CWGenericDataType Changed)
 		{
-			Action<int> handler = ObjectChanged;
+			Action<int, bool> handler = ObjectChanged;
 			if (handler != null)
 			{
-				handler(Changed.ID);
+				handler(Changed.ID, false);
+			}
+		}
+
+		private void OnObjectAttributeChanged(CWGenericDataType Changed)
+		{
+			Action<int, bool> handler = ObjectChanged;
+			if (handler != null)
+			{
+				handler(Changed.ID, true);
 			}
 		}
 

@@ -25,17 +25,17 @@ namespace SELBERO.DTM.Dtm
 		{
 			m_Dtm = dtm;
 			m_Connector = connector;
-			dtm.BOModule.ObjectChanged += delegate(int id)
+			dtm.BOModule.ObjectChanged += delegate(int id, bool attributes)
 			{
-				Action<string> handler = Changed;
+				Action<string, bool> handler = Changed;
 				if (handler != null)
 				{
-					handler(m_Dtm.BOModule.GetObjectName(id));
+					handler(m_Dtm.BOModule.GetObjectName(id), attributes);
 				}
 			};
 		}
 
-		public event Action<string> Changed;
+		public event Action<string, bool> Changed;
 
 		public string DataPath { get { return m_Dtm.BOModule.DataPath; } }
 
@@ -88,7 +88,7 @@ namespace SELBERO.DTM.Dtm
 		}
 
 		/// <summary>
-		/// Label text, or the item list "value=text|..." of an enumerated variable.
+		/// Label text, or the item list "value=text|..." of an enumerated variable with the items it accepts.
 		/// </summary>
 		public bool TryGetLabel(string name, enumLabelModuleObserverType type, string languageId, out object value)
 		{
@@ -104,9 +104,15 @@ namespace SELBERO.DTM.Dtm
 					{
 						return false;
 					}
+					CWGenericDataType var = m_Dtm.BOModule.GetObject(DATASET.WRITE, m_Dtm.BOModule.GetObjectId(name));
 					StringBuilder list = new StringBuilder();
 					foreach (KeyValuePair<string, string> item in items)
 					{
+						object converted;
+						if (var != null && !var.TryConvert(item.Key, out converted))
+						{
+							continue;
+						}
 						list.Append(list.Length == 0 ? "" : "|").Append(item.Key).Append('=').Append(item.Value);
 					}
 					value = list.ToString();

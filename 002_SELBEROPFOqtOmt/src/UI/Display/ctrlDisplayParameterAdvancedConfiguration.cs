@@ -360,7 +360,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbHysteresis1.Location = new System.Drawing.Point(36, 126);
 			this.cmbHysteresis1.Name = "cmbHysteresis1";
 			this.cmbHysteresis1.ReadOnlyBackColor = System.Drawing.Color.Empty;
-			this.cmbHysteresis1.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+			this.cmbHysteresis1.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
 			this.cmbHysteresis1.Size = new System.Drawing.Size(185, 24);
 			this.cmbHysteresis1.TabIndex = 0;
 			// 
@@ -371,7 +371,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbHysteresis2.Location = new System.Drawing.Point(298, 126);
 			this.cmbHysteresis2.Name = "cmbHysteresis2";
 			this.cmbHysteresis2.ReadOnlyBackColor = System.Drawing.Color.Empty;
-			this.cmbHysteresis2.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+			this.cmbHysteresis2.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
 			this.cmbHysteresis2.Size = new System.Drawing.Size(185, 24);
 			this.cmbHysteresis2.TabIndex = 4;
 			// 
@@ -382,7 +382,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbDelayMode1.Location = new System.Drawing.Point(36, 184);
 			this.cmbDelayMode1.Name = "cmbDelayMode1";
 			this.cmbDelayMode1.ReadOnlyBackColor = System.Drawing.Color.Empty;
-			this.cmbDelayMode1.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+			this.cmbDelayMode1.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
 			this.cmbDelayMode1.Size = new System.Drawing.Size(185, 24);
 			this.cmbDelayMode1.TabIndex = 1;
 			// 
@@ -393,7 +393,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbDelayMode2.Location = new System.Drawing.Point(298, 184);
 			this.cmbDelayMode2.Name = "cmbDelayMode2";
 			this.cmbDelayMode2.ReadOnlyBackColor = System.Drawing.Color.Empty;
-			this.cmbDelayMode2.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+			this.cmbDelayMode2.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
 			this.cmbDelayMode2.Size = new System.Drawing.Size(185, 24);
 			this.cmbDelayMode2.TabIndex = 5;
 			// 

@@ -436,7 +436,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.cmbPolarity.Location = new System.Drawing.Point(39, 387);
             this.cmbPolarity.Name = "cmbPolarity";
             this.cmbPolarity.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbPolarity.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+            this.cmbPolarity.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
             this.cmbPolarity.Size = new System.Drawing.Size(202, 24);
             this.cmbPolarity.TabIndex = 3;
             // 
@@ -658,7 +658,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.ctrlSwitchMode.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.ctrlSwitchMode.Name = "ctrlSwitchMode";
             this.ctrlSwitchMode.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.ctrlSwitchMode.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+            this.ctrlSwitchMode.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
             this.ctrlSwitchMode.Size = new System.Drawing.Size(248, 30);
             this.ctrlSwitchMode.TabIndex = 2;
             // 

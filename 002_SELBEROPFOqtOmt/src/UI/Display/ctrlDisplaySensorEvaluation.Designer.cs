@@ -46,7 +46,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.cmbSignalFilterAveraging.Location = new System.Drawing.Point(36, 68);
       this.cmbSignalFilterAveraging.Name = "cmbSignalFilterAveraging";
       this.cmbSignalFilterAveraging.ReadOnlyBackColor = System.Drawing.Color.Empty;
-      this.cmbSignalFilterAveraging.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+      this.cmbSignalFilterAveraging.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
       this.cmbSignalFilterAveraging.Size = new System.Drawing.Size(136, 24);
       this.cmbSignalFilterAveraging.TabIndex = 0;
       // 
@@ -148,7 +148,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.cmbSignalFilterAveragingOQT.Location = new System.Drawing.Point(36, 68);
       this.cmbSignalFilterAveragingOQT.Name = "cmbSignalFilterAveragingOQT";
       this.cmbSignalFilterAveragingOQT.ReadOnlyBackColor = System.Drawing.Color.Empty;
-      this.cmbSignalFilterAveragingOQT.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+      this.cmbSignalFilterAveragingOQT.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
       this.cmbSignalFilterAveragingOQT.Size = new System.Drawing.Size(136, 24);
       this.cmbSignalFilterAveragingOQT.TabIndex = 139;
       

@@ -83,7 +83,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbWMeasurementInvalid.Location = new System.Drawing.Point(36, 68);
 			this.cmbWMeasurementInvalid.Name = "cmbWMeasurementInvalid";
 			this.cmbWMeasurementInvalid.ReadOnlyBackColor = Color.Empty;
-			this.cmbWMeasurementInvalid.ShowEnumItems = enumSDKShowEnumItems.AllItems;
+			this.cmbWMeasurementInvalid.ShowEnumItems = enumSDKShowEnumItems.ValidItems;
 			this.cmbWMeasurementInvalid.Size = new System.Drawing.Size(181, 24);
 			this.cmbWMeasurementInvalid.TabIndex = 0;
 			this.cmbWEmitterOff.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -91,7 +91,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.cmbWEmitterOff.Location = new System.Drawing.Point(36, 134);
 			this.cmbWEmitterOff.Name = "cmbWEmitterOff";
 			this.cmbWEmitterOff.ReadOnlyBackColor = Color.Empty;
-			this.cmbWEmitterOff.ShowEnumItems = enumSDKShowEnumItems.AllItems;
+			this.cmbWEmitterOff.ShowEnumItems = enumSDKShowEnumItems.ValidItems;
 			this.cmbWEmitterOff.Size = new System.Drawing.Size(181, 24);
 			this.cmbWEmitterOff.TabIndex = 2;
 			this.ctrlVSWMeasurementInvalid.AutoWrite = true;

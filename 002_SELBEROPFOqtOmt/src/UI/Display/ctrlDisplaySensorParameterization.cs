@@ -114,7 +114,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.cmbParameterAccess.Location = new System.Drawing.Point(36, 126);
             this.cmbParameterAccess.Name = "cmbParameterAccess";
             this.cmbParameterAccess.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbParameterAccess.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+            this.cmbParameterAccess.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
             this.cmbParameterAccess.Size = new System.Drawing.Size(181, 24);
             this.cmbParameterAccess.TabIndex = 1;
             // 
@@ -125,7 +125,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.cmbLocalParameterization.Location = new System.Drawing.Point(36, 68);
             this.cmbLocalParameterization.Name = "cmbLocalParameterization";
             this.cmbLocalParameterization.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbLocalParameterization.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+            this.cmbLocalParameterization.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
             this.cmbLocalParameterization.Size = new System.Drawing.Size(181, 24);
             this.cmbLocalParameterization.TabIndex = 0;
             // 

@@ -173,7 +173,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbIQType.Location = new System.Drawing.Point(44, 251);
             this.cmbIQType.Name = "cmbIQType";
             this.cmbIQType.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbIQType.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+            this.cmbIQType.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
             this.cmbIQType.Size = new System.Drawing.Size(197, 24);
             this.cmbIQType.TabIndex = 0;
             // 
@@ -184,7 +184,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbOutputFunction.Location = new System.Drawing.Point(44, 309);
             this.cmbOutputFunction.Name = "cmbOutputFunction";
             this.cmbOutputFunction.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbOutputFunction.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+            this.cmbOutputFunction.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
             this.cmbOutputFunction.Size = new System.Drawing.Size(197, 24);
             this.cmbOutputFunction.TabIndex = 1;
             // 
@@ -195,7 +195,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbEmitterControl.Location = new System.Drawing.Point(44, 79);
             this.cmbEmitterControl.Name = "cmbEmitterControl";
             this.cmbEmitterControl.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbEmitterControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+            this.cmbEmitterControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
             this.cmbEmitterControl.Size = new System.Drawing.Size(197, 24);
             this.cmbEmitterControl.TabIndex = 2;
             // 
@@ -206,7 +206,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbEvaluationHoldControl.Location = new System.Drawing.Point(44, 137);
             this.cmbEvaluationHoldControl.Name = "cmbEvaluationHoldControl";
             this.cmbEvaluationHoldControl.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbEvaluationHoldControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+            this.cmbEvaluationHoldControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
             this.cmbEvaluationHoldControl.Size = new System.Drawing.Size(197, 24);
             this.cmbEvaluationHoldControl.TabIndex = 3;
             // 
@@ -217,7 +217,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.cmbInputFunction.Location = new System.Drawing.Point(44, 309);
             this.cmbInputFunction.Name = "cmbInputFunction";
             this.cmbInputFunction.ReadOnlyBackColor = System.Drawing.Color.Empty;
-            this.cmbInputFunction.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+            this.cmbInputFunction.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
             this.cmbInputFunction.Size = new System.Drawing.Size(197, 24);
             this.cmbInputFunction.TabIndex = 150;
             // 

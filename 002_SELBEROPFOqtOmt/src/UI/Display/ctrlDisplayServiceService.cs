@@ -110,7 +110,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.cmbLocatorIndication.Location = new System.Drawing.Point(36, 155);
       this.cmbLocatorIndication.Name = "cmbLocatorIndication";
       this.cmbLocatorIndication.ReadOnlyBackColor = System.Drawing.Color.Empty;
-      this.cmbLocatorIndication.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+      this.cmbLocatorIndication.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
       this.cmbLocatorIndication.Size = new System.Drawing.Size(124, 24);
       this.cmbLocatorIndication.TabIndex = 147;
       // 
@@ -160,7 +160,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       this.cmbDeviceControl.Location = new System.Drawing.Point(36, 222);
       this.cmbDeviceControl.Name = "cmbDeviceControl";
       this.cmbDeviceControl.ReadOnlyBackColor = System.Drawing.Color.Empty;
-      this.cmbDeviceControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.AllItems;
+      this.cmbDeviceControl.ShowEnumItems = SELBERO.BaseUI.GenericControl.enumSDKShowEnumItems.ValidItems;
       this.cmbDeviceControl.Size = new System.Drawing.Size(124, 24);
       this.cmbDeviceControl.TabIndex = 151;
       // 
