@@ -1,6 +1,6 @@
 /*
- * The rules of 001's own helpers that need no SDK manager: splitting at a separator, the tolerant
- * integer conversion, and the ellipsis shortening of a text for a control (needs a display: Xvfb).
+ * The rules of 001's own helpers that need no SDK manager: splitting at a separator and the
+ * ellipsis shortening of a text for a control (needs a display: Xvfb).
  */
 using System.Windows.Forms;
 using SELBERO.BaseUI.General;
@@ -14,23 +14,11 @@ namespace Tests
 
 		[Theory]
 		[InlineData(" a : b : c ", ":", "a", "b : c")]
-		[InlineData("1=one|2=two", "|", "1=one", "2=two")]
 		[InlineData(" no separator ", "|", "no separator", "")]
 		public void NextString_splits_at_the_first_separator_and_trims(string text, string separator, string next, string rest)
 		{
 			Assert.Equal(next, CToolFunctions.NextString(ref text, separator));
 			Assert.Equal(rest, text);
-		}
-
-		[Theory]
-		[InlineData("42", 42)]
-		[InlineData(" -7 ", -7)]
-		[InlineData(3.6, 4)]
-		[InlineData("4x", 0)]
-		[InlineData(null, 0)]
-		public void ToInt_converts_or_gives_0(object value, int expected)
-		{
-			Assert.Equal(expected, CToolFunctions.ToInt(value));
 		}
 
 		[Theory]

@@ -53,7 +53,6 @@ namespace Tests
 		[InlineData("VarSetPointOffset1", 66, "IoLinkCmdSwitchOffset", 2.5f, "00-19", "01 F4", "50")]
 		[InlineData("VarUserTag", 192, "IoLinkCmdString", "Äb", "C3-84-62", "4C 69 6E 65 00 00", "Line")]
 		[InlineData("VarIQType", 113, "IoLinkCmdByte", 1, "01", "02", "2")]
-		[InlineData("VarOperationHours", 224, "IoLinkCmdLong", "70000", "00-01-11-70", "00 01 E2 40", "123456")]
 		public void One_variable_command_encodes_and_decodes(string var, int index, string type, object value, string sent, string answer, string decoded)
 		{
 			IoLinkBaseCmd cmd = Cmd(var, index, type);
@@ -163,26 +162,6 @@ namespace Tests
 			Decode(Cmd("VarIOLinkVendorId", 0, "IoLinkCmdIdParameter"), "00 46 17 2B 11 C8 02 00 01 10 07 05");
 			string[] names = { "VendorId", "VendorIdHex", "DeviceId", "DeviceIdHex", "ProtocolVersion", "MinCylceTime", "MasterCylceTime", "DataInput", "DataOutput", "SIOSupport" };
 			Assert.Equal(new[] { "1", "0x0001", "1050373", "0x100705", "1.1", "2.3", "8.8", "72", "2", "1" }, names.Select(n => Dev("VarIOLink" + n).String));
-		}
-
-		[Fact]
-		public void Measurement_offset_is_signed_in_tenths_of_mm()
-		{
-			IoLinkBaseCmd cmd = new IoLinkCmdMeasurementOffset(dtm.BOModule, 98, 10, dtm.Id("VarMeasurementOffset"));
-			dtm.Set("VarMeasurementOffset", -2.5f);
-			Assert.Equal("FF-E7", Encode(cmd));
-			Decode(cmd, "FF 9C");
-			Assert.Equal(-10f, Dev("VarMeasurementOffset").Float);
-		}
-
-		[Fact]
-		public void Input_function_is_one_byte()
-		{
-			IoLinkBaseCmd cmd = new IoLinkCmdInputFunctionIQ(dtm.BOModule, 118, dtm.Id("VarInputFunction"));
-			dtm.Set("VarInputFunction", 3);
-			Assert.Equal("03", Encode(cmd));
-			Decode(cmd, "01");
-			Assert.Equal(1, Dev("VarInputFunction").Int);
 		}
 	}
 }

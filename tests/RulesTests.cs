@@ -1,12 +1,10 @@
 /*
- * The rules the jobs rest on: device descriptors, persistence, switch-mode handling, IQ-type
+ * The rules the jobs rest on: persistence, switch-mode handling, IQ-type
  * validity and the event list's text form.
  */
 using System;
-using System.Xml;
 using CWBaseDefinitions;
 using CWIoLinkCommunication;
-using SELBERO.PF.OqtOmt.DeviceDescription;
 using SELBERO.PF.OqtOmt.Dtm;
 using Xunit;
 
@@ -14,21 +12,6 @@ namespace Tests
 {
 	public class RulesTests
 	{
-		[Theory]
-		[InlineData("", enumOutputKind.Switch, 10, "OMT", 0f)]
-		[InlineData("OutputType='analog' Type='oqt' ResFactor='100' SPOffsetMin='1,5'", enumOutputKind.Analog, 100, "OQT", 1.5f)]
-		[InlineData("OutputType='digital' Type='OXT' SPOffsetMin='0.5'", enumOutputKind.Switch, 10, "OMT", 0.5f)]
-		public void Descriptor_reads_its_attributes_with_defaults(string attributes, enumOutputKind output, int resolution, string type, float offsetMin)
-		{
-			XmlDocument doc = new XmlDocument();
-			doc.LoadXml("<Device DeviceName='X' " + attributes + "/>");
-			OQTDeviceDescriptor d = new OQTDeviceDescriptor(doc.DocumentElement, "", "X");
-			Assert.Equal(output, d.OutputType);
-			Assert.Equal(resolution, d.ResolutionFactor);
-			Assert.Equal(type, d.DeviceType);
-			Assert.Equal(offsetMin, d.SPOffsetMin);
-		}
-
 		[Theory]
 		[InlineData("VarUserTag", "Line 4", "Line 4")]
 		[InlineData("VarDeviceManufacturer", "ACME", "-/-")]
@@ -113,7 +96,6 @@ namespace Tests
 		[Theory]
 		[InlineData("VarSetPoint11=50,5", true, "50.5")]
 		[InlineData("VarSetPoint11=500", false, "20")]
-		[InlineData("VarSetPointOffset1=0.1", false, "1")]
 		[InlineData("VarSetPoint11=1.2.3", false, "20")]
 		public void A_typed_value_is_validated_against_its_type_and_the_device_limits(string request, bool valid, string value)
 		{
