@@ -2,6 +2,7 @@
  * One test per job of the DTM, called through the FDT interfaces as a frame calls them.
  */
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Xml;
 using Jigfdt.Fdt100;
@@ -133,6 +134,48 @@ namespace Tests
 		public void An_unknown_device_type_is_refused()
 		{
 			Assert.False(((IDtm)Dtm.New(null)).InitNew("OQT 999"));
+		}
+
+		/// <summary>
+		/// Runs the example frame with one verb, Mono's registry kept in the folder registry.
+		/// </summary>
+		static string RunFrame(string verb, string registry)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("mono", "FdtFrame.exe " + verb) { UseShellExecute = false, RedirectStandardOutput = true };
+			start.WorkingDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../example/FdtFrame/bin/Debug/net48"));
+			start.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry;
+			using (Process p = Process.Start(start))
+			{
+				string output = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
+				Assert.Equal(0, p.ExitCode);
+				return output;
+			}
+		}
+
+		[Fact]
+		public void Register_writes_and_unregister_removes_the_keys_of_the_DTM_and_its_configuration_control()
+		{
+			string registry = Path.Combine(Path.GetTempPath(), "oqt-registry-" + Guid.NewGuid());
+			try
+			{
+				string registered = RunFrame("register", registry);
+				Assert.Contains("registered PFOqtOmtDtm.DtmMain", registered);
+				Assert.Contains("Type = DTM", registered);
+				Assert.Contains("registered PFOqtOmtDtm.ConfigurationControl", registered);
+				Assert.Contains("(default) = 131457", registered);
+				Assert.Contains("ctrlConfiguration.ComRegister: System.NotImplementedException", registered);
+
+				string unregistered = RunFrame("unregister", registry);
+				Assert.Contains("unregistered PFOqtOmtDtm.DtmMain", unregistered);
+				Assert.Contains("unregistered PFOqtOmtDtm.ConfigurationControl", unregistered);
+				Assert.DoesNotContain("HKEY_CLASSES_ROOT", unregistered);
+				Assert.DoesNotContain("Exception", unregistered);
+			}
+			finally
+			{
+				Directory.Delete(registry, true);
+			}
 		}
 	}
 }

@@ -96,7 +96,12 @@ namespace FdtFrame
 			Type dtmType = FindProgId(CPROGID);
 			string verb = words[0];
 			if (verb == "register" || verb == "unregister")
-				return Register(dtmType, verb == "register");
+			{
+				foreach (Type type in dtmType.Assembly.GetTypes())
+					if (Attribute.IsDefined(type, typeof(ProgIdAttribute)))
+						Register(type, verb == "register");
+				return 0;
+			}
 
 			Frame frame = new Frame();
 			string value;
@@ -281,11 +286,13 @@ namespace FdtFrame
 		}
 
 		/// <summary>
-		/// Does regasm's part for the DTM class, then calls its ComRegisterFunction/ComUnregisterFunction.
+		/// Does regasm's part for a class of the DTM assembly with a ProgId, then calls its
+		/// ComRegisterFunction/ComUnregisterFunction with the key name or the class, as the function takes it.
 		/// </summary>
-		static int Register(Type dtmType, bool register)
+		static void Register(Type type, bool register)
 		{
-			string clsid = "{" + dtmType.GUID.ToString().ToUpper() + "}";
+			string progId = ((ProgIdAttribute)Attribute.GetCustomAttribute(type, typeof(ProgIdAttribute))).Value;
+			string clsid = "{" + type.GUID.ToString().ToUpper() + "}";
 			string key = @"HKEY_CLASSES_ROOT\CLSID\" + clsid;
 			Type attrType = register ? typeof(ComRegisterFunctionAttribute) : typeof(ComUnregisterFunctionAttribute);
 
@@ -293,29 +300,38 @@ namespace FdtFrame
 			{
 				using (RegistryKey k = Registry.ClassesRoot.CreateSubKey(@"CLSID\" + clsid))
 				{
-					k.SetValue("", dtmType.FullName);
-					k.CreateSubKey("ProgId").SetValue("", CPROGID);
+					k.SetValue("", type.FullName);
+					k.CreateSubKey("ProgId").SetValue("", progId);
 					RegistryKey inproc = k.CreateSubKey("InprocServer32");
-					inproc.SetValue("Class", dtmType.FullName);
-					inproc.SetValue("Assembly", dtmType.Assembly.FullName);
-					inproc.SetValue("CodeBase", dtmType.Assembly.CodeBase);
+					inproc.SetValue("Class", type.FullName);
+					inproc.SetValue("Assembly", type.Assembly.FullName);
+					inproc.SetValue("CodeBase", type.Assembly.CodeBase);
 				}
-				Registry.ClassesRoot.CreateSubKey(CPROGID + @"\CLSID").SetValue("", clsid);
+				Registry.ClassesRoot.CreateSubKey(progId + @"\CLSID").SetValue("", clsid);
 			}
-			foreach (MethodInfo m in dtmType.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			foreach (MethodInfo m in type.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				if (m.IsDefined(attrType, false))
-					m.Invoke(null, new object[] { key });
+				{
+					// Mono does not implement Marshal.GetTypeLibGuidForAssembly, which the GUI's function calls for its TypeLib key
+					try
+					{
+						m.Invoke(null, new object[] { m.GetParameters()[0].ParameterType == typeof(Type) ? (object)type : key });
+					}
+					catch (TargetInvocationException e)
+					{
+						Console.WriteLine(type.Name + "." + m.Name + ": " + e.InnerException.GetType().FullName + ": " + e.InnerException.Message);
+					}
+				}
 			if (!register)
 			{
 				Registry.ClassesRoot.DeleteSubKeyTree(@"CLSID\" + clsid, false);
-				Registry.ClassesRoot.DeleteSubKeyTree(CPROGID, false);
+				Registry.ClassesRoot.DeleteSubKeyTree(progId, false);
 			}
 
 			RegistryKey check = Registry.ClassesRoot.OpenSubKey(@"CLSID\" + clsid);
-			Console.WriteLine((register ? "registered " : "unregistered ") + CPROGID + " " + clsid);
+			Console.WriteLine((register ? "registered " : "unregistered ") + progId + " " + clsid);
 			if (check != null)
 				PrintKey(check, "  ");
-			return 0;
 		}
 
 		static void PrintKey(RegistryKey key, string indent)
