@@ -188,6 +188,16 @@ namespace Tests
 			File.Delete(file);
 		}
 
+		[Fact]
+		public void The_user_interface_page_shows_the_pictures_of_the_mode_switch_and_the_button()
+		{
+			Open();
+			ctrlMenuButton modeSwitch = On<ctrlMenuButton>("MenuDiagnosisUserInterface", "ctrlMenuButton");
+			ctrlOKButton button = On<ctrlOKButton>("MenuDiagnosisUserInterface", "ctrlOKButton");
+			// Unbound, they keep showing pictures 2 and 1; the sensor reports state 0 for both.
+			Pump(() => modeSwitch.Controls[0].Name == "picData0" && button.Controls[0].Name == "picData0", "the pictures of the states");
+		}
+
 		[Theory]
 		[InlineData("OQT 200 Switch", typeof(ctrlDisplayDiagnosisProcessDataOqt))]
 		[InlineData("OMT 300 Switch", typeof(ctrlDisplayDiagnosisProcessData))]
@@ -219,6 +229,17 @@ namespace Tests
 			Assert.Equal(count, trend.SampleCount);
 			Assert.Contains(File.ReadAllLines(file), l => l.Contains(";DISTANCE;"));
 			File.Delete(file);
+		}
+
+		[Fact]
+		public void The_quality_lamp_is_green_in_range_and_red_out_of_range()
+		{
+			Open();
+			ctrlLED lamp = On<ctrlLED>("MenuObserveMeasurement", "ctrlLED");
+			Pump(() => lamp.Value == (int)SELBERO.PF.BaseUi.General.UiConsts.enumStatusColor.GREEN, "good quality in range");
+			// A quarter of the sensor's minute on, its distance is at the peak, above the range.
+			typeof(SimulatedSensor).GetField("m_Start", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m_Port.Sensor, DateTime.Now.AddSeconds(-15));
+			Pump(() => lamp.Value == (int)SELBERO.PF.BaseUi.General.UiConsts.enumStatusColor.RED, "poor quality out of range");
 		}
 
 		[Fact]

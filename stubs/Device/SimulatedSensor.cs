@@ -150,7 +150,7 @@ namespace Device
 				case 36: data = new byte[] { (byte)(m_OutOfRange ? 2 : 0) }; return 0;
 				case 224: int h = 1200 + (int)(DateTime.Now - m_Start).TotalHours; data = new byte[] { (byte)(h >> 24), (byte)(h >> 16), (byte)(h >> 8), (byte)h }; return 0;
 				case 225: data = new byte[] { 0 }; return 0;
-				case 237: data = new byte[] { (byte)(w >> 8), (byte)w, (byte)(w >= 32000 ? 0 : 200), (byte)SwitchBits(), 0, 0, 0, 0 }; return 0;
+				case 237: data = new byte[] { (byte)(w >> 8), (byte)w, (byte)(w >= 32000 ? 2 : 0), (byte)SwitchBits(), 0, 0, 0, 0 }; return 0;
 				case 238: data = new byte[] { (byte)((ProcessDataOut.Length > 0 ? ProcessDataOut[0] & 1 : 0) | (Param126 == 0 ? 2 : 0)) }; return 0;
 			}
 			lock (m_Lock)

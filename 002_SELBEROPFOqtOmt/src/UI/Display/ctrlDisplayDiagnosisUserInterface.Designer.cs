@@ -25,6 +25,9 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             this.lblButtonStatus.VariableName = Dtm.VAR.VarButtonStatus.ToString();
             this.lblButtonStatus.BackColor = SELBERO.PF.BaseUi.General.UiConsts.CCOLOR_READONLY;
 
+            this.ctrlSensor1.ModeSwitchVariableName = Dtm.VAR.VarModeSwitchStatus.ToString();
+            this.ctrlSensor1.ButtonVariableName = Dtm.VAR.VarButtonStatus.ToString();
+
             // Use this property to enable auto scrolling
             AutoScrollMinSize = Size;
         }

@@ -218,7 +218,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			{
 				g.DrawString(m_RangeMax.ToString("0"), Font, distance, 2, area.Top);
 				g.DrawString(m_RangeMin.ToString("0"), Font, distance, 2, area.Top + analog - Font.Height);
-				g.DrawString("255", Font, quality, area.Right + 4, area.Top);
+				g.DrawString("3", Font, quality, area.Right + 4, area.Top);
 				g.DrawString("0", Font, quality, area.Right + 4, area.Top + analog - Font.Height);
 			}
 			if (m_Samples.Count == 0)
@@ -233,7 +233,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 
 			for (int c = 0; c < s_Curves.Length; c++)
 			{
-				float lo = c == 0 ? m_RangeMin : 0, hi = c == 0 ? m_RangeMax : c == 1 ? 255 : 1;
+				float lo = c == 0 ? m_RangeMin : 0, hi = c == 0 ? m_RangeMax : c == 1 ? 3 : 1;
 				float top = c < 2 ? area.Top : area.Top + analog + (c - 2) * lane + 4, height = c < 2 ? analog : lane - 8;
 				List<PointF> points = new List<PointF>();
 				foreach (Sample s in m_Samples)
