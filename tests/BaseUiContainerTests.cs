@@ -227,7 +227,7 @@ namespace Tests
 			Assert.Equal(42f, m_Dtm.Var("VarSetPoint11").Float);
 			setPoint.Text = "55.5";
 			Button("ButtonDownload").PerformClick();
-			Pump(() => Word(m_Port.Sensor.Memory(60), 0) == 555, "downloaded set point");
+			Pump(() => Word(m_Port.Read(60), 0) == 555, "downloaded set point");
 			Pump(() => item.ForeColor != System.Drawing.Color.Blue, "items no longer marked");
 		}
 
@@ -245,7 +245,7 @@ namespace Tests
 
 			state.Click();
 			Pump(() => m_Dtm.Var("VarSetPoint11", DATASET.ENDAT).Float == 50f, "downloaded set point 1");
-			Assert.Equal(new[] { 500, 2000 }, new[] { Word(m_Port.Sensor.Memory(60), 0), Word(m_Port.Sensor.Memory(60), 2) });
+			Assert.Equal(new[] { 500, 2000 }, new[] { Word(m_Port.Read(60), 0), Word(m_Port.Read(60), 2) });
 			Assert.Equal(150f, m_Dtm.Var("VarSetPoint21").Float);
 		}
 

@@ -104,7 +104,7 @@ namespace Tests
 				typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
 		}
 
-		byte[] Memory(int index) { return m_Port.Sensor.Memory(index); }
+		byte[] Memory(int index) { return m_Port.Read(index); }
 
 		[Fact]
 		public void Sensor_information_shows_the_identification_and_downloads_the_application_tag()
@@ -211,13 +211,13 @@ namespace Tests
 			Assert.NotNull(On<ctrlMeasurement>("MenuObserveMeasurement", "ctrlMeasurement"));
 			Assert.True(m_Window.ShowDisplay("MenuObserveTrend"));
 			ctrlDisplayObserveTrend trend = (ctrlDisplayObserveTrend)m_Window.Controls.Find("MenuObserveTrend", true).Single();
-			Pump(() => trend.SampleCount >= 8, "trend samples");
 			string file = Path.GetTempFileName();
-			trend.SaveTrend(file);
-			int count = File.ReadAllLines(file).Length;
+			Pump(() => { trend.SaveTrend(file); return File.ReadAllLines(file).Length >= 8; }, "trend samples");
+			string[] saved = File.ReadAllLines(file);
 			trend.OpenTrend(file);
-			Assert.Equal(count, trend.SampleCount);
-			Assert.Contains(File.ReadAllLines(file), l => l.Contains(";DISTANCE;"));
+			trend.SaveTrend(file);
+			Assert.Equal(saved, File.ReadAllLines(file));
+			Assert.Contains(saved, l => l.Contains(";DISTANCE;"));
 			File.Delete(file);
 		}
 
@@ -246,7 +246,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Extended_functions_reset_export_compare_and_the_header_downloads()
+		public void Extended_functions_reset_and_export_with_compare_disabled_and_the_header_downloads()
 		{
 			Open();
 			Find<BaseButton>(b => b.VariableName == "MenuExtendedFunctions").PerformClick();
@@ -258,8 +258,8 @@ namespace Tests
 
 			All(page).OfType<BaseButton>().Single(b => b.VariableName == "ButtonDefault").PerformClick();
 			Pump(() => m_Dtm.Var("VarSwitchMode1").Int == 0, "defaults");
-			All(page).OfType<BaseButton>().Single(b => b.VariableName == "ButtonCompareData").PerformClick();
-			Assert.Contains(All(page).OfType<ctrlDeviceValueState>(), s => s.VariableName == "VarSwitchMode1" && s.Visible);
+			BaseButton compare = All(page).OfType<BaseButton>().Single(b => b.VariableName == "ButtonCompareData");
+			Pump(() => !compare.Enabled, "compare disabled");
 
 			Find<BaseButton>(b => b.VariableName == "ButtonDownload").PerformClick();
 			Pump(() => Memory(61)[1] == 0, "the defaults in the sensor");

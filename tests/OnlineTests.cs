@@ -154,7 +154,7 @@ namespace Tests
 				o.Press("ButtonDownload");
 				o.Drain();
 
-				byte[] memory = o.Device.Memory(60);
+				byte[] memory = o.Port.Read(60);
 				Assert.Equal(new[] { 555, 1500 }, new[] { Word(memory, 0), Word(memory, 2) });
 				Assert.Equal(150f, o.Endat("VarSetPoint21"));
 				Assert.DoesNotContain(o.Log, l => l.Contains("error"));
@@ -171,7 +171,7 @@ namespace Tests
 				o.Dtm.Set("VarWriteValue", "VarSetPoint11");
 				o.Drain();
 
-				byte[] memory = o.Device.Memory(60);
+				byte[] memory = o.Port.Read(60);
 				Assert.Equal(new[] { 500, 2000 }, new[] { Word(memory, 0), Word(memory, 2) });
 				Assert.Contains(o.Log, l => l.StartsWith("[sensor] ISDUWrite 60.1 01F4 -> OK"));
 				Assert.Equal(50f, o.Endat("VarSetPoint11"));
@@ -195,7 +195,7 @@ namespace Tests
 
 					Assert.InRange(taught, before, after);
 					Until(() => o.Endat("VarSetPoint" + sp) == taught, "VarSetPoint" + sp + " in ENDAT");
-					Assert.Equal((int)Math.Round(taught * 10), Word(o.Device.Memory(index), offset));
+					Assert.Equal((int)Math.Round(taught * 10), Word(o.Port.Read(index), offset));
 				}
 			}
 		}
@@ -212,13 +212,13 @@ namespace Tests
 				o.Drain();
 				Assert.Single(o.Frame.Questions);
 				Assert.DoesNotContain(o.Log, l => l.Contains("ISDUWrite 2."));
-				Assert.Equal(1500, Word(o.Device.Memory(60), 2));
+				Assert.Equal(1500, Word(o.Port.Read(60), 2));
 
 				o.Frame.Answer = "YES";
 				o.Press("ButtonRestoreFactorySettings");
 				Until(() => o.Write("VarSetPoint21") == 200f, "upload after the factory reset");
 				Assert.Contains("[sensor] ISDUWrite 2.0 82 -> OK ", o.Log);
-				Assert.Equal(2000, Word(o.Device.Memory(60), 2));
+				Assert.Equal(2000, Word(o.Port.Read(60), 2));
 				Assert.Equal(200f, o.Endat("VarSetPoint21"));
 				Assert.Empty(o.Frame.Errors);
 			}
@@ -257,7 +257,7 @@ namespace Tests
 				foreach (var w in new[] { Tuple.Create("VarLocalControl", 126, 1), Tuple.Create("VarLocatorIndication", 127, 1), Tuple.Create("VarDeviceControl", 125, 2) })
 				{
 					o.Dtm.Set(w.Item1, w.Item3);
-					Until(() => o.Device.Memory(w.Item2)[0] == w.Item3, w.Item1 + " in the sensor");
+					Until(() => o.Port.Read(w.Item2)[0] == w.Item3, w.Item1 + " in the sensor");
 					Until(() => o.Dtm.Var(w.Item1, DATASET.ENDAT).Int == w.Item3, w.Item1 + " in ENDAT");
 					Assert.Equal(w.Item3, o.Dtm.Var(w.Item1).Int);
 				}

@@ -82,5 +82,15 @@ namespace Tests
 			ns.AddNamespace("x", doc.DocumentElement.NamespaceURI);
 			return doc;
 		}
+
+		/// <summary>
+		/// A parameter record of the sensor as the port answers an ISDU read of it.
+		/// </summary>
+		public static byte[] Read(this Device.IoLinkMasterPort port, int index)
+		{
+			XmlDocument answer = new XmlDocument();
+			answer.LoadXml(port.TransactionRequest("<IOLinkRequest type=\"ISDURead\" index=\"" + index + "\" subindex=\"0\"/>"));
+			return CWIoLinkCommunication.IOLinkXMLConverter.FromHex(answer.DocumentElement.GetAttribute("data"));
+		}
 	}
 }

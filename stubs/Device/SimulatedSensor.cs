@@ -221,14 +221,6 @@ namespace Device
 			return events;
 		}
 
-		/// <summary>
-		/// Current bytes of a parameter record (for checks).
-		/// </summary>
-		public byte[] Memory(int index)
-		{
-			lock (m_Lock) return (byte[])m_Memory[index].Data.Clone();
-		}
-
 		private int Param126 { get { lock (m_Lock) return m_Memory[126].Data[0]; } }
 
 		private static bool Locate(Param p, int sub, out int offset, out int length)

@@ -27,8 +27,6 @@ namespace SELBERO.DTM.Cmds
 			m_Period = periodMs;
 		}
 
-		public int Period { get { return m_Period; } }
-
 		/// <summary>
 		/// Starts polling.
 		/// </summary>

@@ -94,14 +94,6 @@ namespace SELBERO.DTM.General
 			get { return m_Document; }
 		}
 
-		/// <summary>
-		/// The prefix bindings used by <see cref="SelectSingleNode"/> and <see cref="SelectNodes"/>.
-		/// </summary>
-		public XmlNamespaceManager NamespaceManager
-		{
-			get { return m_NamespaceManager; }
-		}
-
 		#endregion
 
 		#region Queries

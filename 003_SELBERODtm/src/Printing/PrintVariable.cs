@@ -83,14 +83,6 @@ namespace SELBERO.DTM.Printing
 			get { return m_DataSet; }
 		}
 
-		/// <summary>
-		/// Key of the label text ("" = the variable name).
-		/// </summary>
-		public string LabelVarName
-		{
-			get { return m_LabelVarName; }
-		}
-
 		#endregion
 
 		#region Methods

@@ -1,84 +1,104 @@
 /*
  * The extended functions page: reset the DTM's values to their defaults, export and import the
- * device data (the business object asks the frame for the file), and compare the DTM's parameter
- * values with the device: one row per parameter with its DTM value and the state of the device's
- * value (same, differs = still to be written, read-only); a click on the state downloads the
- * DTM value.
+ * device data (the business object asks the frame for the file), and compare, which the business
+ * object offers read-only, so its button shows disabled.
  */
-using System;
-using System.Drawing;
-using System.Windows.Forms;
 using SELBERO.BaseUI.GenericControl;
-using SELBERO.PF.BaseUi.General;
-using SELBERO.PF.BaseUi.UI.Controls;
 using SELBERO.PF.BaseUi.UI.Display;
 using SELBERO.PF.OqtOmt.Dtm;
 
 namespace SELBERO.PF.OqtOmt.UI.Display
 {
+	/// <summary>
+	/// Display for the extended functions.
+	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public class ctrlDisplayExtendedFunctions : ctrlBaseDisplayExtendedFunctions
 	{
-		/// <summary>
-		/// The parameters compared, under the headings of their groups (Menu/Label names).
-		/// </summary>
-		private static readonly VAR[] s_Parameters =
+		#region Member
+		private System.ComponentModel.Container components = null;
+		private BaseButton btDefault;
+		private BaseButton btSaveData;
+		private BaseButton btLoadData;
+		private BaseButton btCompareData;
+		#endregion
+
+		#region Constructor / Destructor
+		public ctrlDisplayExtendedFunctions() : base(VAR.MenuExtendedFunctions.ToString(), "")
 		{
-			VAR.MenuSensorInformation, VAR.VarApplicationTag, VAR.VarUserTag,
-			VAR.LabelSwitchingSignal1, VAR.VarSwitchMode1, VAR.VarSetPoint11, VAR.VarSetPoint21, VAR.VarPolarity1, VAR.VarSetPointOffset1,
-			VAR.VarHysteresis1, VAR.VarDelayMode1, VAR.VarOnDelayTime1, VAR.VarOffDelayTime1,
-			VAR.LabelSwitchingSignal2, VAR.VarSwitchMode2, VAR.VarSetPoint12, VAR.VarSetPoint22, VAR.VarPolarity2, VAR.VarSetPointOffset2,
-			VAR.VarHysteresis2, VAR.VarDelayMode2, VAR.VarOnDelayTime2, VAR.VarOffDelayTime2,
-			VAR.MenuSensorConfiguration, VAR.VarSignalFilterAveraging, VAR.VarSignalFilterAveragingOQT, VAR.VarIQType, VAR.VarOutputFunction, VAR.VarInputFunction,
-			VAR.VarEmitterControl, VAR.VarEvaluationHoldControl, VAR.VarEventMearsurementInvalid, VAR.VarEventEmitterOff,
-			VAR.VarLocalParameterization, VAR.VarParameterAccess
-		};
+			InitializeComponent();
 
-		private readonly Panel panelCompare = new Panel { Location = new Point(12, 92), Size = new Size(560, 60), AutoSize = true, Visible = false };
-
-		public ctrlDisplayExtendedFunctions()
-			: base(VAR.MenuExtendedFunctions.ToString(), "")
-		{
-			Size = new Size(600, 92);
-			int x = 12;
-			foreach (VAR button in new[] { VAR.ButtonDefault, VAR.ButtonSaveData, VAR.ButtonLoadData, VAR.ButtonCompareData })
-			{
-				BaseButton bt = new BaseButton { Name = "bt" + button, VariableName = button.ToString(), Location = new Point(x, 48), Size = new Size(130, 28), UseVisualStyleBackColor = true };
-				if (button == VAR.ButtonCompareData)
-				{
-					// the business object has no compare action (read-only): the page compares
-					bt.OnlyLabelObserver = true;
-					bt.Click += delegate { panelCompare.Visible = !panelCompare.Visible; };
-				}
-				Controls.Add(bt);
-				x += 138;
-			}
-
-			panelCompare.Controls.Add(Caption(VAR.LabelDTMValue, 200, 0));
-			panelCompare.Controls.Add(Caption(VAR.LabelDeviceValue, 400, 0));
-			int y = 26;
-			foreach (VAR parameter in s_Parameters)
-			{
-				if (!parameter.ToString().StartsWith("Var"))
-				{
-					panelCompare.Controls.Add(Caption(parameter, 0, y + 4));
-					y += 30;
-					continue;
-				}
-				BaseLabel caption = new BaseLabel { VariableName = parameter.ToString(), Location = new Point(0, y), Size = new Size(195, 22), TextAlign = ContentAlignment.MiddleLeft, AutoEllipsis = true };
-				BaseLabel value = new BaseLabel { VariableName = parameter.ToString(), LabelType = EnumBaseLabelType.ValueEnum, Location = new Point(200, y), Size = new Size(190, 22), TextAlign = ContentAlignment.MiddleLeft, BackColor = UiConsts.CCOLOR_READONLY, BorderStyle = BorderStyle.FixedSingle, AutoEllipsis = true };
-				ctrlDeviceValueState state = new ctrlDeviceValueState { VariableName = parameter.ToString(), WriteVariableName = VAR.VarWriteValue.ToString(), AutoWrite = true, Location = new Point(400, y - 1), BackColor = Color.Transparent };
-				panelCompare.Controls.AddRange(new Control[] { caption, value, state });
-				y += 26;
-			}
-			Controls.Add(panelCompare);
-			AutoScrollMinSize = new Size(600, 92 + y);
-			ShowHeadline = true;
+			btDefault.VariableName = VAR.ButtonDefault.ToString();
+			btSaveData.VariableName = VAR.ButtonSaveData.ToString();
+			btLoadData.VariableName = VAR.ButtonLoadData.ToString();
+			btCompareData.VariableName = VAR.ButtonCompareData.ToString();
 		}
 
-		private static BaseLabel Caption(VAR label, int x, int y)
+		protected override void Dispose(bool disposing)
 		{
-			return new BaseLabel { VariableName = label.ToString(), Location = new Point(x, y), Size = new Size(190, 22), Font = new Font("Arial", 9.75F, FontStyle.Bold), TextAlign = ContentAlignment.MiddleLeft };
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
 		}
+		#endregion
+
+		#region Designer generated
+		private void InitializeComponent()
+		{
+			this.btDefault = new SELBERO.BaseUI.GenericControl.BaseButton();
+			this.btSaveData = new SELBERO.BaseUI.GenericControl.BaseButton();
+			this.btLoadData = new SELBERO.BaseUI.GenericControl.BaseButton();
+			this.btCompareData = new SELBERO.BaseUI.GenericControl.BaseButton();
+			this.SuspendLayout();
+			// 
+			// btDefault
+			// 
+			this.btDefault.Location = new System.Drawing.Point(12, 48);
+			this.btDefault.Name = "btDefault";
+			this.btDefault.Size = new System.Drawing.Size(130, 28);
+			this.btDefault.TabIndex = 1;
+			this.btDefault.UseVisualStyleBackColor = true;
+			// 
+			// btSaveData
+			// 
+			this.btSaveData.Location = new System.Drawing.Point(150, 48);
+			this.btSaveData.Name = "btSaveData";
+			this.btSaveData.Size = new System.Drawing.Size(130, 28);
+			this.btSaveData.TabIndex = 2;
+			this.btSaveData.UseVisualStyleBackColor = true;
+			// 
+			// btLoadData
+			// 
+			this.btLoadData.Location = new System.Drawing.Point(288, 48);
+			this.btLoadData.Name = "btLoadData";
+			this.btLoadData.Size = new System.Drawing.Size(130, 28);
+			this.btLoadData.TabIndex = 3;
+			this.btLoadData.UseVisualStyleBackColor = true;
+			// 
+			// btCompareData
+			// 
+			this.btCompareData.Location = new System.Drawing.Point(426, 48);
+			this.btCompareData.Name = "btCompareData";
+			this.btCompareData.Size = new System.Drawing.Size(130, 28);
+			this.btCompareData.TabIndex = 4;
+			this.btCompareData.UseVisualStyleBackColor = true;
+			// 
+			// ctrlDisplayExtendedFunctions
+			// 
+			this.Controls.Add(this.btDefault);
+			this.Controls.Add(this.btSaveData);
+			this.Controls.Add(this.btLoadData);
+			this.Controls.Add(this.btCompareData);
+			this.Name = "ctrlDisplayExtendedFunctions";
+			this.ShowHeadline = true;
+			this.Size = new System.Drawing.Size(600, 92);
+			this.ResumeLayout(false);
+		}
+		#endregion
 	}
 }
