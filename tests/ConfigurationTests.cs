@@ -106,6 +106,18 @@ namespace Tests
 
 		byte[] Memory(int index) { return m_Port.Read(index); }
 
+		/// <summary>
+		/// True if the control, drawn as on screen, has a pixel of the colour near (x, y): within 3 pixels above or below.
+		/// </summary>
+		static bool Drawn(Control control, int x, int y, Func<System.Drawing.Color, bool> colour)
+		{
+			using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(control.Width, control.Height))
+			{
+				control.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, control.Width, control.Height));
+				return Enumerable.Range(y - 3, 7).Any(i => colour(shot.GetPixel(x, i)));
+			}
+		}
+
 		[Fact]
 		public void Sensor_information_shows_the_identification_and_downloads_the_application_tag()
 		{
@@ -119,18 +131,22 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData("MenuParameterSwitchingSignal1", 61, "VarSetPoint21")]
-		[InlineData("MenuParameterSwitchingSignal2", 63, "VarSetPoint22")]
-		public void A_switching_signal_page_downloads_the_switch_mode_which_opens_set_point_2(string page, int index, string setPoint2)
+		[InlineData("MenuParameterSwitchingSignal1", 61)]
+		[InlineData("MenuParameterSwitchingSignal2", 63)]
+		public void A_switching_signal_page_downloads_the_switch_mode_which_opens_set_point_2(string page, int index)
 		{
 			Open();
 			Pump(() => On<BaseTextBox>(page, "txtSetPoint1").Text == "20.0", "set point 1");
 			BaseTextBox sp2 = On<BaseTextBox>(page, "txtSetPoint2");
 			Assert.False(sp2.Enabled);
+			// the characteristic: single point at the range's start is off over the range, the window 20..200 on
+			ctrlSwitchModeMeasurement drawing = On<ctrlSwitchModeMeasurement>(page, "ctrlSwitchModeDisplay");
+			int on = 12 + (drawing.Height - 48) / 6;
+			Assert.False(Drawn(drawing, drawing.Width / 2, on, c => c.B > 120 && c.R < 80));
 			On<ctrlSelectionComboBox>(page, "ctrlSwitchMode").SelectedIndex = 2;
 			Click(On<ctrlDeviceValueState>(page, "ctrlVSSwitchMode"));
 			Pump(() => Memory(index)[1] == 2 && sp2.Enabled, "window mode in the sensor, set point 2 editable");
-			Assert.NotNull(On<ctrlSwitchModeMeasurement>(page, "ctrlSwitchModeDisplay"));
+			Pump(() => Drawn(drawing, drawing.Width / 2, on, c => c.B > 120 && c.R < 80), "the window's on level drawn");
 		}
 
 		[Fact]
@@ -157,16 +173,25 @@ namespace Tests
 		}
 
 		[Fact]
-		public void A_set_point_that_is_no_number_is_refused_with_the_validation_message()
+		public void A_set_point_that_is_no_number_is_refused_on_download_and_tree_items_are_marked_while_to_be_written()
 		{
 			Open();
+			TreeView tree = Find<TreeView>(t => true);
 			BaseTextBox sp1 = On<BaseTextBox>("MenuParameterSwitchingSignal1", "txtSetPoint1");
 			Pump(() => sp1.Text == "20.0", "set point 1");
+			m_Dtm.Set("VarSetPoint11", 42f);
+			Pump(() => tree.Nodes[1].Nodes[0].ForeColor == System.Drawing.Color.Blue && tree.Nodes[1].ForeColor == System.Drawing.Color.Blue, "marked items");
+			Assert.NotEqual(System.Drawing.Color.Blue, tree.Nodes[0].ForeColor);
+
+			sp1.Focus();
 			sp1.Text = "1.2.3";
-			Assert.True(sp1.ValidateVariable());
+			Find<BaseButton>(b => b.VariableName == "ButtonDownload").PerformClick();
 			Pump(() => m_Frame.Errors.Contains(m_Dtm.BOModule.GetLangStringMsg("MsgValidationFailed", "1.2.3")), "the message");
-			Assert.True(m_Window.ShowDisplay("MenuSensorInformation"));
-			Assert.Equal(20f, m_Dtm.Var("VarSetPoint11").Float);
+			Assert.Equal(42f, m_Dtm.Var("VarSetPoint11").Float);
+			sp1.Text = "55.5";
+			Find<BaseButton>(b => b.VariableName == "ButtonDownload").PerformClick();
+			Pump(() => (Memory(60)[0] << 8 | Memory(60)[1]) == 555, "the set point in the sensor");
+			Pump(() => tree.Nodes[1].Nodes[0].ForeColor != System.Drawing.Color.Blue, "items no longer marked");
 		}
 
 		[Fact]
@@ -192,6 +217,7 @@ namespace Tests
 			BaseComboBox box = On<BaseComboBox>(page, combo);
 			Pump(() => box.SelectedIndex >= 0, "the selection");
 			box.SelectedIndex = item;
+			Assert.NotEqual(item, m_Dtm.Var(box.VariableName).Int);
 			Click(On<ctrlDeviceValueState>(page, state));
 			Pump(() => Memory(index)[at] == expected, "the selection in the sensor");
 		}
@@ -202,23 +228,16 @@ namespace Tests
 			Open();
 			Pump(() => On<BaseLabel>("MenuDiagnosisDevice", "lblOperationHours").Text == "1200", "operating hours");
 			Pump(() => On<BaseLabel>("MenuDiagnosisUserInterface", "lblButtonStatus").Text == m_Dtm.BOModule.Texts.GetEnumItems("VarButtonStatus")[0].Value, "button status");
-			Assert.NotNull(On<ctrlSensor>("MenuDiagnosisUserInterface", "ctrlSensor1"));
+			// Unbound, the mode switch and button keep showing pictures 2 and 1; the sensor reports state 0 for both.
+			ctrlMenuButton modeSwitch = On<ctrlMenuButton>("MenuDiagnosisUserInterface", "ctrlMenuButton");
+			ctrlOKButton button = On<ctrlOKButton>("MenuDiagnosisUserInterface", "ctrlOKButton");
+			Pump(() => modeSwitch.Controls[0].Name == "picData0" && button.Controls[0].Name == "picData0", "the pictures of the states");
 			ctrlEventHistory history = On<ctrlEventHistory>("MenuDiagnosisEvents", "ctrlEventsHistory");
 			string file = Path.GetTempFileName();
 			Pump(() => { using (StreamWriter w = new StreamWriter(file)) history.SaveGridData(w); return File.ReadAllText(file).Contains(m_Dtm.BOModule.Texts.GetEnumItems("LabelHistoryEventType")[1].Value); }, "the history");
 			On<Button>("MenuDiagnosisEvents", "btClear").PerformClick();
 			Pump(() => m_Dtm.Var("VarEventListHistory").String == "", "the cleared history");
 			File.Delete(file);
-		}
-
-		[Fact]
-		public void The_user_interface_page_shows_the_pictures_of_the_mode_switch_and_the_button()
-		{
-			Open();
-			ctrlMenuButton modeSwitch = On<ctrlMenuButton>("MenuDiagnosisUserInterface", "ctrlMenuButton");
-			ctrlOKButton button = On<ctrlOKButton>("MenuDiagnosisUserInterface", "ctrlOKButton");
-			// Unbound, they keep showing pictures 2 and 1; the sensor reports state 0 for both.
-			Pump(() => modeSwitch.Controls[0].Name == "picData0" && button.Controls[0].Name == "picData0", "the pictures of the states");
 		}
 
 		[Theory]
@@ -241,7 +260,12 @@ namespace Tests
 		{
 			Open();
 			Pump(() => On<BaseLabel>("MenuObserveMeasurement", "lblDistance").Text != "-/-", "the distance");
-			Assert.NotNull(On<ctrlMeasurement>("MenuObserveMeasurement", "ctrlMeasurement"));
+			// switching signal 1, single point at the range's end: its bar is drawn on (green) over the range
+			ctrlMeasurement drawing = On<ctrlMeasurement>("MenuObserveMeasurement", "ctrlMeasurement");
+			int bar = 70 + ((drawing.Height - 70) / 2 - 20) / 2;
+			Assert.False(Drawn(drawing, drawing.Width / 2, bar, c => c.G > c.R + 40));
+			m_Dtm.Set("VarSetPoint11", 200f);
+			Pump(() => Drawn(drawing, drawing.Width / 2, bar, c => c.G > c.R + 40), "the on stretch of switching signal 1");
 			Assert.True(m_Window.ShowDisplay("MenuObserveTrend"));
 			ctrlDisplayObserveTrend trend = (ctrlDisplayObserveTrend)m_Window.Controls.Find("MenuObserveTrend", true).Single();
 			string file = Path.GetTempFileName();
