@@ -130,6 +130,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void The_language_the_frame_sets_gives_the_texts_of_that_language()
+		{
+			DtmMain dtm = Dtm.New(Sensor);
+			Func<string> label = () =>
+			{
+				XmlNamespaceManager ns;
+				return Dtm.Xml(dtm.GetDocumentation(Dtm.FunctionCall(100)), out ns).SelectSingleNode("//x:Variable[@name='VarSetPoint11']/@label", ns).Value;
+			};
+			Assert.Equal("Set point 1", label());
+			Assert.True(((IDtm)dtm).SetLanguage("de"));
+			Assert.Equal("Schaltpunkt 1", label());
+		}
+
+		[Fact]
 		public void An_unknown_device_type_is_refused()
 		{
 			Assert.False(((IDtm)Dtm.New(null)).InitNew("OQT 999"));

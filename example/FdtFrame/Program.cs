@@ -85,7 +85,7 @@ namespace FdtFrame
 			}
 			if (words.Count == 0)
 			{
-				Console.WriteLine("usage: FdtFrame <verb> [args] [--device NAME] [--load FILE] [--save FILE] [--answer YES|NO] [--file FILE]");
+				Console.WriteLine("usage: FdtFrame <verb> [args] [--device NAME] [--load FILE] [--save FILE] [--answer YES|NO] [--file FILE] [--language ID]");
 				Console.WriteLine("verbs: information | identification NAME | functions | invoke ID | parameters get | parameters set TAG |");
 				Console.WriteLine("       documentation | save FILE | load FILE | register | unregister");
 				Console.WriteLine("online: connect [--sensor NAME] | upload | download | wait SECONDS | disconnect (verbs run in order)");
@@ -113,6 +113,9 @@ namespace FdtFrame
 				Console.WriteLine("The DTM refused the initialisation.");
 				return 1;
 			}
+			// The frame's language (a languageId the DTM's information offers, e.g. "de").
+			if (options.TryGetValue("language", out value))
+				Console.WriteLine("language " + value + ": " + ((IDtm)dtm).SetLanguage(value));
 
 			bool ok = true;
 			Device.IoLinkMasterPort port = null;
