@@ -195,6 +195,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void A_language_the_frame_sets_reaches_the_open_window()
+		{
+			Open();
+			TreeView tree = Find<TreeView>(t => true);
+			BaseLabel caption = On<BaseLabel>("MenuObserveMeasurement", "lblCDistance");
+			string english = tree.Nodes[0].Text;
+			Assert.True(((IDtm)m_Dtm).SetLanguage("de"));
+			Pump(() => tree.Nodes[0].Text == m_Dtm.BOModule.GetLangString("MenuSensorInformation", "?") && tree.Nodes[0].Text != english, "the tree in German");
+			Pump(() => caption.Text == m_Dtm.BOModule.GetLangString("VarDistance", "?"), "a page's label in German");
+		}
+
+		[Fact]
 		public void Advanced_configuration_downloads_the_on_delay()
 		{
 			Open();
