@@ -221,8 +221,8 @@ namespace SELBERO.DTM.BusinessObject
 				{
 					var.ValueChanged += onChange;
 				}
-				var.ValueChanged += OnObjectChanged;
-				var.AttributeChanged += OnObjectAttributeChanged;
+				var.ValueChanged += delegate(CWGenericDataType Changed) { OnObjectChanged(Changed.ID, false); };
+				var.AttributeChanged += delegate(CWGenericDataType Changed) { OnObjectChanged(Changed.ID, true); };
 			}
 
 			if (!m_Vars.ContainsKey(id))
@@ -235,21 +235,12 @@ namespace SELBERO.DTM.BusinessObject
 			return entry.Write;
 		}
 
-		private void OnObjectChanged(CWGenericDataType Changed)
+		private void OnObjectChanged(int id, bool attributes)
 		{
 			Action<int, bool> handler = ObjectChanged;
 			if (handler != null)
 			{
-				handler(Changed.ID, false);
-			}
-		}
-
-		private void OnObjectAttributeChanged(CWGenericDataType Changed)
-		{
-			Action<int, bool> handler = ObjectChanged;
-			if (handler != null)
-			{
-				handler(Changed.ID, true);
+				handler(id, attributes);
 			}
 		}
 
