@@ -1,9 +1,15 @@
 /*
- * The rules of 001's own helpers that need no SDK manager: splitting at a separator and the
- * ellipsis shortening of a text for a control (needs a display: Xvfb).
+ * The rules of 001's own helpers and controls that need no SDK manager: splitting at a separator,
+ * numbers as text, the ellipsis shortening of a text for a control, the number field's edit and
+ * read-only rules (needs a display: Xvfb).
  */
+using System;
+using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
+using SELBERO.BaseUI;
 using SELBERO.BaseUI.General;
+using SELBERO.BaseUI.GenericControl;
 using Xunit;
 
 namespace Tests
@@ -19,6 +25,55 @@ namespace Tests
 		{
 			Assert.Equal(next, CToolFunctions.NextString(ref text, separator));
 			Assert.Equal(rest, text);
+		}
+
+		[Theory]
+		[InlineData(1.05f, "1.05", "1.0")]
+		[InlineData(-1.5f, "-1.50", "-1.5")]
+		[InlineData(-0.25f, "-0.25", "-0.2")]
+		public void Numbers_as_text_keep_the_leading_zero_of_the_hundredths_and_the_sign(float value, string text, string tenths)
+		{
+			Assert.Equal(text, CToolFunctions.FloatToUltraString(value));
+			Assert.Equal(tenths, CToolFunctions.FloatToUltraFailureAmpString(value));
+		}
+
+		static void Call(Control control, string method, EventArgs e)
+		{
+			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+		}
+
+		[Fact]
+		public void A_number_field_keeps_the_last_accepted_value_until_it_is_written()
+		{
+			using (Form form = new Form())
+			using (BaseNumericUpDown number = new BaseNumericUpDown { WriteValueMode = enumWriteValueMode.EnterKeyTrigger })
+			{
+				form.Controls.Add(number);
+				((ISupportInitialize)number).EndInit();
+				Assert.True(number.SetValue(500));
+				Assert.Equal(100, number.Value);
+				Assert.False(number.Font.Bold, "a value set by the program is no edit");
+				number.Value = 7;
+				Call(number, "OnLostFocus", EventArgs.Empty);
+				Assert.Equal(100, number.Value);
+			}
+		}
+
+		[Fact]
+		public void Read_only_set_before_the_control_has_a_parent_holds_against_typing_and_spinning()
+		{
+			using (Form form = new Form())
+			using (BaseTextBox text = new BaseTextBox { Handling = enumHandling.ReadOnly })
+			using (BaseNumericUpDown number = new BaseNumericUpDown { Handling = enumHandling.ReadOnly })
+			{
+				form.Controls.Add(text);
+				form.Controls.Add(number);
+				number.UpButton();
+				KeyEventArgs key = new KeyEventArgs(Keys.D7);
+				Call(number, "OnKeyDown", key);
+				Assert.Equal(0, number.Value);
+				Assert.True(key.SuppressKeyPress);
+			}
 		}
 
 		[Theory]

@@ -200,10 +200,31 @@ namespace Tests
 			Open();
 			TreeView tree = Find<TreeView>(t => true);
 			BaseLabel caption = On<BaseLabel>("MenuObserveMeasurement", "lblCDistance");
+			BaseLabel sio = On<BaseLabel>("MenuServiceIoLinkDetails", "lblSIOSupport");
+			Pump(() => sio.Text == "No", "an item text in English");
 			string english = tree.Nodes[0].Text;
 			Assert.True(((IDtm)m_Dtm).SetLanguage("de"));
 			Pump(() => tree.Nodes[0].Text == m_Dtm.BOModule.GetLangString("MenuSensorInformation", "?") && tree.Nodes[0].Text != english, "the tree in German");
 			Pump(() => caption.Text == m_Dtm.BOModule.GetLangString("VarDistance", "?"), "a page's label in German");
+			Pump(() => sio.Text == "Nein", "the item text in German");
+		}
+
+		[Fact]
+		public void Controls_added_by_code_get_their_labels_on_the_GUI_thread_and_write_without_a_display_manager()
+		{
+			Open();
+			BaseControl holder = new BaseControl();
+			int thread = -1;
+			holder.AddSDKLabelObserver("VarDistance", (name, label) => thread = Thread.CurrentThread.ManagedThreadId);
+			BaseRadioButton twoPoint = new BaseRadioButton { VariableName = "VarSwitchMode1", CheckValue = 3 };
+			m_Window.Controls.Add(holder);
+			m_Window.Controls.Add(twoPoint);
+			((SELBERO.BaseUI.IBaseVariableManager)holder).InitializeControl(m_Window.ComponentManager, m_Window);
+			((SELBERO.BaseUI.IBaseVariableManager)twoPoint).InitializeControl(m_Window.ComponentManager, null);
+			Pump(() => thread != -1, "the label");
+			Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
+			twoPoint.Checked = true;
+			Pump(() => m_Dtm.Var("VarSwitchMode1").Int == 3, "the checked mode in the DTM");
 		}
 
 		[Fact]

@@ -274,7 +274,7 @@ namespace SELBERO.BaseUI.Container
 				}
 				returnvalue = returnvalue || ShowDisplay(ctrl, displayname);
 			}
-			if (returnvalue)
+			if (returnvalue && ctrlcontainer == this)
 			{
 				OnShowDisplay(displayname);
 			}
@@ -629,12 +629,17 @@ namespace SELBERO.BaseUI.Container
 								SDKProcessing.EnterMenuObject(displayid, variableid, null);
 							}
 
-							SDKProcessing.ExecuteMenuObject(displayid, variableid, newvalue, status);
-
-							if (displayid != null)
+							try
 							{
-								SDKProcessing.ExitMenuObject(displayid, variableid, null);
-								SDKProcessing.ExitMenu(displayid, null);
+								SDKProcessing.ExecuteMenuObject(displayid, variableid, newvalue, status);
+							}
+							finally
+							{
+								if (displayid != null)
+								{
+									SDKProcessing.ExitMenuObject(displayid, variableid, null);
+									SDKProcessing.ExitMenu(displayid, null);
+								}
 							}
 						}
 					}

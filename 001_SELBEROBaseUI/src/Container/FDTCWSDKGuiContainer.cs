@@ -408,10 +408,16 @@ namespace SELBERO.BaseUI.Container
 				if (pMenu != null && pObject != null && m_SDKProcessing != null)
 				{
 					m_SDKProcessing.StartMenu(pMenu,(ISDKAsyncStatus)null);
-					m_SDKProcessing.EnterMenuObject(pMenu, pObject,(ISDKAsyncStatus)null);
-					m_SDKProcessing.ExecuteMenuObject(pMenu, pObject, oValue,(ISDKAsyncStatus)null);
-					m_SDKProcessing.ExitMenuObject(pMenu, pObject,(ISDKAsyncStatus)null);
-					m_SDKProcessing.ExitMenu(pMenu,(ISDKAsyncStatus)null);
+					try
+					{
+						m_SDKProcessing.EnterMenuObject(pMenu, pObject,(ISDKAsyncStatus)null);
+						m_SDKProcessing.ExecuteMenuObject(pMenu, pObject, oValue,(ISDKAsyncStatus)null);
+					}
+					finally
+					{
+						m_SDKProcessing.ExitMenuObject(pMenu, pObject,(ISDKAsyncStatus)null);
+						m_SDKProcessing.ExitMenu(pMenu,(ISDKAsyncStatus)null);
+					}
 				    bRet = true;
 				}
 			}

@@ -305,6 +305,7 @@ namespace SELBERO.BaseUI.Container
 						case 2: panel = m_Panel2; break;
 						case 3: panel = m_Panel3; break;
 						case 4: panel = m_Panel4; break;
+						case 5: panel = m_Panel5; break;
 						case 6: panel = m_Panel6; break;
 						case 7: panel = m_Panel7; break;
 					}
@@ -404,7 +405,7 @@ namespace SELBERO.BaseUI.Container
 			{
 				try 
 				{	
-					if (this.Width - m_Panel6Left > 0)
+					if (this.Width - m_Panel6Left > 30)
 					{
 						m_Panel6.Width = this.Width - m_Panel6Left - 30;
 					}
@@ -427,13 +428,20 @@ namespace SELBERO.BaseUI.Container
 			panel.Text = text;
 		    if ( m_ResourceAssembly != null && iconname != "")
 		    {
-			    System.IO.Stream iconStream = m_ResourceAssembly.GetManifestResourceStream("SELBERO.BaseUI.Resources." + iconname);
-			    if (iconStream != null)
+			    using (System.IO.Stream iconStream = m_ResourceAssembly.GetManifestResourceStream("SELBERO.BaseUI.Resources." + iconname))
 			    {
-				    icon = new System.Drawing.Icon(iconStream);
+				    if (iconStream != null)
+				    {
+					    icon = new System.Drawing.Icon(iconStream);
+				    }
 			    }
 		    }
+		    System.Drawing.Icon previous = panel.Icon;
 		    panel.Icon = icon;
+		    if (previous != null)
+		    {
+			    previous.Dispose();
+		    }
         }
 
         /// <summary>

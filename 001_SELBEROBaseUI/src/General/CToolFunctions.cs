@@ -76,9 +76,11 @@ namespace SELBERO.BaseUI.General
 			float fRetVal;
 			int	iv;
 			int	fv;
+			bool	bNegative;
 
 			try
 			{
+				bNegative = data.Trim().StartsWith("-");
 				iv = CToolFunctions.ToInt(CToolFunctions.NextString(ref data, "."));
 				if (data != "")
 				{
@@ -96,7 +98,7 @@ namespace SELBERO.BaseUI.General
 				{
 					fv = 0;
 				}
-				fRetVal = iv + (float)fv/100;
+				fRetVal = iv + (bNegative ? -1 : 1) * (float)fv/100;
 			}
 			catch
 			{
@@ -114,8 +116,8 @@ namespace SELBERO.BaseUI.General
 			try
 			{
 				iv = (int)data;
-				fv = (int)((data - iv) * 100);
-				strRetVal = fv.ToString().Trim();
+				fv = (int)Math.Abs(((decimal)data - iv) * 100);
+				strRetVal = fv.ToString("00").Trim();
 				if (strRetVal.Length > 1)
 				{
 					strRetVal = strRetVal.Substring(0, 2);
@@ -128,7 +130,7 @@ namespace SELBERO.BaseUI.General
 				{
 					strRetVal = "." + strRetVal;
 				}
-				strRetVal = iv.ToString() + strRetVal;
+				strRetVal = (data < 0 && iv == 0 ? "-" : "") + iv.ToString() + strRetVal;
 			}
 			catch
 			{
@@ -146,12 +148,12 @@ namespace SELBERO.BaseUI.General
 			try
 			{
 				iv = (int)data;
-				fv = (int)((data - iv) * 100);
-				strRetVal = fv.ToString().Trim();
+				fv = (int)Math.Abs(((decimal)data - iv) * 100);
+				strRetVal = fv.ToString("00").Trim();
 				strRetVal = strRetVal.Substring(0, 1);
 				strRetVal = "." + strRetVal;
 				
-				strRetVal = iv.ToString() + strRetVal;
+				strRetVal = (data < 0 && iv == 0 ? "-" : "") + iv.ToString() + strRetVal;
 			}
 			catch
 			{
@@ -261,7 +263,7 @@ namespace SELBERO.BaseUI.General
 			if ( bPath )
 			{
 				strPath = Path.GetPathRoot( text );
-				strLeft = Path.GetDirectoryName( text ).Substring( strPath.Length );
+				strLeft = ( Path.GetDirectoryName( text ) ?? strPath ).Substring( strPath.Length );
 				strRight = Path.GetFileName( text );
 			}
 

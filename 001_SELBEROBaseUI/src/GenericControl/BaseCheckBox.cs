@@ -532,7 +532,7 @@ namespace SELBERO.BaseUI.GenericControl
 			{
 				this.Font = new Font(this.Font, System.Drawing.FontStyle.Regular);
 
-				success = m_VariableWriter.WriteVariable(m_UsedSDKAccessType, m_DisplayManager.WriteMenuName, m_SDKVariable, this.Checked ? 1 : 0);
+				success = m_VariableWriter.WriteVariable(m_UsedSDKAccessType, (m_DisplayManager != null ? m_DisplayManager.WriteMenuName : ""), m_SDKVariable, this.Checked ? 1 : 0);
 				m_Changed = false;
 			}
 			else

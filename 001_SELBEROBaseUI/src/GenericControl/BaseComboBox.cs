@@ -377,7 +377,7 @@ namespace SELBERO.BaseUI.GenericControl
 			bool bOk = true;
 			if (m_Changed && m_VariableWriter != null && SelectedIndex >= 0)
 			{
-				bOk = m_VariableWriter.WriteVariable(m_UsedSDKAccessType, m_DisplayManager.WriteMenuName, m_SDKVariable, m_ItemDataList[SelectedIndex]);
+				bOk = m_VariableWriter.WriteVariable(m_UsedSDKAccessType, (m_DisplayManager != null ? m_DisplayManager.WriteMenuName : ""), m_SDKVariable, m_ItemDataList[SelectedIndex]);
 				SetChanged(false);
 				// an accepted value came back through the observer; a refused one is deselected again
 				SelectValue();

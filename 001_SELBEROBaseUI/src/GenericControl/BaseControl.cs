@@ -281,7 +281,7 @@ namespace SELBERO.BaseUI.GenericControl
 		/// <summary>
 		/// Show or hides borders of the BaseControl
 		/// </summary>
-		[DefaultValue(true)]
+		[DefaultValue(false)]
 		public bool ShowBorder
 		{
 			get {return m_ShowBorder;}
@@ -521,9 +521,17 @@ namespace SELBERO.BaseUI.GenericControl
 					try
 					{
 						System.IntPtr _hdc = GetWindowDC(m.HWnd);
-						System.Drawing.Graphics _graph = System.Drawing.Graphics.FromHdc(_hdc);
-						PaintNonClientArea(_graph);
-						ReleaseDC(m.HWnd,_hdc);
+						try
+						{
+							using (System.Drawing.Graphics _graph = System.Drawing.Graphics.FromHdc(_hdc))
+							{
+								PaintNonClientArea(_graph);
+							}
+						}
+						finally
+						{
+							ReleaseDC(m.HWnd,_hdc);
+						}
 					}
 					catch
 					{
@@ -643,7 +651,7 @@ namespace SELBERO.BaseUI.GenericControl
 				if (iVariable == _compdesc.Id)
 				{
 					if (_compdesc.LabelObserverDlgt != null)
-						_compdesc.LabelObserverDlgt.BeginInvoke(_compdesc.VariableName, (string)newValue, null, null);
+						_compdesc.LabelObserverDlgt(_compdesc.VariableName, (string)newValue);
 				}
 			}
 		}

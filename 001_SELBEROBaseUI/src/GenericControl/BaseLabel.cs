@@ -533,7 +533,7 @@ namespace SELBERO.BaseUI.GenericControl
 							m_ItemLabelList[iCount] = tmp;
 							iCount++;
 						}
-						SetLabelValue(m_Value);
+						UpdateValue();
 					}
 					break;
 

@@ -285,7 +285,8 @@ namespace SELBERO.BaseUI.GenericControl
 
 			if (m_Changed && m_VariableWriter != null)
 			{
-				bRetVal = m_VariableWriter.WriteVariable(m_UsedSDKAccessType, m_DisplayManager.WriteMenuName, m_SDKVariable, m_Value);
+				m_Value = (int)this.Value;
+				bRetVal = m_VariableWriter.WriteVariable(m_UsedSDKAccessType, (m_DisplayManager != null ? m_DisplayManager.WriteMenuName : ""), m_SDKVariable, m_Value);
 				this.Font = new Font(this.Font, FontStyle.Regular);
 				SetChanged(false);
 			}
@@ -332,8 +333,10 @@ namespace SELBERO.BaseUI.GenericControl
 
 		public bool SetValue(object value)
 		{
-			m_Value = Convert.ToInt32(value);
+			m_Value = (int)Math.Min(Math.Max(Convert.ToDecimal(value), this.Minimum), this.Maximum);
+			m_ChangeBlocked = true;
 			this.Value = m_Value;
+			m_ChangeBlocked = false;
 			return true;
 		}
 		#endregion
@@ -478,7 +481,6 @@ namespace SELBERO.BaseUI.GenericControl
 			if (m_Value != (int)this.Value)
 			{
 				m_Changed = true;
-				m_Value = (int)Value;
 				ValidateAndWriteValue(false);
 			}
 		}
@@ -488,7 +490,6 @@ namespace SELBERO.BaseUI.GenericControl
 			if (m_Value != (int)this.Value)
 			{
 				m_Changed = true;
-				m_Value = (int)Value;
 				ValidateAndWriteValue(false);
 			}
 			base.OnLostFocus (e);
@@ -531,7 +532,6 @@ namespace SELBERO.BaseUI.GenericControl
 			switch (e.KeyChar)
 			{
 				case (char)13:
-					m_Value = (int)Value;
 					ValidateAndWriteValue(true);
 					switch (ControlWriteValueMode)
 					{
@@ -558,9 +558,25 @@ namespace SELBERO.BaseUI.GenericControl
 		{
 			if (m_bReadOnly || m_bLocked)
 			{
-				e.Handled = true;
+				e.SuppressKeyPress = true;
 			}
 			base.OnKeyDown (e);
+		}
+
+		public override void UpButton()
+		{
+			if (!m_bReadOnly && !m_bLocked)
+			{
+				base.UpButton();
+			}
+		}
+
+		public override void DownButton()
+		{
+			if (!m_bReadOnly && !m_bLocked)
+			{
+				base.DownButton();
+			}
 		}
 
 		private void ValidateAndWriteValue(bool enterkeyflag)
@@ -643,7 +659,7 @@ namespace SELBERO.BaseUI.GenericControl
 			if (m_bReadOnly || m_bLocked)
 			{
 				if (m_ReadonlyBackColor == Color.Empty)
-					this.BackColor = this.Parent.BackColor;
+					this.BackColor = (this.Parent != null) ? this.Parent.BackColor : this.BackColor;
 				else
 					this.BackColor = m_ReadonlyBackColor;
 				this.TabStop = false;

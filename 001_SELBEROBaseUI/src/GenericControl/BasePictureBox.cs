@@ -389,6 +389,8 @@ namespace SELBERO.BaseUI.GenericControl
 			if ( filename != m_BitmapFilename )
 			{
 				m_BitmapFilename = filename;
+				System.Drawing.Image previous = this.Image;
+				this.Image = null;
 
 				// does file exist ?
 				if ( System.IO.File.Exists(filename) )
@@ -402,6 +404,15 @@ namespace SELBERO.BaseUI.GenericControl
 					catch ( Exception )
 					{
 					}
+				}
+				if ( previous != null )
+				{
+					previous.Dispose();
+				}
+				if ( !bResult )
+				{
+					// not shown: the same name is loaded again next time
+					m_BitmapFilename = "";
 				}
 			}
 			else

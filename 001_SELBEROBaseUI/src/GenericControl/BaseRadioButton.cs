@@ -516,7 +516,7 @@ namespace SELBERO.BaseUI.GenericControl
 				this.Font = new Font(this.Font, System.Drawing.FontStyle.Regular);
 				if (this.Checked)
 				{
-					bRval = m_VariableWriter.WriteVariable(m_UsedSDKAccessType, m_DisplayManager.WriteMenuName, m_SDKVariable, m_CheckValue);
+					bRval = m_VariableWriter.WriteVariable(m_UsedSDKAccessType, (m_DisplayManager != null ? m_DisplayManager.WriteMenuName : ""), m_SDKVariable, m_CheckValue);
 				}
 				SetChanged(false, true);
 			}

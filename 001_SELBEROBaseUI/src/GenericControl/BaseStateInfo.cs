@@ -433,10 +433,7 @@ namespace SELBERO.BaseUI.GenericControl
 			}
 			else
 			{
-				if (m_BaseCodeValue == SDKTYPELIBLib.enumSDKObserverStatusType.eSDKObsStatusInvalidStatus)
-				{
-					m_Value = SDKTYPELIBLib.enumSDKObserverStatusType.eSDKObsStatusInvalidStatus;
-				}
+				m_Value = m_BaseCodeValue;
 			}
 			SetStatus();
 		}

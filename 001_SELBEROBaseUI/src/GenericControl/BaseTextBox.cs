@@ -653,7 +653,7 @@ namespace SELBERO.BaseUI.GenericControl
 			bool bOk = false;
 			if((m_Changed==true)&&(m_VariableWriter!=null))
 			{
-				bOk = m_VariableWriter.WriteVariable(m_UsedSDKAccessType,m_DisplayManager.WriteMenuName,m_SDKVariable,(object)TranslateWriteValue(Text)); 
+				bOk = m_VariableWriter.WriteVariable(m_UsedSDKAccessType,(m_DisplayManager!=null ? m_DisplayManager.WriteMenuName : ""),m_SDKVariable,(object)TranslateWriteValue(Text)); 
 				if(ControlWriteValueMode==enumWriteValueMode.EnterKeyTrigger)
 				{
 					if((m_DisplayManager!=null)&&(m_DisplayManager.ToolTipManager!=null))
@@ -1097,7 +1097,7 @@ namespace SELBERO.BaseUI.GenericControl
 				{
 					if(m_ReadonlyBackColor==System.Drawing.Color.Empty)
 					{
-						BackColor = Parent.BackColor;
+						BackColor = (Parent != null) ? Parent.BackColor : BackColor;
 					}
 					else
 					{

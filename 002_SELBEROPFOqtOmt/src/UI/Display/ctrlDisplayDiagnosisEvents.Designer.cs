@@ -200,8 +200,9 @@ namespace SELBERO.PF.OqtOmt.UI.Display
                     }
                 }
             }
-            catch (System.Exception)
+            catch (System.Exception ex)
             {
+                this.DisplayManager.ShowErrorMessage(ex.Message);
             }
         }
     }
