@@ -212,7 +212,8 @@ namespace SELBERO.BaseUI.GenericControl
 					m_ChangeBlocked = true;
 					this.Checked = (Convert.ToInt32(newValue) == m_CheckValue);
 					m_ChangeBlocked = false;
-					this.Font = new Font(this.Font, System.Drawing.FontStyle.Regular);
+					if (this.Font.Style != System.Drawing.FontStyle.Regular)
+						this.Font = new Font(this.Font, System.Drawing.FontStyle.Regular);
 					m_Value = this.Checked;
 					break;
 
