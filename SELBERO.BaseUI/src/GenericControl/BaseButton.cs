@@ -148,19 +148,13 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// <said about="IBaseVariableManager.InitializeControl">
 		/// Called when a control needs to initialize its observers.
-		/// </said>
 		/// </summary>
 		/// <param name="componentmanager">
-		/// <said about="IBaseVariableManager.InitializeControl_componentmanager">
 		/// Parameter containing the Control Components Manager.
-		/// </said>
 		/// </param>
 		/// <param name="displaymanager">
-		/// <said about="IBaseVariableManager.InitializeControl_displaymanager">
 		/// Parameter containing the Control Display Manager.
-		/// </said>
 		/// </param>
 		void IBaseVariableManager.InitializeControl(
 			IXPComponentManager componentmanager,
@@ -225,9 +219,7 @@ namespace SELBERO.BaseUI.GenericControl
 		delegate void DoOnUpdateDelegate(int iVariable, enumSDKStdAttributeObserver enObserver, object newValue);
 
 		/// <summary>
-		/// <said about="BaseButton_DoOnUpdate">
 		/// Now that we are sure we are executing within the main thread, apply the observed change.
-		/// </said>
 		/// </summary>
 		/// <param name="iVariable">SDK Unique Variable Id that was changed.</param>
 		/// <param name="enObserver">The State of observer returned.</param>
@@ -296,10 +288,8 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// <said about="BaseButton_OnUpdate">
 		/// We can't update our controls from different threads, so let's first check, then dispatch
 		/// to main thread.
-		/// </said>
 		/// </summary>
 		/// <param name="iVariable">SDK Unique Variable Id that was changed.</param>
 		/// <param name="enObserver">The State of observer returned.</param>
@@ -324,9 +314,7 @@ namespace SELBERO.BaseUI.GenericControl
 		delegate void DoOnLabelUpdateDelegate(int iVariable, enumLabelModuleObserverType enObserver, object newValue);
 
 		/// <summary>
-		/// <said about="BaseButton_DoOnLabelUpdate">
 		/// Now that we are sure we are executing within the main thread, apply the new label.
-		/// </said>
 		/// </summary>
 		/// <param name="iVariable">Scope variable that was changed.</param>
 		/// <param name="enObserver">The State of observer returned.</param>
@@ -353,10 +341,8 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// <said about="BaseButton_OnLabelUpdate">
 		/// We can't update our controls from different threads, so let's first check, then dispatch
 		/// to main thread.
-		/// </said>
 		/// </summary>
 		/// <param name="iVariable">SDK Unique Variable Id that was changed.</param>
 		/// <param name="enObserver">The State of observer returned.</param>
@@ -423,9 +409,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// <said about="BaseButton_ValidateVariable">
 		/// No implementation needed.
-		/// </said>
 		/// </summary>
 		/// <returns>always false</returns>
 		public bool ValidateVariable()
@@ -485,9 +469,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// <said about="BaseButton.WriteValue">
 		/// Writes the button click (value 1) to the SDK variable using the variable writer.
-		/// </said>
 		/// </summary>
 		/// <returns>whether write was successful</returns>
 		public bool WriteValue()
@@ -541,9 +523,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// <said about="BaseButton.UseValidity">
 		/// Determines whether to enable status and visibility based on SDK Validity State.
-		/// </said>
 		/// </summary>
 		[DefaultValue(true)]
 		public bool UseValidity
@@ -585,9 +565,7 @@ namespace SELBERO.BaseUI.GenericControl
 		#region IBaseHelp Members
 
 		/// <summary>
-		/// <said about="BaseButton.HelpContextId">
 		/// Gets or Sets the HelpContextId to be used when <see cref="SelbeRo.Base.UI.GenericContainer.BaseDialogCW.DisplayBaseHelpContextId"/> is called.
-		/// </said>
 		/// </summary>
 		public string HelpContextId
 		{
@@ -602,9 +580,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// <said about="BaseButton.HelpAnchor">
 		/// Gets or sets the Anchor to be used in Search tab, when <see cref="SelbeRo.Base.UI.GenericContainer.BaseDialogCW.DisplayBaseHelpContextId"/> is called.
-		/// </said>
 		/// </summary>
 		[DefaultValue( null )]
 		public string HelpAnchor
@@ -623,10 +599,8 @@ namespace SELBERO.BaseUI.GenericControl
 
 		#region Overridden Methods
 		/// <summary>
-		/// <said about="BaseButton.OnClick">
 		/// Registers the Value with the underlying component, and write back to SDK
 		/// Variable if so desired (synchronous).
-		/// </said>
 		/// </summary>
 		/// <param name="e"></param>
 		protected override void OnClick(EventArgs e)
@@ -646,9 +620,7 @@ namespace SELBERO.BaseUI.GenericControl
 		#region Private Methods
 
 		/// <summary>
-		/// <said about="BaseButton_AddObserverUsingID">
 		/// Registers observer, by adding the SDK controls unique Id and the <see cref="CWGenericSDKModule.IXPComponent"/> Observer.
-		/// </said>
 		/// </summary>
 		/// <param name="id">SDK Control's Unique Id.</param>
 		/// <param name="comp">Observer component.</param>
@@ -661,9 +633,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// <said about="BaseButton_UpdateLockStatus">
 		/// Updates the Lock status of BaseButton.
-		/// </said>
 		/// </summary>
 		private void UpdateLockStatus()
 		{
@@ -676,9 +646,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// <said about="BaseButton_UpdateButtonColor">
 		/// Updates the Back Color of BaseButton, based on the value.
-		/// </said>
 		/// </summary>
 		private void UpdateButtonColor()
 		{
