@@ -565,7 +565,7 @@ namespace SELBERO.BaseUI.GenericControl
 		#region IBaseHelp Members
 
 		/// <summary>
-		/// Gets or Sets the HelpContextId to be used when <see cref="SelbeRo.Base.UI.GenericContainer.BaseDialogCW.DisplayBaseHelpContextId"/> is called.
+		/// Gets or Sets the HelpContextId to be used when <see cref="BaseDisplayControl.ShowHelp"/> is called.
 		/// </summary>
 		public string HelpContextId
 		{
@@ -580,7 +580,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// Gets or sets the Anchor to be used in Search tab, when <see cref="SelbeRo.Base.UI.GenericContainer.BaseDialogCW.DisplayBaseHelpContextId"/> is called.
+		/// Gets or sets the Anchor to be used in Search tab, when <see cref="BaseDisplayControl.ShowHelp"/> is called.
 		/// </summary>
 		[DefaultValue( null )]
 		public string HelpAnchor
