@@ -407,16 +407,16 @@ namespace SELBERO.BaseUI.Container
 
 				if (pMenu != null && pObject != null && m_SDKProcessing != null)
 				{
-					m_SDKProcessing.StartMenu(pMenu,(ISDKAsyncStatus)null);
+					m_SDKProcessing.StartMenu(pMenu,null);
 					try
 					{
-						m_SDKProcessing.EnterMenuObject(pMenu, pObject,(ISDKAsyncStatus)null);
-						m_SDKProcessing.ExecuteMenuObject(pMenu, pObject, oValue,(ISDKAsyncStatus)null);
+						m_SDKProcessing.EnterMenuObject(pMenu, pObject,null);
+						m_SDKProcessing.ExecuteMenuObject(pMenu, pObject, oValue,null);
 					}
 					finally
 					{
-						m_SDKProcessing.ExitMenuObject(pMenu, pObject,(ISDKAsyncStatus)null);
-						m_SDKProcessing.ExitMenu(pMenu,(ISDKAsyncStatus)null);
+						m_SDKProcessing.ExitMenuObject(pMenu, pObject,null);
+						m_SDKProcessing.ExitMenu(pMenu,null);
 					}
 				    bRet = true;
 				}

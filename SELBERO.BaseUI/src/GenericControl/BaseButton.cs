@@ -179,7 +179,7 @@ namespace SELBERO.BaseUI.GenericControl
 					iId = SDKComponentObserverDesc.GetNextId();
 					this.AddObserver(iId,
 						new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable,
-						(CWGenericSDKModule.IXPObserverCallback)m_ObserverCallbackHelper, iId,
+						m_ObserverCallbackHelper, iId,
 						enumSDKStdAttributeObserver.enumSDKOnValueChange,
 						enumSDKStdAttributeObserver.enumSDKOnHandlingChange,
 						enumSDKStdAttributeObserver.enumSDKOnValidityChange));
@@ -188,7 +188,7 @@ namespace SELBERO.BaseUI.GenericControl
 				iId = SDKComponentObserverDesc.GetNextId();
 				this.AddObserver(iId,
 					new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable,
-					(IXPLabelModuleObserverCallback)m_ObserverCallbackHelper, iId,
+					m_ObserverCallbackHelper, iId,
 					enumLabelModuleObserverType.enumSDKOnLabelChange));
 			}
 		}

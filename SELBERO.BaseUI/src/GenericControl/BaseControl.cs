@@ -248,7 +248,7 @@ namespace SELBERO.BaseUI.GenericControl
 		public bool WriteVariable(SDKTYPELIBLib.enumSDKAccessType accesstype, string displayname, string variablename, object newvalue)
 		{
 			bool _result = false;
-			IBaseVariableWriter _parent = (IBaseVariableWriter)GetVariableWriter(this.Parent);
+			IBaseVariableWriter _parent = GetVariableWriter(this.Parent);
 			if (_parent != null) 
 				_result = _parent.WriteVariable(accesstype, displayname, variablename, newvalue);
 			return _result;
@@ -420,7 +420,7 @@ namespace SELBERO.BaseUI.GenericControl
 						SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessCache,
 						"GLOBAL",
 						_observerdesc.VariableName,
-						(IXPLabelModuleObserverCallback)m_ObserverCallbackHelper,
+						m_ObserverCallbackHelper,
 						_observerdesc.Id,
 						new enumLabelModuleObserverType[1]
 					)
@@ -597,7 +597,7 @@ namespace SELBERO.BaseUI.GenericControl
 						SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessCache,
 						"GLOBAL",
 						_obsdesc.VariableName,
-						(IXPLabelModuleObserverCallback)m_ObserverCallbackHelper,
+						m_ObserverCallbackHelper,
 						_obsdesc.Id,
 						new enumLabelModuleObserverType[1]
 					)

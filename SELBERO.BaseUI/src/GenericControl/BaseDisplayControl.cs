@@ -139,7 +139,7 @@ namespace SELBERO.BaseUI.GenericControl
 			bool _result = false;
 			if (m_HelpContextId != "")
 			{
-				IBaseDisplayManager _parent = (IBaseDisplayManager)GetDisplayManager(this.Parent);
+				IBaseDisplayManager _parent = GetDisplayManager(this.Parent);
 				if (_parent != null)
 				{
 					string _contextid = m_HelpContextId;

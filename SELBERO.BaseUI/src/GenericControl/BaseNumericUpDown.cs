@@ -195,7 +195,7 @@ namespace SELBERO.BaseUI.GenericControl
 			}
 			get
 			{
-                return (enumHandling  ) (m_bReadOnly ? enumHandling.ReadOnly : enumHandling.ReadWrite);
+                return m_bReadOnly ? enumHandling.ReadOnly : enumHandling.ReadWrite;
 			}
 		}
 		#endregion

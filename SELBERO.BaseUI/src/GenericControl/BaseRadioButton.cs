@@ -575,7 +575,7 @@ namespace SELBERO.BaseUI.GenericControl
 			bool bRval = false;
 			if (this.Checked)
 			{
-				value = (object)m_CheckValue;
+				value = m_CheckValue;
 				bRval = true;
 			}
 			return bRval;

@@ -520,7 +520,7 @@ namespace SELBERO.BaseUI.GenericControl
 						}
 					}
 				}
-				m_VariableWriter.WriteVariable(m_UsedSDKAccessType,m_DisplayManager.WriteMenuName,m_SDKValidateVariable,(object)validateString);
+				m_VariableWriter.WriteVariable(m_UsedSDKAccessType,m_DisplayManager.WriteMenuName,m_SDKValidateVariable,validateString);
 				returnvalue = true;
 			}
 			return returnvalue;
@@ -653,7 +653,7 @@ namespace SELBERO.BaseUI.GenericControl
 			bool bOk = false;
 			if((m_Changed==true)&&(m_VariableWriter!=null))
 			{
-				bOk = m_VariableWriter.WriteVariable(m_UsedSDKAccessType,(m_DisplayManager!=null ? m_DisplayManager.WriteMenuName : ""),m_SDKVariable,(object)TranslateWriteValue(Text)); 
+				bOk = m_VariableWriter.WriteVariable(m_UsedSDKAccessType,(m_DisplayManager!=null ? m_DisplayManager.WriteMenuName : ""),m_SDKVariable,TranslateWriteValue(Text)); 
 				if(ControlWriteValueMode==enumWriteValueMode.EnterKeyTrigger)
 				{
 					if((m_DisplayManager!=null)&&(m_DisplayManager.ToolTipManager!=null))
