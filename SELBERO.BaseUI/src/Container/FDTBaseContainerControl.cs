@@ -342,9 +342,7 @@ namespace SELBERO.BaseUI.Container
 		/// <returns></returns>
 		public bool WriteValues()
 		{
-			bool returnvalue = true;
-			returnvalue = WriteValues(this);
-			return returnvalue;
+			return WriteValues(this);
 		}
 
 		#endregion
@@ -409,9 +407,7 @@ namespace SELBERO.BaseUI.Container
 		/// <returns></returns>
 		public bool CloseUI()
 		{
-			bool returnvalue = false;
-			returnvalue = JobManager.QueueJob(new Jobs.CJobDestroyModule(SDKManager, ModuleID, new CodeWrights.JobManager.delAsyncJobExecute(Jobs.CJobDestroyModule.DestroyModuleJobExecuter)));
-			return returnvalue;
+			return JobManager.QueueJob(new Jobs.CJobDestroyModule(SDKManager, ModuleID, new CodeWrights.JobManager.delAsyncJobExecute(Jobs.CJobDestroyModule.DestroyModuleJobExecuter)));
 		}
 
 		/// <summary>
@@ -462,9 +458,7 @@ namespace SELBERO.BaseUI.Container
 		/// <returns>True if the control was found, otherwise false.</returns>
 		public bool GetCurrentValue(string variablename, ref object value)
 		{
-			bool returnvalue = false;
-			returnvalue = GetCurrentValue(this, variablename, ref value);
-			return returnvalue;
+			return GetCurrentValue(this, variablename, ref value);
 		}
 
 		/// <summary>

@@ -350,12 +350,8 @@ namespace SELBERO.BaseUI.Container
 
 		protected override bool OnActiveXControlInit()
 		{
-			bool bRet = false;
-			
 			GuiConnector.OnInnerControlCreated(InvokeId, this);
-            bRet = true;
-
-			return bRet;
+			return true;
 		}
 		
 		#endregion

@@ -582,9 +582,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 		public bool SetValue(object value)
 		{
-			bool bRval = false;
-
-			return bRval;
+			return false;
 		}
 		#endregion
 		#region Ereignisbehandlung

@@ -331,9 +331,7 @@ namespace SELBERO.BaseUI.GenericControl
 
 		public bool ValidateVariable()
 		{
-			bool bRet = false;
-			
-			return bRet;
+			return false;
 		}
 
 		private string m_SDKVariable = "";
@@ -439,8 +437,7 @@ namespace SELBERO.BaseUI.GenericControl
 
 		public bool DiscardUnsavedChanges()
 		{
-			bool iRet = true;
-			return iRet;
+			return true;
 		}
 
 		#endregion
@@ -450,18 +447,13 @@ namespace SELBERO.BaseUI.GenericControl
 
 		public bool GetValue(ref object value)
 		{
-			bool bRes = false;
-
 			value = m_Value;
-			bRes = true;
-
-			return bRes;
+			return true;
 		}
 
 		public bool SetValue(object value)
 		{
-			bool bRes = false;
-			return bRes;
+			return false;
 		}
 
 		#endregion

@@ -1059,7 +1059,7 @@ namespace SELBERO.BaseUI.GenericControl
 					{
 						m_Validate = false;
 						//write validate variables
-						bool bValidated = ValidateVariable();
+						ValidateVariable();
 					}
 				}
 			}
