@@ -35,8 +35,8 @@ namespace SELBERO.BaseUI.Jobs
 			if(job is CJobStartMethod)
 			{
 				_Ret = true;
-				CJobStartMethod _JobDestroyModule = job as CJobStartMethod;
-				_JobDestroyModule.SDKManager.DDProcessing.ExecuteMenuObject(_JobDestroyModule.Menu, _JobDestroyModule.Element, null, _JobDestroyModule);
+				CJobStartMethod _JobStartMethod = job as CJobStartMethod;
+				_JobStartMethod.SDKManager.DDProcessing.ExecuteMenuObject(_JobStartMethod.Menu, _JobStartMethod.Element, null, _JobStartMethod);
 			}
 
 			return _Ret;
