@@ -13,7 +13,7 @@ namespace SELBERO.BaseUI.GenericControl
 {
 	/// <summary>
 	/// B-Control BaseRadioButton
-	/// <para>SDK-Unabh‰ngiger RadioButton. </para>	
+	/// <para>SDK-Unabhängiger RadioButton. </para>	
 	/// </summary>
 	[ComVisible(false)]
 	public class BaseRadioButton : System.Windows.Forms.RadioButton, IBaseVariableManager, IBaseVariable
@@ -133,7 +133,7 @@ namespace SELBERO.BaseUI.GenericControl
 
 			if (m_SDKVariable != "") 
 			{
-				// Observer f¸r Text (Value, Unit)
+				// Observer für Text (Value, Unit)
 				int iId = 0;
 				enumSDKStdAttributeObserver Attr = enumSDKStdAttributeObserver.eSDKObserverNameValue;
 				switch (m_SDKLabelType)
@@ -170,7 +170,7 @@ namespace SELBERO.BaseUI.GenericControl
 						));
 				}
 
-				// Observer f¸r LabelModuleObserver
+				// Observer für LabelModuleObserver
 				if (m_SDKLabelType == EnumBaseLabelType.ValueEnum)
 				{
 					iId = SDKComponentObserverDesc.GetNextId();
@@ -391,7 +391,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// Status der Eingabemˆglichkeiten des Controls.
+		/// Status der Eingabemöglichkeiten des Controls.
 		/// </summary>		
 		[DefaultValue(enumHandling.ReadWrite)]
 		public enumHandling Handling

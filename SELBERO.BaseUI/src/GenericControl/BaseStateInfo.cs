@@ -221,7 +221,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// Status der Eingabemˆglichkeiten des Controls.
+		/// Status der Eingabemöglichkeiten des Controls.
 		/// </summary>		
 		[DefaultValue(enumHandling.ReadWrite)]
 		enumHandling IBaseVariable.Handling
@@ -407,7 +407,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		/// <summary>
-		/// Ein Base Control hinzuf¸gen um Changed-Zust‰nde von diesem Control zu berucksichtigen
+		/// Ein Base Control hinzufügen um Changed-Zustände von diesem Control zu berucksichtigen
 		/// </summary>		
 		public void AddChangeBaseObject(IBaseVariable obj)
 		{
