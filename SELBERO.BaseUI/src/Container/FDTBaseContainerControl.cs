@@ -804,7 +804,7 @@ namespace SELBERO.BaseUI.Container
 				}
 				else if (ctrl is BaseDisplayControl)
 				{
-					if (((BaseDisplayControl)ctrl).DiscardUsavedChanges())
+					if (((BaseDisplayControl)ctrl).DiscardUnsavedChanges())
 					{
 						returnvalue = true;
 					}

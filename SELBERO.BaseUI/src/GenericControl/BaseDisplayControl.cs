@@ -100,7 +100,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 		#endregion
 		#region Public methods
-		public bool DiscardUsavedChanges()
+		public bool DiscardUnsavedChanges()
 		{
 			bool _result = false;
 			foreach (Control _ctrl in this.Controls)
