@@ -1055,7 +1055,7 @@ namespace SELBERO.BaseUI.GenericControl
 			{
 				if((m_VariableWriter!=null))
 				{
-					if(!((RealWriteValueMode==enumWriteValueMode.EnterKeyTrigger)&&(RealWriteValueMode==enumWriteValueMode.EnterKeyTrigger)&&(enterkeyflag==false)))
+					if(!((RealWriteValueMode==enumWriteValueMode.EnterKeyTrigger)&&(enterkeyflag==false)))
 					{
 						m_Validate = false;
 						//write validate variables
