@@ -423,7 +423,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 IoLinkBaseCmd cmd = null;
 
                 // Setup polling.
-                cmd = new IoLinkCmdBulkData(this, 237, oqt.ResolutionFactor, (int)VAR.VarDistance, (int)VAR.VarDistanceText, (int)VAR.VarSignalQuality, (int)VAR.VarSignalQualitySmall, (int)VAR.VarSSC1, (int)VAR.VarSSC2, (int)VAR.VarModeSwitchStatus, (int)VAR.VarButtonStatus, (int)VAR.VarTrendData);
+                cmd = new IoLinkCmdBulkData(this, DtmConsts.CINDEX_PROCESSDATA, oqt.ResolutionFactor, (int)VAR.VarDistance, (int)VAR.VarDistanceText, (int)VAR.VarSignalQuality, (int)VAR.VarSignalQualitySmall, (int)VAR.VarSSC1, (int)VAR.VarSSC2, (int)VAR.VarModeSwitchStatus, (int)VAR.VarButtonStatus, (int)VAR.VarTrendData);
                 AddCmd(cmd, false, false, false, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 100, false));
 
@@ -437,71 +437,71 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 AddCmd(cmd, false, false, false, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 100, false));
 
-                AddCmd(new IoLinkCmdString(this, 18, (int)VAR.VarDeviceProductName), false, false, true, false);
-                AddCmd(new IoLinkCmdString(this, 16, (int)VAR.VarDeviceManufacturer), false, false, true, false);
-                AddCmd(new IoLinkCmdString(this, 20, (int)VAR.VarDeviceFamily), false, false, true, false);
-                AddCmd(new IoLinkCmdString(this, 19, (int)VAR.VarDevicePartNumber), false, false, true, false);
-                AddCmd(new IoLinkCmdString(this, 21, (int)VAR.VarDeviceSerial), false, false, true, false);
-                AddCmd(new IoLinkCmdSwitchingSignalParameter(this, 60, oqt.ResolutionFactor, (int)VAR.VarSetPoint11, (int)VAR.VarSetPoint21), true, true, true, false);
-                AddCmd(new IoLinkCmdSwitchingSignalParameter(this, 62, oqt.ResolutionFactor, (int)VAR.VarSetPoint12, (int)VAR.VarSetPoint22), true, true, true, false);
-                AddCmd(new IoLinkCmdSwitchingSignalConfiguration(this, 61, (int)VAR.VarPolarity1, (int)VAR.VarSwitchMode1, (int)VAR.VarHysteresis1), true, true, true, false);
-                AddCmd(new IoLinkCmdSwitchingSignalConfiguration(this, 63, (int)VAR.VarPolarity2, (int)VAR.VarSwitchMode2, (int)VAR.VarHysteresis2), true, true, true, false);
-                AddCmd(new IoLinkCmdSwitchOffset(this, 66, oqt.ResolutionFactor, (int)VAR.VarSetPointOffset1), true, true, true, false);
-                AddCmd(new IoLinkCmdSwitchOffset(this, 67, oqt.ResolutionFactor, (int)VAR.VarSetPointOffset2), true, true, true, false);
-                AddCmd(new IoLinkCmdSwitchingSignalConfigurationExtended(this, 64, (int)VAR.VarOffDelayTime1, (int)VAR.VarOnDelayTime1, (int)VAR.VarDelayMode1), true, true, true, false);
-                AddCmd(new IoLinkCmdSwitchingSignalConfigurationExtended(this, 65, (int)VAR.VarOffDelayTime2, (int)VAR.VarOnDelayTime2, (int)VAR.VarDelayMode2), true, true, true, false);
+                AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_PRODUCTNAME, (int)VAR.VarDeviceProductName), false, false, true, false);
+                AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_VENDOR, (int)VAR.VarDeviceManufacturer), false, false, true, false);
+                AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_PRODUCTTEXT, (int)VAR.VarDeviceFamily), false, false, true, false);
+                AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_PRODUCTID, (int)VAR.VarDevicePartNumber), false, false, true, false);
+                AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_SERIALNUMBER, (int)VAR.VarDeviceSerial), false, false, true, false);
+                AddCmd(new IoLinkCmdSwitchingSignalParameter(this, DtmConsts.CINDEX_SWITCHPARAMETER1, oqt.ResolutionFactor, (int)VAR.VarSetPoint11, (int)VAR.VarSetPoint21), true, true, true, false);
+                AddCmd(new IoLinkCmdSwitchingSignalParameter(this, DtmConsts.CINDEX_SWITCHPARAMETER2, oqt.ResolutionFactor, (int)VAR.VarSetPoint12, (int)VAR.VarSetPoint22), true, true, true, false);
+                AddCmd(new IoLinkCmdSwitchingSignalConfiguration(this, DtmConsts.CINDEX_SWITCHCONFIGURATION1, (int)VAR.VarPolarity1, (int)VAR.VarSwitchMode1, (int)VAR.VarHysteresis1), true, true, true, false);
+                AddCmd(new IoLinkCmdSwitchingSignalConfiguration(this, DtmConsts.CINDEX_SWITCHCONFIGURATION2, (int)VAR.VarPolarity2, (int)VAR.VarSwitchMode2, (int)VAR.VarHysteresis2), true, true, true, false);
+                AddCmd(new IoLinkCmdSwitchOffset(this, DtmConsts.CINDEX_SWITCHOFFSET1, oqt.ResolutionFactor, (int)VAR.VarSetPointOffset1), true, true, true, false);
+                AddCmd(new IoLinkCmdSwitchOffset(this, DtmConsts.CINDEX_SWITCHOFFSET2, oqt.ResolutionFactor, (int)VAR.VarSetPointOffset2), true, true, true, false);
+                AddCmd(new IoLinkCmdSwitchingSignalConfigurationExtended(this, DtmConsts.CINDEX_SWITCHCONFIGURATIONEXTENDED1, (int)VAR.VarOffDelayTime1, (int)VAR.VarOnDelayTime1, (int)VAR.VarDelayMode1), true, true, true, false);
+                AddCmd(new IoLinkCmdSwitchingSignalConfigurationExtended(this, DtmConsts.CINDEX_SWITCHCONFIGURATIONEXTENDED2, (int)VAR.VarOffDelayTime2, (int)VAR.VarOnDelayTime2, (int)VAR.VarDelayMode2), true, true, true, false);
 
                 if (oqt.DeviceType == "OMT")
                 {
-                    AddCmd(new IoLinkCmdByte(this, 97, (int)VAR.VarSignalFilterAveraging), true, true, true, false);
+                    AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_FILTERCONFIGURATION, (int)VAR.VarSignalFilterAveraging), true, true, true, false);
                 }
                 else
                 {
-                    AddCmd(new IoLinkCmdByte(this, 97, (int)VAR.VarSignalFilterAveragingOQT), true, true, true, false);
+                    AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_FILTERCONFIGURATION, (int)VAR.VarSignalFilterAveragingOQT), true, true, true, false);
                 }
 
-                AddCmd(new IoLinkCmdBitEnumerated1Byte(this, 104, (int)VAR.VarEmitterControl, (int)VAR.VarEvaluationHoldControl, -1, -1, -1, -1, -1, -1, false), true, true, true, false);
-                AddCmd(new IoLinkCmdByte(this, 113, (int)VAR.VarIQType), true, true, true, false);
-                AddCmd(new IoLinkCmdByte(this, 117, (int)VAR.VarOutputFunction), true, true, true, false);
-                AddCmd(new IoLinkCmdByte(this, 118, (int)VAR.VarInputFunction), true, true, true, false);
-                AddCmd(new IoLinkCmdByte(this, 126, (int)VAR.VarLocalControl), true, false, true, false);
+                AddCmd(new IoLinkCmdBitEnumerated1Byte(this, DtmConsts.CINDEX_PROCESSDATACONFIGURATION, (int)VAR.VarEmitterControl, (int)VAR.VarEvaluationHoldControl, -1, -1, -1, -1, -1, -1, false), true, true, true, false);
+                AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_IOTYPEIQ, (int)VAR.VarIQType), true, true, true, false);
+                AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_OUTPUTFUNCTIONIQ, (int)VAR.VarOutputFunction), true, true, true, false);
+                AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_INPUTFUNCTIONIQ, (int)VAR.VarInputFunction), true, true, true, false);
+                AddCmd(new IoLinkCmdByte(this, DtmConsts.CINDEX_USERINTERFACECONTROL, (int)VAR.VarLocalControl), true, false, true, false);
 
                 //Cmds only for directly mapped variables.
-                m_CmdLocatorIndication = new IoLinkCmdByte(this, 127, (int)VAR.VarLocatorIndication);
+                m_CmdLocatorIndication = new IoLinkCmdByte(this, DtmConsts.CINDEX_LOCATORINDICATION, (int)VAR.VarLocatorIndication);
                 AddCmd(m_CmdLocatorIndication, true, false, true, false);
 
-                m_CmdDeviceControl = new IoLinkCmdByte(this, 125, (int)VAR.VarDeviceControl);
+                m_CmdDeviceControl = new IoLinkCmdByte(this, DtmConsts.CINDEX_DEVICECONTROL, (int)VAR.VarDeviceControl);
                 AddCmd(m_CmdDeviceControl, true, false, true, false);
 
-                AddCmd(new IoLinkCmdBitEnumerated2Byte(this, 12, (int)VAR.VarParameterAccess, -1, (int)VAR.VarLocalParameterization, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, false), true, true, true, false);
-                AddCmd(new IoLinkCmdBitEnumerated2Byte(this, 120, -1, (int)VAR.VarEventMearsurementInvalid, -1, -1, -1, -1, -1, -1, (int)VAR.VarEventEmitterOff, -1, -1, -1, -1, -1, -1, -1, false), true, true, true, false);
-                AddCmd(new IoLinkCmdString(this, 192, (int)VAR.VarUserTag), true, true, true, false);
-                AddCmd(new IoLinkCmdString(this, 24, (int)VAR.VarApplicationTag), true, true, true, false);
+                AddCmd(new IoLinkCmdBitEnumerated2Byte(this, DtmConsts.CINDEX_DEVICEACCESSLOCKS, (int)VAR.VarParameterAccess, -1, (int)VAR.VarLocalParameterization, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, false), true, true, true, false);
+                AddCmd(new IoLinkCmdBitEnumerated2Byte(this, DtmConsts.CINDEX_EVENTS, -1, (int)VAR.VarEventMearsurementInvalid, -1, -1, -1, -1, -1, -1, (int)VAR.VarEventEmitterOff, -1, -1, -1, -1, -1, -1, -1, false), true, true, true, false);
+                AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_USERTAG, (int)VAR.VarUserTag), true, true, true, false);
+                AddCmd(new IoLinkCmdString(this, DtmConsts.CINDEX_APPLICATIONSPECIFICTAG, (int)VAR.VarApplicationTag), true, true, true, false);
 
-                cmd = new IoLinkCmdLong(this, 224, (int)VAR.VarOperationHours);
+                cmd = new IoLinkCmdLong(this, DtmConsts.CINDEX_OPERATIONHOURS, (int)VAR.VarOperationHours);
                 AddCmd(cmd, false, false, true, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 60000, false));
 
-                cmd = new IoLinkCmdByte(this, 225, (int)VAR.VarTemperatureIndication);
+                cmd = new IoLinkCmdByte(this, DtmConsts.CINDEX_TEMPERATUREINDICATOR, (int)VAR.VarTemperatureIndication);
                 AddCmd(cmd, false, false, true, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 1000, false));
 
-                cmd = new IoLinkCmdByte(this, 36, (int)VAR.VarDeviceStatus);
+                cmd = new IoLinkCmdByte(this, DtmConsts.CINDEX_DEVICESTATUS, (int)VAR.VarDeviceStatus);
                 AddCmd(cmd, false, false, true, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 1000, false));
 
-                AddCmd(new IoLinkCmdDeviceCharacteristics(this, 232, oqt.ResolutionFactor, (int)VAR.VarSensingRangeMin, (int)VAR.VarSensingRangeMax, -1), false, false, true, false);
+                AddCmd(new IoLinkCmdDeviceCharacteristics(this, DtmConsts.CINDEX_DEVICECHARACTERISTICS, oqt.ResolutionFactor, (int)VAR.VarSensingRangeMin, (int)VAR.VarSensingRangeMax, -1), false, false, true, false);
 
-                cmd = new IoLinkCmdBitEnumerated1Byte(this, 238, (int)VAR.VarEmitterDisabled, (int)VAR.VarLocalControlEnabled, -1, -1, -1, -1, -1, -1, false);
+                cmd = new IoLinkCmdBitEnumerated1Byte(this, DtmConsts.CINDEX_DEVICESTATEFLAGS, (int)VAR.VarEmitterDisabled, (int)VAR.VarLocalControlEnabled, -1, -1, -1, -1, -1, -1, false);
                 AddCmd(cmd, false, false, true, false);
                 AddCyclicDataReader(new CyclicCmdReader(DTMModule, cmd, 500, false));
 
-                AddCmd(new IoLinkCmdBitEnumerated2Byte(this, 239, -1, (int)VAR.VarConfigurableInOutput, (int)VAR.VarConfigurableInput, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, false), false, false, true, false);
+                AddCmd(new IoLinkCmdBitEnumerated2Byte(this, DtmConsts.CINDEX_FEATUREFLAGS, -1, (int)VAR.VarConfigurableInOutput, (int)VAR.VarConfigurableInput, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, -1, false), false, false, true, false);
 
-                AddCmd(new IoLinkCmdString(this, 8, 22, (int)VAR.VarHardwareRevision), false, false, true, false);
-                AddCmd(new IoLinkCmdString(this, 8, 23, (int)VAR.VarFirmwareRevision), false, false, true, false);
+                AddCmd(new IoLinkCmdString(this, 8, DtmConsts.CINDEX_HARDWAREVERSION, (int)VAR.VarHardwareRevision), false, false, true, false);
+                AddCmd(new IoLinkCmdString(this, 8, DtmConsts.CINDEX_FIRMWAREVERSION, (int)VAR.VarFirmwareRevision), false, false, true, false);
 
-                AddCmd(new IoLinkCmdIdParameter(this, 0, (int)VAR.VarIOLinkVendorId, (int)VAR.VarIOLinkVendorIdHex, (int)VAR.VarIOLinkDeviceId, (int)VAR.VarIOLinkDeviceIdHex, (int)VAR.VarIOLinkProtocolVersion, (int)VAR.VarIOLinkMinCylceTime, (int)VAR.VarIOLinkMasterCylceTime, (int)VAR.VarIOLinkDataInput, (int)VAR.VarIOLinkDataOutput, (int)VAR.VarIOLinkSIOSupport), false, false, true, false);
+                AddCmd(new IoLinkCmdIdParameter(this, DtmConsts.CINDEX_STANDARD, (int)VAR.VarIOLinkVendorId, (int)VAR.VarIOLinkVendorIdHex, (int)VAR.VarIOLinkDeviceId, (int)VAR.VarIOLinkDeviceIdHex, (int)VAR.VarIOLinkProtocolVersion, (int)VAR.VarIOLinkMinCylceTime, (int)VAR.VarIOLinkMasterCylceTime, (int)VAR.VarIOLinkDataInput, (int)VAR.VarIOLinkDataOutput, (int)VAR.VarIOLinkSIOSupport), false, false, true, false);
 
                 PrintRootMenu menu = new PrintRootMenu(this.Tracer, VAR.MenuParameter.ToString());
 
@@ -728,8 +728,8 @@ namespace SELBERO.PF.OqtOmt.Dtm
                             string msg = GetLangStringMsg("MsgRestoreFactorySettings", "");
                             if (DTMModule.Dialog.FdtMessageBox(msg, MSGBOXTYPE.QUESTION, MSGBOXBTNGROUP.YESNO, MSGBOXBTN.NO) == MSGBOXBTN.YES)
                             {
-                                byte[] data = new byte[] { 130 };
-                                ((DtmComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, 2, 0, data, null), this);
+                                byte[] data = new byte[] { DtmConsts.CCMD_RETOREFACTORYSETTINGS };
+                                ((DtmComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DtmConsts.CINDEX_SYSTEMCOMMAND, 0, data, null), this);
                             }
                         }
                         break;
@@ -777,9 +777,9 @@ namespace SELBERO.PF.OqtOmt.Dtm
             {
                 IOLinkWriteTransactionInfo answer = TInfo as IOLinkWriteTransactionInfo;
 
-                if (answer.WriteIndex == 2)
+                if (answer.WriteIndex == DtmConsts.CINDEX_SYSTEMCOMMAND)
                 {
-                    if (answer.DataRequest[0] == 130) //Reset to factory settings
+                    if (answer.DataRequest[0] == DtmConsts.CCMD_RETOREFACTORYSETTINGS) //Reset to factory settings
                     {
                         if ((answer.CommError == CommunicationError.NONE) && (answer.IoLinkErrorCode == 0))
                         {
@@ -1085,7 +1085,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
         {
             switch (functionId)
             {
-                case 100:
+                case DtmVersion.CFUNCID_CONFIGURATION:
                     if (!bOpened) // On ActiveX close
                     {
                         StringBuilder sb = new StringBuilder();

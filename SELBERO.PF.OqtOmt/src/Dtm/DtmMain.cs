@@ -104,7 +104,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
 				// Object 10 of the standard dataset holds the device tag.
 				// HandleIDtmParameter_SetParameters writes the same object, so a tag set by the
 				// frame is reported back here.
-				ParameterInfo.Tag = this.BOModule.GetObject(DATASET.IOLINK_DATASET_STANDARD, 10).String;
+				ParameterInfo.Tag = this.BOModule.GetObject(DATASET.IOLINK_DATASET_STANDARD, (int)VAR.VarTag).String;
 
 				ret = true;
 				
@@ -341,7 +341,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
 				{
 					// The cast to DtmBo holds because the constructor passes a DtmBo as the
 					// business object.
-					CWGenericDataType TagElement = ((DtmBo)this.BOModule).GetObject(DATASET.IOLINK_DATASET_STANDARD, 10);
+					CWGenericDataType TagElement = ((DtmBo)this.BOModule).GetObject(DATASET.IOLINK_DATASET_STANDARD, (int)VAR.VarTag);
 					TagElement.Value = attributeNode.InnerText;
 				}
 
