@@ -51,14 +51,14 @@ namespace SELBERO.PF.OqtOmt.Cmds
                     }                    
                 }
 
-                val = (float)ToolFunctions.MakeWord(response[CORLOW], response[CORHIGH]) / (float)m_ResFactor;
+                val = (float)ToolFunctions.MakeWord(response[CORLOW], response[CORHIGH]) / m_ResFactor;
                 var = GetObject(CVARSENSINGRANGEMIN);
                 if (var != null)
                 {
                     var.Value = val.ToString(formatstr);
                 }
 
-                val = (float)ToolFunctions.MakeWord(response[CORLOW+2], response[CORHIGH+2]) / (float)m_ResFactor;
+                val = (float)ToolFunctions.MakeWord(response[CORLOW+2], response[CORHIGH+2]) / m_ResFactor;
                 var = GetObject(CVARSENSINGRANGEMAX);
                 if (var != null)
                 {

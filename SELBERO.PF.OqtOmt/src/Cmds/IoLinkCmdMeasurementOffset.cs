@@ -57,7 +57,7 @@ namespace SELBERO.PF.OqtOmt.Cmds
                     val[0] = response[CORHIGH];
                     val[1] = response[CORLOW];
 
-                    var.Value = (float)BitConverter.ToInt16(val, 0) / (float)m_ResFactor;
+                    var.Value = (float)BitConverter.ToInt16(val, 0) / m_ResFactor;
 
                     ret = true;
                 }

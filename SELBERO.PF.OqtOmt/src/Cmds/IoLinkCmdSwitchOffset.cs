@@ -54,7 +54,7 @@ namespace SELBERO.PF.OqtOmt.Cmds
 
                 if (var != null)
                 {
-                    var.Value = (float)ToolFunctions.MakeWord(response[CORLOW], response[CORHIGH]) / (float)m_ResFactor;
+                    var.Value = (float)ToolFunctions.MakeWord(response[CORLOW], response[CORHIGH]) / m_ResFactor;
                 }
 
                 ret = true;

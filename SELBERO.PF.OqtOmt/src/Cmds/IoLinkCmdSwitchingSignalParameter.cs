@@ -83,12 +83,12 @@ namespace SELBERO.PF.OqtOmt.Cmds
                 var = GetObject(CVARSWITCHPOINT1);
                 if (var != null)
                 {
-                    var.Value = (float)ToolFunctions.MakeWord(response[CORLOW], response[CORHIGH]) / (float)m_ResFactor;
+                    var.Value = (float)ToolFunctions.MakeWord(response[CORLOW], response[CORHIGH]) / m_ResFactor;
                 }
                 var = GetObject(CVARSWITCHPOINT2);
                 if (var != null)
                 {
-                    var.Value = (float)ToolFunctions.MakeWord(response[CORLOW + 2], response[CORHIGH + 2]) / (float)m_ResFactor;
+                    var.Value = (float)ToolFunctions.MakeWord(response[CORLOW + 2], response[CORHIGH + 2]) / m_ResFactor;
                 }  
                 
                 ret = true;
