@@ -339,9 +339,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
 				attributeNode = doc.SelectSingleNode("//x:FDT/x:DtmDevice/@fdt:tag");
 				if (attributeNode != null)
 				{
-					// The cast to DtmBo holds because the constructor passes a DtmBo as the
-					// business object.
-					CWGenericDataType TagElement = ((DtmBo)this.BOModule).GetObject(DATASET.IOLINK_DATASET_STANDARD, (int)VAR.VarTag);
+					CWGenericDataType TagElement = this.BOModule.GetObject(DATASET.IOLINK_DATASET_STANDARD, (int)VAR.VarTag);
 					TagElement.Value = attributeNode.InnerText;
 				}
 
