@@ -92,8 +92,7 @@ namespace SELBERO.PF.OqtOmt.Cmds
                         default:
                             if (tmp >= 0 && tmp <=32000)
                             {
-                                float f = (float)tmp / m_ResFactor;
-                                s = f.ToString(df);
+                                s = ((float)tmp / m_ResFactor).ToString(df);
                             }
                             else
                             {

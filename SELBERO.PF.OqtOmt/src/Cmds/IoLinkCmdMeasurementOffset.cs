@@ -89,9 +89,7 @@ namespace SELBERO.PF.OqtOmt.Cmds
 
             if (var != null)
             {
-                int val = var.Int;
-
-                Data[0] = (byte)val;
+                Data[0] = (byte)var.Int;
             }
 
             return Data;
