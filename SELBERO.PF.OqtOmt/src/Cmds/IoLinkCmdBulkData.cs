@@ -23,8 +23,8 @@ namespace SELBERO.PF.OqtOmt.Cmds
         private const int CVARTRENDDATA = 8;
 
         private int m_ResFactor = 10;
-        public IoLinkCmdBulkData(BaseBo bo, ushort iolinkindex, int resfactor, int vardistance, int vardistancetext, int varswitchingquality, int varswitchingqualitysmall, int varssc1, int varssc2, int varmodeswitchstate, int varbuttonstate, int vartrendata)
-            : base(bo, iolinkindex, vardistance, vardistancetext, varswitchingquality, varswitchingqualitysmall, varssc1, varssc2, varmodeswitchstate, varbuttonstate, vartrendata)
+        public IoLinkCmdBulkData(BaseBo bo, ushort iolinkindex, int resfactor, int vardistance, int vardistancetext, int varsignalquality, int varsignalqualitysmall, int varssc1, int varssc2, int varmodeswitchstate, int varbuttonstate, int vartrenddata)
+            : base(bo, iolinkindex, vardistance, vardistancetext, varsignalquality, varsignalqualitysmall, varssc1, varssc2, varmodeswitchstate, varbuttonstate, vartrenddata)
         {
             m_ResFactor = resfactor;
             return;
