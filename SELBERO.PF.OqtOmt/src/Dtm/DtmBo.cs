@@ -415,7 +415,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 AddObjectInt((int)VAR.VarIOLinkDataOutput, "-/-", "bit", PERSISTENT.NONE, true, null, enumReadOnlyHandling.ALWAYS, false, false, "-/-");
 
                 // Version Infos
-                AddObjectInt((int)VAR.VarDtmVersion, "1.0.0.3", "", PERSISTENT.NONE, true, null, false);
+                AddObjectInt((int)VAR.VarDtmVersion, DtmVersion.CDEV_VERSION, "", PERSISTENT.NONE, true, null, false);
                 AddObjectInt((int)VAR.VarDtmBuildDate, DtmVersion.CDEV_DATE.ToShortDateString(), "", PERSISTENT.NONE, true, null, false);
 
                 UpdateHandling();
