@@ -642,11 +642,11 @@ namespace SELBERO.PF.OqtOmt.Dtm
                 switch (ObjectId)
                 {
                     case (int)VAR.ButtonUpload:
-                        ((DtmComm)CommModule).PerformUpload();
+                        CommModule.PerformUpload();
                         break;
 
                     case (int)VAR.ButtonDownload:
-                        ((DtmComm)CommModule).PerformDownload();
+                        CommModule.PerformDownload();
                         break;
 
                     case (int)VAR.ButtonSaveData:
@@ -729,25 +729,25 @@ namespace SELBERO.PF.OqtOmt.Dtm
                             if (DTMModule.Dialog.FdtMessageBox(msg, MSGBOXTYPE.QUESTION, MSGBOXBTNGROUP.YESNO, MSGBOXBTN.NO) == MSGBOXBTN.YES)
                             {
                                 byte[] data = new byte[] { DtmConsts.CCMD_RETOREFACTORYSETTINGS };
-                                ((DtmComm)CommModule).TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DtmConsts.CINDEX_SYSTEMCOMMAND, 0, data, null), this);
+                                CommModule.TransactionRequest(IOLinkWriteTransactionInfo.MakeWriteTransaction(CommModule.CommunicationReference, DtmConsts.CINDEX_SYSTEMCOMMAND, 0, data, null), this);
                             }
                         }
                         break;
 
                     case (int)VAR.VarProcessDataOutput:
-                        ((DtmComm)CommModule).TransactionRequest(IOLinkWriteOutputProcessDataInfo.MakeWriteTransaction(CommModule.CommunicationReference, true, ToolFunctions.ConvertStringToByteArray(Value.ToString())), this);
+                        CommModule.TransactionRequest(IOLinkWriteOutputProcessDataInfo.MakeWriteTransaction(CommModule.CommunicationReference, true, ToolFunctions.ConvertStringToByteArray(Value.ToString())), this);
                         break;
 
                     case (int)VAR.VarLocalControl:
-                        ((DtmComm)CommModule).TransactionRequest(this.GetCmd((int)VAR.VarLocalControl).GetWriteTransaction(CommModule.CommunicationReference), this);
+                        CommModule.TransactionRequest(this.GetCmd((int)VAR.VarLocalControl).GetWriteTransaction(CommModule.CommunicationReference), this);
                         break;
 
                     case (int)VAR.VarLocatorIndication:
-                        ((DtmComm)CommModule).TransactionRequest(m_CmdLocatorIndication.GetWriteTransaction(CommModule.CommunicationReference), this);
+                        CommModule.TransactionRequest(m_CmdLocatorIndication.GetWriteTransaction(CommModule.CommunicationReference), this);
                         break;
 
                     case (int)VAR.VarDeviceControl:
-                        ((DtmComm)CommModule).TransactionRequest(m_CmdDeviceControl.GetWriteTransaction(CommModule.CommunicationReference), this);
+                        CommModule.TransactionRequest(m_CmdDeviceControl.GetWriteTransaction(CommModule.CommunicationReference), this);
                         break;
 
                     case (int)VAR.ButtonEventClear:
@@ -783,7 +783,7 @@ namespace SELBERO.PF.OqtOmt.Dtm
                     {
                         if ((answer.CommError == CommunicationError.NONE) && (answer.IoLinkErrorCode == 0))
                         {
-                            ((DtmComm)CommModule).PerformUpload();
+                            CommModule.PerformUpload();
                         }
                         else
                         {
