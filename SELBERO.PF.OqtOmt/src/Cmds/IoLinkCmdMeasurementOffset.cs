@@ -106,7 +106,7 @@ namespace SELBERO.PF.OqtOmt.Cmds
 
                 if (var != null)
                 {
-                    var.Value = response[0];
+                    var.Value = response[CORLOW];
                 }
 
                 ret = true;
