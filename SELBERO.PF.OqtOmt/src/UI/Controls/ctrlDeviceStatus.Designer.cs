@@ -1,4 +1,4 @@
-namespace SELBERO.PF.OqtOmt.Ui.Controls
+namespace SELBERO.PF.OqtOmt.UI.Controls
 {
     partial class ctrlDeviceStatus
     {

@@ -15,7 +15,7 @@ using System.Resources;
 using CWGenericSDKModule;
 using SELBERO.DTM.General;
 
-namespace SELBERO.PF.OqtOmt.Ui.Controls
+namespace SELBERO.PF.OqtOmt.UI.Controls
 {
 	public class ctrlQuality : System.Windows.Forms.UserControl, SELBERO.BaseUI.IBaseVariableManager, CWGenericSDKModule.IXPObserverCallback, SELBERO.BaseUI.IBaseVariable
 	{

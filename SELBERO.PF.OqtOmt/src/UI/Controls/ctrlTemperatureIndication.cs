@@ -23,7 +23,7 @@ using SELBERO.DTM.General;
 using SELBERO.PF.BaseUi.UI.Controls;
 using SELBERO.PF.BaseUi.General;
 
-namespace SELBERO.PF.OqtOmt.Ui.Controls
+namespace SELBERO.PF.OqtOmt.UI.Controls
 {
     public partial class ctrlTemperatureIndication : UserControl, IBaseVariableManager, IXPObserverCallback, IBaseVariable
     {

@@ -12,7 +12,7 @@ using SELBERO.PF.BaseUi.General;
 using SELBERO.PF.BaseUi.UI.Controls;
 
 using SELBERO.PF.OqtOmt.Dtm;
-using SELBERO.PF.OqtOmt.Ui.Controls;
+using SELBERO.PF.OqtOmt.UI.Controls;
 
 using C1.Win.C1FlexGrid;
 
@@ -38,10 +38,10 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 		private SELBERO.BaseUI.GenericControl.BaseLabel lblCEmitterDisabled;
 		private SELBERO.BaseUI.GenericControl.BaseLabel lblOperationHours;
 		private SELBERO.BaseUI.GenericControl.BaseLabel lblCUnitOperationHours;
-		private SELBERO.PF.OqtOmt.Ui.Controls.ctrlTemperatureIndication ctrlTemperatureIndication;
+		private SELBERO.PF.OqtOmt.UI.Controls.ctrlTemperatureIndication ctrlTemperatureIndication;
 		private SELBERO.PF.BaseUi.UI.Controls.ctrlLED ctrlLEDEmitterDisabled;
 		private SELBERO.PF.BaseUi.UI.Controls.ctrlLED ctrlLEDLocalControlEnabled;
-		private SELBERO.PF.OqtOmt.Ui.Controls.ctrlDeviceStatus ctrlDeviceStatus;
+		private SELBERO.PF.OqtOmt.UI.Controls.ctrlDeviceStatus ctrlDeviceStatus;
 
 		#endregion
 
@@ -109,8 +109,8 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblCEmitterDisabled = new SELBERO.BaseUI.GenericControl.BaseLabel();
 			this.lblOperationHours = new SELBERO.BaseUI.GenericControl.BaseLabel();
 			this.lblCUnitOperationHours = new SELBERO.BaseUI.GenericControl.BaseLabel();
-			this.ctrlTemperatureIndication = new SELBERO.PF.OqtOmt.Ui.Controls.ctrlTemperatureIndication();
-			this.ctrlDeviceStatus = new SELBERO.PF.OqtOmt.Ui.Controls.ctrlDeviceStatus();
+			this.ctrlTemperatureIndication = new SELBERO.PF.OqtOmt.UI.Controls.ctrlTemperatureIndication();
+			this.ctrlDeviceStatus = new SELBERO.PF.OqtOmt.UI.Controls.ctrlDeviceStatus();
 			this.ctrlLEDEmitterDisabled = new SELBERO.PF.BaseUi.UI.Controls.ctrlLED();
 			this.ctrlLEDLocalControlEnabled = new SELBERO.PF.BaseUi.UI.Controls.ctrlLED();
 			this.SuspendLayout();

@@ -11,7 +11,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 		private SELBERO.BaseUI.GenericControl.BaseLabel lblDistance;
 		private SELBERO.BaseUI.GenericControl.BaseLabel lblCDistance;
 		private SELBERO.BaseUI.GenericControl.BaseLabel lblCDistanceUnit;
-		private SELBERO.PF.OqtOmt.Ui.Controls.ctrlQuality ctrlQuality;
+		private SELBERO.PF.OqtOmt.UI.Controls.ctrlQuality ctrlQuality;
 		private SELBERO.BaseUI.GenericControl.BaseLabel lblCQuality;
 		private SELBERO.BaseUI.GenericControl.BaseLabel lblSwitchingSignal2;
 		private SELBERO.BaseUI.GenericControl.BaseLabel lblCSSC2;
@@ -84,7 +84,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			this.lblDistance = new SELBERO.BaseUI.GenericControl.BaseLabel();
 			this.lblCDistance = new SELBERO.BaseUI.GenericControl.BaseLabel();
 			this.lblCDistanceUnit = new SELBERO.BaseUI.GenericControl.BaseLabel();
-			this.ctrlQuality = new SELBERO.PF.OqtOmt.Ui.Controls.ctrlQuality();
+			this.ctrlQuality = new SELBERO.PF.OqtOmt.UI.Controls.ctrlQuality();
 			this.lblCQuality = new SELBERO.BaseUI.GenericControl.BaseLabel();
 			this.lblSwitchingSignal2 = new SELBERO.BaseUI.GenericControl.BaseLabel();
 			this.lblCSSC2 = new SELBERO.BaseUI.GenericControl.BaseLabel();
