@@ -189,14 +189,14 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
                         switch (intValue)
                         {
                             case 0:
-                                ctrlLED.Value = 5;
+                                ctrlLED.Value = (int)BaseUi.General.UiConsts.enumStatusColor.GREEN;
                                 break;
                             case 1:
-                                ctrlLED.Value = 1;
+                                ctrlLED.Value = (int)BaseUi.General.UiConsts.enumStatusColor.YELLOW;
                                 break;
                             case 2:
                             case 3:
-                                ctrlLED.Value = 2;
+                                ctrlLED.Value = (int)BaseUi.General.UiConsts.enumStatusColor.RED;
                                 break;
                             default:
                                 ctrlLED.Value = 0;
