@@ -337,7 +337,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 											newRow[2] = "";
 										}
 
-										newRow[3] = GetHashItem(m_ModeHash,((int)dtmlistitem.Mode).ToString(),dtmlistitem.Mode.ToString());
+										newRow[CCOL_MODE] = GetHashItem(m_ModeHash,((int)dtmlistitem.Mode).ToString(),dtmlistitem.Mode.ToString());
 
 										// Non-error entries take their name and description from
 										// the event type tables; error entries look them up by
@@ -345,12 +345,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 										if (dtmlistitem.ListType != enumDtmEventListItemType.IoLinkEvent)
 										{
 											newRow[4] = GetHashItem(m_EventTypeHash,((int)dtmlistitem.ListType).ToString(),"");
-											newRow[5] = GetHashItem(m_EventTypeDescriptionHash,((int)dtmlistitem.ListType).ToString(),"");
+											newRow[CCOL_DESC] = GetHashItem(m_EventTypeDescriptionHash,((int)dtmlistitem.ListType).ToString(),"");
 										}
 										else
 										{
 											newRow[4] = GetHashItem(m_NameHash,dtmlistitem.EventErrorCode,"");
-											newRow[5] = GetHashItem(m_DescriptionHash,dtmlistitem.EventErrorCode,"");
+											newRow[CCOL_DESC] = GetHashItem(m_DescriptionHash,dtmlistitem.EventErrorCode,"");
 										}
 
 										// Inserts newRow at row 1, starting at column 0.
