@@ -416,7 +416,7 @@ namespace SELBERO.PF.OqtOmt.UI.Container
                 // once per page.
                 if (ctrl != null)
                 {
-                    m_ControlList.Add(displayname, ctrl as ctrlBaseDisplayControl);
+                    m_ControlList.Add(displayname, ctrl);
                     // Set Display control properties
                     ctrl.AutoScroll = true;
                     // The minimum scroll size is taken from the page's own size before Size is

@@ -362,11 +362,11 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 											// InitializeComponent, such as "appears" or "warning".
 											if (imgListState.Images.ContainsKey(dtmlistitem.Mode.ToString()))
 											{
-												gridData.SetCellImage(row.Index,CCOL_MODE,(System.Drawing.Image)imgListState.Images[dtmlistitem.Mode.ToString()]);
+												gridData.SetCellImage(row.Index,CCOL_MODE,imgListState.Images[dtmlistitem.Mode.ToString()]);
 											}
 											if (imgListEventType.Images.ContainsKey(dtmlistitem.ListType.ToString()))
 											{
-												gridData.SetCellImage(row.Index,CCOL_DESC,(System.Drawing.Image)imgListEventType.Images[dtmlistitem.ListType.ToString()]);
+												gridData.SetCellImage(row.Index,CCOL_DESC,imgListEventType.Images[dtmlistitem.ListType.ToString()]);
 											}
 										}
 										else if ((dtmlistitem.Mode == enumIoLinkMode.EVENT_MODE_INCOME) ||
@@ -374,12 +374,12 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 										{
 											if (imgListEventType.Images.ContainsKey(dtmlistitem.Type.ToString()))
 											{
-												gridData.SetCellImage(row.Index,CCOL_DESC,(System.Drawing.Image)imgListEventType.Images[dtmlistitem.Type.ToString()]);
+												gridData.SetCellImage(row.Index,CCOL_DESC,imgListEventType.Images[dtmlistitem.Type.ToString()]);
 											}
 										}
 										else if (dtmlistitem.Mode == enumIoLinkMode.EVENT_MODE_OUTGO)
 										{
-											gridData.SetCellImage(row.Index,CCOL_DESC,(System.Drawing.Image)imgListEventType.Images["OK"]);
+											gridData.SetCellImage(row.Index,CCOL_DESC,imgListEventType.Images["OK"]);
 										}
 									}   
 								}
