@@ -370,7 +370,7 @@ namespace SELBERO.PF.OqtOmt.UI.Container
                             // The comparison is exact and case-sensitive. Because the page is
                             // cached, the variant chosen at first creation is kept even if the
                             // device type changes later.
-                            if (m_DeviceType == "OQT")
+                            if (m_DeviceType == DtmConsts.CTYPE_OQT)
                             {
                                 ctrl = new ctrlDisplayDiagnosisProcessDataOqt();
                             }
