@@ -1,5 +1,5 @@
 /*
- * The configuration window of the product family on 001's FDT container: a header with the device's
+ * The configuration window of the product family on SELBERO.BaseUI's FDT container: a header with the device's
  * name, family caption and pictures, a navigation tree whose items open pages, the buttons extended
  * functions, upload and download under it, an always visible online area and the page area.
  * A derived container names the variables, fills the tree (also late, from an observer callback)
@@ -35,7 +35,7 @@ namespace SELBERO.PF.BaseUi.UI.Container
 		private const string CVAR_PICTURE_IOLINK = "PictureSubManufacturerLogo";
 
 		/// <summary>
-		/// Colour of tree items with values still to be written (as 001's values).
+		/// Colour of tree items with values still to be written (as SELBERO.BaseUI's values).
 		/// </summary>
 		private static readonly Color CCOLOR_TOBEWRITTEN = Color.Blue;
 		#endregion

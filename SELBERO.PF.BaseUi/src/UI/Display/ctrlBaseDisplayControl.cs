@@ -1,5 +1,5 @@
 /*
- * The base of every page of the configuration window: a 001 display with a headline strip at its
+ * The base of every page of the configuration window: a SELBERO.BaseUI display with a headline strip at its
  * top that shows the text of a label (or of the page's menu name), an OnChanged event for changes
  * of the values on the page, and the choice to write the page's held values when it is left.
  */
