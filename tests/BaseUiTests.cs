@@ -1,5 +1,5 @@
 /*
- * The rules of 001's own helpers and controls that need no SDK manager: splitting at a separator,
+ * The rules of SELBERO.BaseUI's own helpers and controls that need no SDK manager: splitting at a separator,
  * numbers as text, the ellipsis shortening of a text for a control, the number field's edit and
  * read-only rules (needs a display: Xvfb).
  */

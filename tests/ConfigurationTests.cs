@@ -1,5 +1,5 @@
 /*
- * The configuration window (002's ctrlConfiguration) as the DTM opens it, online with the simulated
+ * The configuration window (ctrlConfiguration of SELBERO.PF.OqtOmt) as the DTM opens it, online with the simulated
  * sensor: one test per page, each checking that the page's bound values arrive and, where the page
  * writes, that its write reaches the sensor. Callbacks reach the GUI thread through its message
  * queue, so results are awaited while pumping it.
