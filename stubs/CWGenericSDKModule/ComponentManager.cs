@@ -3,7 +3,7 @@
  * registers its observers with, the three observer kinds and their callback interfaces.
  * Once initialised with an SDK manager that is an IXPAttributeSource, the manager delivers each
  * component's attributes once for the current state and again on every change, from any thread.
- * Enum members: every spelling the callers use; spellings of one role share one value.
+ * Enum members: one name for each kind of notice the callers observe.
  */
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -17,15 +17,13 @@ namespace CWGenericSDKModule
 	public enum enumLabelModuleObserverType
 	{
 		/// <summary>Label text (string).</summary>
-		SDK_LABEL_MODULE_DATA = 0, LABELOBSERVER_TEXT = 0, enumNMLookup = 0, enumSDKOnLabelChange = 0, Observer_Attributes = 0,
-		enumSDKLabelObserverUpdate = 0, LabelModuleObserver_Reset = 0, enCurrentValue = 0,
+		LABELOBSERVER_TEXT = 0,
 		/// <summary>Enum item list, "data=label|data=label|...".</summary>
-		SDK_LABEL_MODULE_ITEM_LIST = 1, LABELOBSERVER_ENUMERATION = 1, enumItemListEnum = 1, Observer_Structure = 1,
-		enumSDKLabelObserverInfo = 1, LabelModuleObserver_Value = 1, enCount = 1,
+		LABELOBSERVER_ENUMERATION = 1,
 		/// <summary>Value formatted by the label module.</summary>
 		enumSDKLabelObserverValue = 2,
 		/// <summary>Item index and new-values notices; not delivered here.</summary>
-		enIndex = 3, LabelModuleObserver_NewValues = 3
+		LabelModuleObserver_NewValues = 3
 	}
 
 	/// <summary>
@@ -179,7 +177,7 @@ namespace CWGenericSDKModule
 				if (single != null)
 				{
 					foreach (enumSDKStdAttributeObserver a in single.Attributes)
-						if ((withLabels || attributes == (a == enumSDKStdAttributeObserver.SDK_ISVALIDATE || a == enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING))
+						if ((withLabels || attributes == (a == enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE || a == enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY))
 							&& source.TryGetAttribute(single.AccessType, single.Variable, a, out value))
 							single.Callback.OnUpdate(single.Id, a, value);
 				}
@@ -192,12 +190,12 @@ namespace CWGenericSDKModule
 				else if (control != null)
 				{
 					object unit;
-					if (control.ValueControl != null && !attributes && source.TryGetAttribute(control.AccessType, control.Variable, enumSDKStdAttributeObserver.SDK_VALUE, out value))
+					if (control.ValueControl != null && !attributes && source.TryGetAttribute(control.AccessType, control.Variable, enumSDKStdAttributeObserver.SDKOBSERVER_VALUE, out value))
 					{
-						source.TryGetAttribute(control.AccessType, control.Variable, enumSDKStdAttributeObserver.SDK_CUR_VALUE, out unit);
+						source.TryGetAttribute(control.AccessType, control.Variable, enumSDKStdAttributeObserver.SDKOBSERVER_UNIT, out unit);
 						SetText(control.ValueControl, (value + " " + unit).Trim());
 					}
-					if (control.LabelControl != null && withLabels && source.TryGetLabel(control.Variable, enumLabelModuleObserverType.SDK_LABEL_MODULE_DATA, LanguageId, out value))
+					if (control.LabelControl != null && withLabels && source.TryGetLabel(control.Variable, enumLabelModuleObserverType.LABELOBSERVER_TEXT, LanguageId, out value))
 						SetText(control.LabelControl, (string)value);
 				}
 			}

@@ -2,7 +2,7 @@
  * Stand-in for the vendor SDK's COM type library (SDKTYPELIBLib): the SDK manager, its data
  * processing and object ids, asynchronous status, the SDK module a GUI implements, and the enums
  * the controls observe with. Interfaces only; the SDK manager itself comes with a later stand-in.
- * Enum members: every spelling the callers use; spellings of one role share one value.
+ * Enum members: one name for each attribute, status or access type the callers use.
  */
 namespace SDKTYPELIBLib
 {
@@ -12,17 +12,11 @@ namespace SDKTYPELIBLib
 	public enum enumSDKAccessType
 	{
 		/// <summary>Not set: use the container's access type.</summary>
-		AT_UNKNOWN = -1, GET_CONTAINER_SETTING = -1, SDKAccessType_Undefined = -1, SDKACCESS_UNDEFINED = -1,
-		CW_ACCESS_NOTASSIGNED = -1, enumSDKAccessNone = -1, TYPE_UNKNOWN = -1,
+		enumSDKAccessNone = -1,
 		/// <summary>A control's default: read.</summary>
-		AT_READ = 0, READ_ACCESS = 0, eSDKRead = 0, enumSDKRead = 0, CW_ACCESS_READ = 0, enuDBVar = 0,
-		SDKACCESS_LOCAL = 0, enumSDKAccessProc = 0, SDKAccessType_Unbound = 0,
-		ACCESS_READ = 0, ACCESSTYPE_READONLY = 0, Read = 0, ReadAccess = 0, ReadOnly = 0, SDKAccessRead = 0, SDKREADONLY = 0,
-		_enumSDKAccessType_Read = 0, okAccessReadOnly = 0, cwSDKReadStdData = 0, sdfCurrentRef = 0, sdkAccessInstance = 0,
-		SDKAccessType_MasterDevice = 0, SDK_OPERATOR_RESTRICTED_ACCESS = 0,
+		enumSDKRead = 0,
 		/// <summary>The container's default: the work data set.</summary>
-		TYPE_WORK = 1, SDK_READ_WRITE = 1, sdkReadWrite = 1, enumSDKAccessTypeReadWrite = 1, enumSDKAccessType_DEVICE = 1,
-		SDK_ACCESS_TRANSACTION = 1,
+		enumSDKAccessTypeReadWrite = 1,
 		/// <summary>The cache.</summary>
 		enumSDKAccessCache = 2,
 		/// <summary>Local (internal __DDC__) variables.</summary>
@@ -35,25 +29,17 @@ namespace SDKTYPELIBLib
 	public enum enumSDKStdAttributeObserver
 	{
 		/// <summary>Raw value.</summary>
-		SDK_VALUE = 0, ATID_VALUE = 0, SDKStdAttributeObserver_Value = 0, SDKOBSERVER_VALUE = 0, enuSDKValue = 0,
-		CW_SDKSTD_VALUECHANGED = 0, enumSDKOnValueChange = 0, eSDKObserverNameValue = 0, enumSDKObserverValueUnformatted = 0,
-		SDK_STDATTR_VALUE = 0, STDATTRIB_VALUE = 0, cwSDKValue = 0, enCurrentValue = 0, enSDKStdAttrObsOnValue = 0,
-		enumSDKStdAttributeObserverValue = 0, sstOnValueChanged = 0, SDKStdAttributeObserver_Access = 0,
+		SDKOBSERVER_VALUE = 0,
 		/// <summary>Unit text.</summary>
-		SDK_CUR_VALUE = 1, enumSDKObserverUnit = 1, SDKOBSERVER_UNIT = 1, eSDKObserverNameUnitValue = 1,
+		SDKOBSERVER_UNIT = 1,
 		/// <summary>Validity (bool): the control is visible.</summary>
-		SDK_ISVALIDATE = 2, ATID_VALID = 2, SDKStdAttributeObserver_Validity = 2, SDKOBSERVER_VISIBLE = 2, enuSDKCommonStatus = 2,
-		CW_SDKSTD_ACTIVECHANGED = 2, enumSDKOnValidityChange = 2, eSDKObserverNameValidity = 2, enumSDKObserverValidity = 2,
-		enumSDKStdAttributeObserverValid = 2,
+		SDKOBSERVER_VISIBLE = 2,
 		/// <summary>Handling (boxed int, 1 = read-only).</summary>
-		SDK_ACCESS_HANDLING = 3, SDKOBSERVER_READ_ONLY = 3, enuSDKGenericMode = 3, CW_SDKSTD_READWRITERIGHTS = 3,
-		enumSDKOnHandlingChange = 3, eSDKObserverNameHandling = 3, enumSDKObserverHandling = 3, SDKStdAttributeObserver_Writability = 3,
+		SDKOBSERVER_READ_ONLY = 3,
 		/// <summary>Status (boxed enumSDKObserverStatusType).</summary>
-		SDK_ACCESS_STATUS = 4, SDKOBSERVER_STATUS = 4, enuSDKWriteProtectStatus = 4, CW_SDKSTD_STATUSTYPE = 4,
-		eSDKObserverNameStatus = 4, enumSDKObserverToBeWritten = 4,
+		SDKOBSERVER_STATUS = 4,
 		/// <summary>Label / display text.</summary>
-		SDK_DISPLAY = 5, enumSDKObserverAttributeException = 5, SDKOBSERVER_LABEL = 5, SDKStdAttributeObserver_Label = 5,
-		enumSDKOnLabelChange = 5,
+		SDKOBSERVER_LABEL = 5,
 		/// <summary>Accessibility.</summary>
 		SDKStdAttributeObserver_Accessibility = 6,
 		/// <summary>Notification on a local variable (value convertible to int).</summary>
@@ -64,7 +50,7 @@ namespace SDKTYPELIBLib
 		STD_ATTR_OBS_NAME = 9,
 		/// <summary>Table state (BaseGroupBox's switch also has a case for the status, so it keeps a value of its own).</summary>
 		enumSDKObserverTableState = 10,
-		/// <summary>A label re-dispatched to the label-module path (BaseButton's switch also has enumSDKOnLabelChange).</summary>
+		/// <summary>A label re-dispatched to the label-module path (BaseButton's switch also has SDKOBSERVER_LABEL).</summary>
 		enumBaseLabelObserver = 11
 	}
 
@@ -74,8 +60,7 @@ namespace SDKTYPELIBLib
 	public enum enumSDKObserverStatusType
 	{
 		eSDKObsStatusInvalidStatus = 0,
-		SDK_OBSERVER_UPDATE_ON_CHANGING = 1, eSDKObsStatusToBeWritten = 1, SDKOBSERVERSTATUS_INITIAL_TOBEWRITTEN = 1,
-		enuSDKOSValueToBeWritten = 1, CW_SDK_WRITEPENDING = 1
+		eSDKObsStatusToBeWritten = 1
 	}
 
 	public enum enumSDKConnectionState { enSDKCSOffline = 0, enumSDKConnectionStateOnline = 1 }

@@ -34,7 +34,7 @@ namespace SELBERO.BaseUI.Container
 		private string m_WriteMenuName = "";
 
 		private bool m_HandleDisplays = true;
-		private enumSDKAccessType m_AccessType = enumSDKAccessType.TYPE_WORK;
+		private enumSDKAccessType m_AccessType = enumSDKAccessType.enumSDKAccessTypeReadWrite;
 
 		private string m_KeyEnterTooltipText = "Press [Enter] to accept the new value.";
 		private string m_KeyEnterTooltipVariable = "";
@@ -161,7 +161,7 @@ namespace SELBERO.BaseUI.Container
 			if (m_HelpfileVariable != "")
 			{
 				m_HelpfileVariableId = SDKComponentObserverDesc.GetNextId();
-				ComponentManager.AddComponent(m_HelpfileVariableId.ToString(), new CWSingleObserver(enumSDKAccessType.TYPE_WORK, m_HelpfileVariable, m_ObserverCallbackHelper, m_HelpfileVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.STD_ATTR_OBS_NAME }));
+				ComponentManager.AddComponent(m_HelpfileVariableId.ToString(), new CWSingleObserver(enumSDKAccessType.enumSDKAccessTypeReadWrite, m_HelpfileVariable, m_ObserverCallbackHelper, m_HelpfileVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.STD_ATTR_OBS_NAME }));
 			}
 			
 			OnConnectionStateChange(CurrentConnectionState);
@@ -368,9 +368,9 @@ namespace SELBERO.BaseUI.Container
 			set 
 			{
 				m_AccessType = value;
-				if (m_AccessType == enumSDKAccessType.TYPE_UNKNOWN)
+				if (m_AccessType == enumSDKAccessType.enumSDKAccessNone)
 				{
-					m_AccessType = enumSDKAccessType.TYPE_WORK;
+					m_AccessType = enumSDKAccessType.enumSDKAccessTypeReadWrite;
 				}
 			}
 		}

@@ -180,16 +180,16 @@ namespace SELBERO.BaseUI.GenericControl
 					this.AddObserver(iId,
 						new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable,
 						m_ObserverCallbackHelper, iId,
-						enumSDKStdAttributeObserver.enumSDKOnValueChange,
-						enumSDKStdAttributeObserver.enumSDKOnHandlingChange,
-						enumSDKStdAttributeObserver.enumSDKOnValidityChange));
+						enumSDKStdAttributeObserver.SDKOBSERVER_VALUE,
+						enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY,
+						enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE));
 				}
 
 				iId = SDKComponentObserverDesc.GetNextId();
 				this.AddObserver(iId,
 					new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable,
 					m_ObserverCallbackHelper, iId,
-					enumLabelModuleObserverType.enumSDKOnLabelChange));
+					enumLabelModuleObserverType.LABELOBSERVER_TEXT));
 			}
 		}
 
@@ -229,7 +229,7 @@ namespace SELBERO.BaseUI.GenericControl
 			switch (enObserver)
 			{
 //************** STATUS *******************
-			case enumSDKStdAttributeObserver.enumSDKOnValueChange:
+			case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 				try
 				{
 					m_Value = Convert.ToBoolean(newValue);
@@ -240,7 +240,7 @@ namespace SELBERO.BaseUI.GenericControl
 					UpdateButtonColor();
 				break;
 //************** HANDLING *****************
-			case enumSDKStdAttributeObserver.enumSDKOnHandlingChange:
+			case enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:
 				if (m_UseHandling)
 					if ((int)newValue == 1)
 					{
@@ -254,12 +254,12 @@ namespace SELBERO.BaseUI.GenericControl
 					}
 				break;
 //***************Validity******************
-			case enumSDKStdAttributeObserver.enumSDKOnValidityChange:
+			case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 				if (m_UseValidity)
 					this.Visible = Convert.ToBoolean(newValue);			
 				break;
 //***************LABEL*********************
-			case enumSDKStdAttributeObserver.enumSDKOnLabelChange:
+			case enumSDKStdAttributeObserver.SDKOBSERVER_LABEL:
 				switch (m_SDKLabelUsage)
 				{
 					case enumSDKLabelUsage.Text:
@@ -281,7 +281,7 @@ namespace SELBERO.BaseUI.GenericControl
 			case enumSDKStdAttributeObserver.enumBaseLabelObserver:
 				((IXPLabelModuleObserverCallback)m_ObserverCallbackHelper)
 					.OnUpdate(iVariable,
-					enumLabelModuleObserverType.enumSDKOnLabelChange,
+					enumLabelModuleObserverType.LABELOBSERVER_TEXT,
 					newValue);
 				break;
 			}

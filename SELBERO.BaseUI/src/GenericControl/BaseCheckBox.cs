@@ -25,8 +25,8 @@ namespace SELBERO.BaseUI.GenericControl
 		private IXPComponentManager m_ComponentManager;
 		private IBaseDisplayManager m_DisplayManager;
 		private string m_Scope = "GLOBAL";
-		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESS_LOCAL;
-		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = SDKTYPELIBLib.enumSDKAccessType.SDKACCESS_LOCAL;
+		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
+		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 		
 		private enumWriteValueMode m_WriteValueMode = enumWriteValueMode.UseContainerSetting;
 		private IBaseVariableWriter m_VariableWriter;
@@ -226,7 +226,7 @@ namespace SELBERO.BaseUI.GenericControl
 
 			m_VariableWriter = BaseControl.GetVariableWriter(this.Parent);
 
-			if (m_UsedSDKAccessType == SDKTYPELIBLib.enumSDKAccessType.SDKACCESS_UNDEFINED)
+			if (m_UsedSDKAccessType == SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessNone)
 			{
 				m_UsedSDKAccessType = BaseControl.GetContainerAccessType(this.Parent);
 			}
@@ -347,7 +347,7 @@ namespace SELBERO.BaseUI.GenericControl
 				case enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:
 					if (m_ShowToBeWrittenState)
 					{
-						if((SDKTYPELIBLib.enumSDKObserverStatusType)newValue == SDKTYPELIBLib.enumSDKObserverStatusType.SDKOBSERVERSTATUS_INITIAL_TOBEWRITTEN)
+						if((SDKTYPELIBLib.enumSDKObserverStatusType)newValue == SDKTYPELIBLib.enumSDKObserverStatusType.eSDKObsStatusToBeWritten)
 							this.ForeColor = CConsts.CCOLOR_TOBEWRITTEN;
 						else
 							this.ForeColor = m_DefForeColor;
@@ -465,7 +465,7 @@ namespace SELBERO.BaseUI.GenericControl
 		#endregion
 
 		#region Property AccessType
-		[DefaultValue(SDKTYPELIBLib.enumSDKAccessType.SDKACCESS_LOCAL)]
+		[DefaultValue(SDKTYPELIBLib.enumSDKAccessType.enumSDKRead)]
 		public SDKTYPELIBLib.enumSDKAccessType AccessType
 		{
 			get { return m_SDKAccessType; }

@@ -26,8 +26,8 @@ namespace SELBERO.BaseUI.GenericControl
 		private System.ComponentModel.Container components = null;
 
 		private string m_SDKVariable = "";
-		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enuDBVar;
-		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.enuDBVar;
+		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
+		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.enumSDKRead;
 
 		private IXPComponentManager m_ComponentManager = null;
 		private IBaseDisplayManager m_DisplayManager = null;
@@ -132,7 +132,7 @@ namespace SELBERO.BaseUI.GenericControl
 			m_ComponentManager = componentmanager;
 			m_DisplayManager = displaymanager;
 			m_VariableWriter = BaseControl.GetVariableWriter(Parent);
-			if (m_UsedSDKAccessType == enumSDKAccessType.GET_CONTAINER_SETTING)
+			if (m_UsedSDKAccessType == enumSDKAccessType.enumSDKAccessNone)
 			{
 				m_UsedSDKAccessType = BaseControl.GetContainerAccessType(Parent);
 			}
@@ -141,12 +141,12 @@ namespace SELBERO.BaseUI.GenericControl
 			{
 				int id = SDKComponentObserverDesc.GetNextId();
 				AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id,
-					enumSDKStdAttributeObserver.SDK_VALUE, enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING,
-					enumSDKStdAttributeObserver.SDK_ISVALIDATE, enumSDKStdAttributeObserver.SDK_ACCESS_STATUS));
+					enumSDKStdAttributeObserver.SDKOBSERVER_VALUE, enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY,
+					enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE, enumSDKStdAttributeObserver.SDKOBSERVER_STATUS));
 
 				id = SDKComponentObserverDesc.GetNextId();
 				AddObserver(id, new CWLabelModuleObserver(m_UsedSDKAccessType, "GLOBAL", m_SDKVariable, m_ObserverCallbackHelper, id,
-					enumLabelModuleObserverType.SDK_LABEL_MODULE_ITEM_LIST));
+					enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION));
 			}
 		}
 
@@ -171,7 +171,7 @@ namespace SELBERO.BaseUI.GenericControl
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.SDK_VALUE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 				{
 					string value = Convert.ToString(newValue, CultureInfo.InvariantCulture);
 					if (value != m_Value)
@@ -183,7 +183,7 @@ namespace SELBERO.BaseUI.GenericControl
 					break;
 				}
 
-				case enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:
 					if (m_UseHandling)
 					{
 						m_bReadonly = CToolFunctions.ToInt(newValue) == (int)enumSDKAccessHandling.SDK_ACCESS_READONLY;
@@ -191,15 +191,15 @@ namespace SELBERO.BaseUI.GenericControl
 					}
 					break;
 
-				case enumSDKStdAttributeObserver.SDK_ISVALIDATE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 					if (m_UseValidity)
 					{
 						Visible = Convert.ToBoolean(newValue);
 					}
 					break;
 
-				case enumSDKStdAttributeObserver.SDK_ACCESS_STATUS:
-					if (m_ShowToBeWrittenState && CToolFunctions.ToInt(newValue) == (int)enumSDKObserverStatusType.SDK_OBSERVER_UPDATE_ON_CHANGING)
+				case enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:
+					if (m_ShowToBeWrittenState && CToolFunctions.ToInt(newValue) == (int)enumSDKObserverStatusType.eSDKObsStatusToBeWritten)
 					{
 						ForeColor = CConsts.CCOLOR_TOBEWRITTEN;
 					}
@@ -213,7 +213,7 @@ namespace SELBERO.BaseUI.GenericControl
 
 		private void DoOnUpdateLabelModule(int iVariable, enumLabelModuleObserverType enObserver, object newValue)
 		{
-			if (enObserver == enumLabelModuleObserverType.SDK_LABEL_MODULE_ITEM_LIST)
+			if (enObserver == enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION)
 			{
 				ArrayList data = new ArrayList();
 				ArrayList labels = new ArrayList();
@@ -267,7 +267,7 @@ namespace SELBERO.BaseUI.GenericControl
 		/// <summary>
 		/// Gets or sets the access type to the SDK.
 		/// </summary>
-		[DefaultValue(enumSDKAccessType.enuDBVar)]
+		[DefaultValue(enumSDKAccessType.enumSDKRead)]
 		public enumSDKAccessType AccessType
 		{
 			get { return m_SDKAccessType; }

@@ -32,8 +32,8 @@ namespace SELBERO.BaseUI.GenericControl
 		private string m_SDKVariableReadonly = "";
 		private string m_Value = "";
 		private string m_ValueReadOnly = "";
-		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessProc;
-		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessProc;
+		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
+		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 		private string m_Scope = "GLOBAL";
 		private bool m_OnlyLabelObserver;
 		private bool m_UseValidity = true;
@@ -199,15 +199,15 @@ namespace SELBERO.BaseUI.GenericControl
                 switch ( m_SDKLabelType )
                 {
                     case EnumBaseLabelType.Unit:
-                        sdkobserver = SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverUnit;
+                        sdkobserver = SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_UNIT;
                         break;							
                     case EnumBaseLabelType.Value:
                     case EnumBaseLabelType.ValueEnum:
-                        sdkobserver = SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverValueUnformatted;
+                        sdkobserver = SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE;
                         break;
                     default:
                         valueObserver = false;
-                        sdkobserver = SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverAttributeException;
+                        sdkobserver = SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_LABEL;
                         break;
                 }
 
@@ -218,12 +218,12 @@ namespace SELBERO.BaseUI.GenericControl
 					if (valueObserver)
 						AddObserver(id, new CWGenericSDKModule.CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, 
 							sdkobserver,
-							SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverValidity,
-							SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverHandling));
+							SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE,
+							SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY));
 					else   // not unit and not value => only validity and handling
 						AddObserver(id, new CWGenericSDKModule.CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id,
-							SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverValidity,
-							SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverHandling));
+							SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE,
+							SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY));
 				}
 
 				if (m_SDKLabelType == EnumBaseLabelType.ValueEnum || m_SDKLabelType == EnumBaseLabelType.Value)
@@ -236,22 +236,22 @@ namespace SELBERO.BaseUI.GenericControl
 						if (!m_OnlyLabelObserver)
 						{
 							AddObserver(m_SDKVariableId, new CWGenericSDKModule.CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable, m_ObserverCallbackHelper, m_SDKVariableId,
-								CWGenericSDKModule.enumLabelModuleObserverType.enumSDKLabelObserverUpdate, // automatic label module update
-								CWGenericSDKModule.enumLabelModuleObserverType.enumSDKLabelObserverInfo));
+								CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT, // automatic label module update
+								CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION));
 						}
 					}
 					else
 					{
 						// use value observer but label module for DisplayFormat data
 						AddObserver(m_SDKVariableId, new CWGenericSDKModule.CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable, m_ObserverCallbackHelper, m_SDKVariableId,
-							CWGenericSDKModule.enumLabelModuleObserverType.enumSDKLabelObserverUpdate)); // automatic label module update
+							CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT)); // automatic label module update
 				
 						if (m_SDKVariableReadonly != "")
 						{
 							// read normal value if lock is true...
 							m_SDKVariableReadOnlyId = SDKComponentObserverDesc.GetNextId();
 							AddObserver(m_SDKVariableReadOnlyId, new CWGenericSDKModule.CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariableReadonly, m_ObserverCallbackHelper, m_SDKVariableReadOnlyId,
-								CWGenericSDKModule.enumLabelModuleObserverType.enumSDKLabelObserverUpdate)); // automatic label module update
+								CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT)); // automatic label module update
 						}
 					}
 				}
@@ -276,9 +276,9 @@ namespace SELBERO.BaseUI.GenericControl
 			string valueString = "";
 			switch ( enObserver )
             {
-                case SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverValueUnformatted:
-                case SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverUnit:
-                case SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverAttributeException:
+                case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
+                case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_UNIT:
+                case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_LABEL:
 					valueString = newValue.ToString();
                     if (m_SDKLabelType == EnumBaseLabelType.ValueEnum)
                     {
@@ -299,14 +299,14 @@ namespace SELBERO.BaseUI.GenericControl
 					UpdateLockStatus();
                     break;
 
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverValidity:
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
                     if (!m_UseValidity)
                         break;
 
                     this.Visible = Convert.ToBoolean(newValue);
                     break;
 				
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverHandling:
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:
 					if (!m_UseHandling)
 						break;
 					if ((int) newValue == 1)
@@ -324,7 +324,7 @@ namespace SELBERO.BaseUI.GenericControl
                 case SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverTableState:
                     break;
 
-                case SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverToBeWritten:
+                case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:
                     break;
             }
         }
@@ -350,7 +350,7 @@ namespace SELBERO.BaseUI.GenericControl
 		{
 			switch ( enObserver )
             {
-                case CWGenericSDKModule.enumLabelModuleObserverType.enumSDKLabelObserverUpdate:
+                case CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT:
                     if (iVariable == m_SDKVariableReadOnlyId)
                     {
                         m_ValueReadOnly = newValue.ToString();
@@ -358,11 +358,11 @@ namespace SELBERO.BaseUI.GenericControl
                     }
                     else
                     {
-                        DoOnUpdate(iVariable, SDKTYPELIBLib.enumSDKStdAttributeObserver.enumSDKObserverAttributeException, newValue);
+                        DoOnUpdate(iVariable, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_LABEL, newValue);
                     }
                     break;				
 
-                case CWGenericSDKModule.enumLabelModuleObserverType.enumSDKLabelObserverInfo:
+                case CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION:
                     int count = 0;
                     string m, s = (string)newValue;
                     while (s != "")
@@ -451,7 +451,7 @@ namespace SELBERO.BaseUI.GenericControl
 		}
 
 		//--------------------------------------------------------------------------
-		[System.ComponentModel.DefaultValue(SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessProc)]
+		[System.ComponentModel.DefaultValue(SDKTYPELIBLib.enumSDKAccessType.enumSDKRead)]
 		public SDKTYPELIBLib.enumSDKAccessType AccessType
 		{
 			get

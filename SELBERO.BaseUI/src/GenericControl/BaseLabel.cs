@@ -25,8 +25,8 @@ namespace SELBERO.BaseUI.GenericControl
 		private IBaseDisplayManager m_DisplayManager;
 
 		private string m_SDKVariable = "";
-		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.READ_ACCESS;
-		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.READ_ACCESS;
+		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
+		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.enumSDKRead;
 		private EnumBaseLabelType m_SDKLabelType = EnumBaseLabelType.Label;
 		private string m_Scope = "GLOBAL";
 		private bool m_UseValidity = true;
@@ -315,7 +315,7 @@ namespace SELBERO.BaseUI.GenericControl
 			m_ComponentManager = componentmanager;
 			m_DisplayManager = displaymanager;
 
-			if((m_UsedSDKAccessType) == enumSDKAccessType.GET_CONTAINER_SETTING)
+			if((m_UsedSDKAccessType) == enumSDKAccessType.enumSDKAccessNone)
 				m_UsedSDKAccessType = BaseControl.GetContainerAccessType(Parent);
 
 			if (m_SDKVariable != "")
@@ -336,10 +336,10 @@ namespace SELBERO.BaseUI.GenericControl
 									m_ObserverCallbackHelper, 
 									iSdkId,
 									new enumSDKStdAttributeObserver[4] {
-										enumSDKStdAttributeObserver.SDK_CUR_VALUE,
-										enumSDKStdAttributeObserver.SDK_ISVALIDATE,
-										enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING,
-										enumSDKStdAttributeObserver.SDK_ACCESS_STATUS}));
+										enumSDKStdAttributeObserver.SDKOBSERVER_UNIT,
+										enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE,
+										enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY,
+										enumSDKStdAttributeObserver.SDKOBSERVER_STATUS}));
 						}
 						break;
 
@@ -356,10 +356,10 @@ namespace SELBERO.BaseUI.GenericControl
 									m_ObserverCallbackHelper, 
 									iSdkId,
 									new enumSDKStdAttributeObserver[4] {
-										enumSDKStdAttributeObserver.SDK_VALUE,
-										enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING,
-										enumSDKStdAttributeObserver.SDK_ISVALIDATE,
-										enumSDKStdAttributeObserver.SDK_ACCESS_STATUS}));
+										enumSDKStdAttributeObserver.SDKOBSERVER_VALUE,
+										enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY,
+										enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE,
+										enumSDKStdAttributeObserver.SDKOBSERVER_STATUS}));
 						}
 						break;
 
@@ -374,7 +374,7 @@ namespace SELBERO.BaseUI.GenericControl
 								m_ObserverCallbackHelper, 
 								iSdkId,
 								new enumLabelModuleObserverType[1] {
-									enumLabelModuleObserverType.SDK_LABEL_MODULE_DATA }));
+									enumLabelModuleObserverType.LABELOBSERVER_TEXT }));
 
 						if (!m_OnlyLabelObserver)
 						{
@@ -387,9 +387,9 @@ namespace SELBERO.BaseUI.GenericControl
 									m_ObserverCallbackHelper, 
 									iSdkId,
 									new enumSDKStdAttributeObserver[3] { 
-										enumSDKStdAttributeObserver.SDK_ISVALIDATE,
-										enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING,
-										enumSDKStdAttributeObserver.SDK_ACCESS_STATUS }));
+										enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE,
+										enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY,
+										enumSDKStdAttributeObserver.SDKOBSERVER_STATUS }));
 						}
 						break;
 				}
@@ -405,7 +405,7 @@ namespace SELBERO.BaseUI.GenericControl
 							m_ObserverCallbackHelper, 
 							iSdkId,
 							new enumLabelModuleObserverType[1] {
-																   enumLabelModuleObserverType.SDK_LABEL_MODULE_ITEM_LIST }));
+																   enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION }));
 				}
 			}
 		}
@@ -439,19 +439,19 @@ namespace SELBERO.BaseUI.GenericControl
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.SDK_VALUE:
-				case enumSDKStdAttributeObserver.SDK_CUR_VALUE:
-				case enumSDKStdAttributeObserver.SDK_DISPLAY:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_UNIT:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_LABEL:
 					m_ObjectValue = newValue;
 					UpdateValue();
 					break;
 
-				case enumSDKStdAttributeObserver.SDK_ISVALIDATE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 					if (m_UseValidity)
 						Visible = Convert.ToBoolean(newValue);
 					break;
 
-				case enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:
 					if (m_UseHandling)
 					{
 						if ((int)newValue == (int)enumSDKAccessHandling.SDK_ACCESS_READONLY)
@@ -467,10 +467,10 @@ namespace SELBERO.BaseUI.GenericControl
 					}
 					break;
 
-				case enumSDKStdAttributeObserver.SDK_ACCESS_STATUS:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:
 					if (m_ShowToBeWrittenState)
 					{
-						if ((enumSDKObserverStatusType)newValue == enumSDKObserverStatusType.SDK_OBSERVER_UPDATE_ON_CHANGING)
+						if ((enumSDKObserverStatusType)newValue == enumSDKObserverStatusType.eSDKObsStatusToBeWritten)
 							ForeColor = CConsts.CCOLOR_TOBEWRITTEN;
 						else
 							ForeColor = m_DefForeColor;
@@ -506,11 +506,11 @@ namespace SELBERO.BaseUI.GenericControl
 		{
 			switch (enObserver)
 			{
-				case enumLabelModuleObserverType.SDK_LABEL_MODULE_DATA:
-					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.SDK_DISPLAY, newValue);
+				case enumLabelModuleObserverType.LABELOBSERVER_TEXT:
+					DoOnUpdate(iVariable, enumSDKStdAttributeObserver.SDKOBSERVER_LABEL, newValue);
 					break;
 
-				case enumLabelModuleObserverType.SDK_LABEL_MODULE_ITEM_LIST:
+				case enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION:
 					{
 						int iCount = 0;
 						string tStringTmp;
@@ -599,7 +599,7 @@ namespace SELBERO.BaseUI.GenericControl
 			set	{ m_SDKVariable = value; }
 		}
 
-		[DefaultValue (enumSDKAccessType.READ_ACCESS)]
+		[DefaultValue (enumSDKAccessType.enumSDKRead)]
 		public enumSDKAccessType AccessType
 		{
 			get	{ return m_SDKAccessType; }

@@ -23,7 +23,7 @@ namespace SELBERO.BaseUI.GenericControl
 		private IBaseVariableWriter m_VariableWriter;
 
 		private string m_SDKVariable = "";
-		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.READ_ACCESS;
+		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
 
 		private ArrayList m_SdkIdList;
 		private ObserverCallbackHelper m_ObserverCallbackHelper;
@@ -121,7 +121,7 @@ namespace SELBERO.BaseUI.GenericControl
 						m_SDKVariable, 
 						m_ObserverCallbackHelper, 
 						id,
-						new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.SDK_VALUE}));
+						new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.SDKOBSERVER_VALUE}));
 			}
 
 		}
@@ -153,7 +153,7 @@ namespace SELBERO.BaseUI.GenericControl
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.SDK_VALUE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 					{
 						string tToggleStringTmp; 
 						string tValueString;

@@ -29,8 +29,8 @@ namespace SELBERO.BaseUI.GenericControl
 		private string	m_SDKVariable = "";
 		private CWGenericSDKModule.IXPComponentManager	m_ComponentManager = null;
 		private IBaseDisplayManager			m_DisplayManager;
-		private enumSDKAccessType	m_SDKAccessType = enumSDKAccessType.CW_ACCESS_READ;
-		private enumSDKAccessType	m_UsedSDKAccessType = enumSDKAccessType.CW_ACCESS_READ;
+		private enumSDKAccessType	m_SDKAccessType = enumSDKAccessType.enumSDKRead;
+		private enumSDKAccessType	m_UsedSDKAccessType = enumSDKAccessType.enumSDKRead;
 		private IBaseVariableWriter	m_VariableWriter = null;
 		private string		m_Scope			= "GLOBAL";
 
@@ -128,7 +128,7 @@ namespace SELBERO.BaseUI.GenericControl
 				m_ComponentManager = componentmanager;
 				m_DisplayManager = displaymanager;
 				m_VariableWriter = BaseControl.GetVariableWriter(this.Parent);
-				if (m_UsedSDKAccessType == enumSDKAccessType.CW_ACCESS_NOTASSIGNED)
+				if (m_UsedSDKAccessType == enumSDKAccessType.enumSDKAccessNone)
 				{
 					// use the container access type if it has not explicitly set for the control
 					m_UsedSDKAccessType = BaseControl.GetContainerAccessType(this.Parent);
@@ -137,16 +137,16 @@ namespace SELBERO.BaseUI.GenericControl
 				{
 					m_SDKVariableId = SDKComponentObserverDesc.GetNextId();
 					this.AddObserver(m_SDKVariableId,  new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, m_SDKVariableId,
-						new enumSDKStdAttributeObserver[]{	enumSDKStdAttributeObserver.CW_SDKSTD_VALUECHANGED, 
-															 enumSDKStdAttributeObserver.CW_SDKSTD_READWRITERIGHTS,
-															 enumSDKStdAttributeObserver.CW_SDKSTD_ACTIVECHANGED,
-															 enumSDKStdAttributeObserver.CW_SDKSTD_STATUSTYPE							}));
+						new enumSDKStdAttributeObserver[]{	enumSDKStdAttributeObserver.SDKOBSERVER_VALUE, 
+															 enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY,
+															 enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE,
+															 enumSDKStdAttributeObserver.SDKOBSERVER_STATUS							}));
 				}
 				if (m_SDKValidateVariable != "")
 				{
 					m_ValidateVariableId = SDKComponentObserverDesc.GetNextId();
 					this.AddObserver(m_ValidateVariableId,  new CWSingleObserver(m_UsedSDKAccessType, m_SDKValidateVariable, m_ObserverCallbackHelper, m_ValidateVariableId,
-						new enumSDKStdAttributeObserver[]{	enumSDKStdAttributeObserver.CW_SDKSTD_VALUECHANGED		}));
+						new enumSDKStdAttributeObserver[]{	enumSDKStdAttributeObserver.SDKOBSERVER_VALUE		}));
 				}
 			}
 		}
@@ -252,7 +252,7 @@ namespace SELBERO.BaseUI.GenericControl
 			set	{	m_SDKVariable = value;	}
 			get { return m_SDKVariable; }
 		}
-		[DefaultValue(enumSDKAccessType.CW_ACCESS_READ)]
+		[DefaultValue(enumSDKAccessType.enumSDKRead)]
 		public enumSDKAccessType AccessType
 		{
 			set { m_SDKAccessType = value; m_UsedSDKAccessType = value; }
@@ -353,7 +353,7 @@ namespace SELBERO.BaseUI.GenericControl
 			{
 				switch (enObserver)
 				{
-					case enumSDKStdAttributeObserver.CW_SDKSTD_VALUECHANGED:
+					case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 						try
 						{
 							i = Convert.ToInt32(newValue);
@@ -379,7 +379,7 @@ namespace SELBERO.BaseUI.GenericControl
 							m_ChangeBlocked = false;
 						}
 						break;
-					case enumSDKStdAttributeObserver.CW_SDKSTD_READWRITERIGHTS:
+					case enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:
 						if (m_UseHandling)
 						{
 							if ((int)newValue == 1) // RO
@@ -393,14 +393,14 @@ namespace SELBERO.BaseUI.GenericControl
 							updateLockStatus();
 						}
 						break;
-					case enumSDKStdAttributeObserver.CW_SDKSTD_ACTIVECHANGED:
+					case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 						if (m_UseValidity)
 						{
 							this.Visible = Convert.ToBoolean(newValue);
 						}
 						break;
-					case enumSDKStdAttributeObserver.CW_SDKSTD_STATUSTYPE:
-						if (m_ShowToBeWrittenState && (enumSDKObserverStatusType	)newValue == enumSDKObserverStatusType.CW_SDK_WRITEPENDING)
+					case enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:
+						if (m_ShowToBeWrittenState && (enumSDKObserverStatusType	)newValue == enumSDKObserverStatusType.eSDKObsStatusToBeWritten)
 						{
 							this.ForeColor = CConsts.CCOLOR_TOBEWRITTEN;
 						}

@@ -28,8 +28,8 @@ namespace SELBERO.BaseUI.GenericControl
 		
 		//SDK Interface
 		private string									m_SDKVariable = "";//variable to accessed  
-		private enumSDKAccessType						m_SDKAccessType = enumSDKAccessType.AT_READ;
-		private enumSDKAccessType						m_UsedSDKAccessType = enumSDKAccessType.AT_READ;
+		private enumSDKAccessType						m_SDKAccessType = enumSDKAccessType.enumSDKRead;
+		private enumSDKAccessType						m_UsedSDKAccessType = enumSDKAccessType.enumSDKRead;
 
 		// observer callbacks and other stuff
 		private  System.Collections.ArrayList			m_SdkIdList;		
@@ -193,7 +193,7 @@ namespace SELBERO.BaseUI.GenericControl
 			m_VariableWriter = BaseControl.GetVariableWriter(Parent); //Io-Manager
 
 			// use parent in order to prevent that our control has to register itself to its owening displaymanager
-			if (m_UsedSDKAccessType == enumSDKAccessType.AT_UNKNOWN)
+			if (m_UsedSDKAccessType == enumSDKAccessType.enumSDKAccessNone)
 				m_UsedSDKAccessType = BaseControl.GetContainerAccessType(Parent); //=Der Parent vom Label (Display Manager...)AT_READ
 
 			if (m_SDKVariable != "")
@@ -201,7 +201,7 @@ namespace SELBERO.BaseUI.GenericControl
 				int id;
 				id = SDKComponentObserverDesc.GetNextId();
 
-				AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.ATID_VALID }));
+				AddObserver(id, new CWSingleObserver(m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, id, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE }));
 			}
 		}
 
@@ -226,7 +226,7 @@ namespace SELBERO.BaseUI.GenericControl
 		{
 			switch(enObserver)
 			{
-				case enumSDKStdAttributeObserver.ATID_VALID:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 				{
 					if ( m_UseValidity )
 					{

@@ -28,8 +28,8 @@ namespace SELBERO.BaseUI.GenericControl
 
 		private BaseStateInfo stateInfo;
 		private string m_SDKVariable = "";
-		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.AT_READ;
-		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.AT_READ;
+		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
+		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.enumSDKRead;
 		private bool m_UseValidity = true;
 
 		public BaseParameterControl():base()
@@ -69,7 +69,7 @@ namespace SELBERO.BaseUI.GenericControl
             // 
             // lblVarLabel
             // 
-            this.lblVarLabel.AccessType = SDKTYPELIBLib.enumSDKAccessType.AT_READ;
+            this.lblVarLabel.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblVarLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblVarLabel.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Label;
             this.lblVarLabel.LabelUsage = enumSDKLabelUsage.Text;
@@ -85,7 +85,7 @@ namespace SELBERO.BaseUI.GenericControl
             // 
             // lblVarValue
             // 
-            this.lblVarValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.AT_READ;
+            this.lblVarValue.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblVarValue.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Label;
             this.lblVarValue.LabelUsage = enumSDKLabelUsage.Text;
             this.lblVarValue.Location = new System.Drawing.Point(260, 0);
@@ -99,7 +99,7 @@ namespace SELBERO.BaseUI.GenericControl
             // 
             // stateInfo
             // 
-            this.stateInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.AT_READ;
+            this.stateInfo.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.stateInfo.LabelUsage = enumSDKLabelUsage.Text;
             this.stateInfo.Location = new System.Drawing.Point(216, 0);
             this.stateInfo.Name = "stateInfo";

@@ -34,8 +34,8 @@ namespace SELBERO.BaseUI.GenericControl
 
 		// SDK Interfaces
 		private string							m_SDKVariable = "";
-		private enumSDKAccessType				m_SDKAccessType = enumSDKAccessType.AT_READ;
-		private enumSDKAccessType				m_UsedSDKAccessType = enumSDKAccessType.AT_READ;
+		private enumSDKAccessType				m_SDKAccessType = enumSDKAccessType.enumSDKRead;
+		private enumSDKAccessType				m_UsedSDKAccessType = enumSDKAccessType.enumSDKRead;
 
 		// Observers
 		private bool							m_bReadonly = false;
@@ -125,7 +125,7 @@ namespace SELBERO.BaseUI.GenericControl
 			m_VariableWriter = BaseControl.GetVariableWriter(Parent); //Io-Manager
 
 			// use parent in order to prevent that our control has to register itself to its owening displaymanager
-			if (m_UsedSDKAccessType == enumSDKAccessType.AT_UNKNOWN)
+			if (m_UsedSDKAccessType == enumSDKAccessType.enumSDKAccessNone)
 				m_UsedSDKAccessType = BaseControl.GetContainerAccessType(Parent); //=Der Parent vom Label (Display Manager...)AT_READ
 			
 			if (m_SDKVariable != "")
@@ -141,8 +141,8 @@ namespace SELBERO.BaseUI.GenericControl
 						m_ObserverCallbackHelper,
 						id,
 						new enumSDKStdAttributeObserver[] { 
-															  enumSDKStdAttributeObserver.ATID_VALUE,
-															  enumSDKStdAttributeObserver.ATID_VALID}
+															  enumSDKStdAttributeObserver.SDKOBSERVER_VALUE,
+															  enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE}
 						)
 					);
 			}
@@ -171,14 +171,14 @@ namespace SELBERO.BaseUI.GenericControl
 			string fileName = "";
 			switch(enObserver)
 			{
-				case enumSDKStdAttributeObserver.ATID_VALUE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 				{
 					fileName = newValue.ToString();
 					SetBitmap(fileName);
 				}
 					break;
 
-				case enumSDKStdAttributeObserver.ATID_VALID:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 				{
 					if ( m_UseValidity )
 					{

@@ -24,8 +24,8 @@ namespace SELBERO.BaseUI.GenericControl
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 		private string m_SDKVariable = "";
-		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.eSDKRead;
-		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.eSDKRead;
+		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
+		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.enumSDKRead;
 		private enumSDKLabelUsage m_SDKLabelUsage = enumSDKLabelUsage.Text;
 		private EnumBaseLabelType m_SDKLabelType = EnumBaseLabelType.Label;
 		private enumWriteValueMode m_WriteValueMode = enumWriteValueMode.UseContainerSetting;
@@ -135,15 +135,15 @@ namespace SELBERO.BaseUI.GenericControl
 			{
 				// Observer für Text (Value, Unit)
 				int iId = 0;
-				enumSDKStdAttributeObserver Attr = enumSDKStdAttributeObserver.eSDKObserverNameValue;
+				enumSDKStdAttributeObserver Attr = enumSDKStdAttributeObserver.SDKOBSERVER_VALUE;
 				switch (m_SDKLabelType)
 				{
 					case EnumBaseLabelType.Unit:
-						Attr = enumSDKStdAttributeObserver.eSDKObserverNameUnitValue;
+						Attr = enumSDKStdAttributeObserver.SDKOBSERVER_UNIT;
 						break;
 					case EnumBaseLabelType.Value:
 					case EnumBaseLabelType.ValueEnum:
-						Attr = enumSDKStdAttributeObserver.eSDKObserverNameValue;
+						Attr = enumSDKStdAttributeObserver.SDKOBSERVER_VALUE;
 						break;
 					default:
 						bSetText = false;
@@ -154,19 +154,19 @@ namespace SELBERO.BaseUI.GenericControl
 				{
 					AddObserver(iId, new CWSingleObserver(m_UsedSDKAccessType ,m_SDKVariable, m_ObserverCallbackHelper, iId
 						, Attr
-						, enumSDKStdAttributeObserver.eSDKObserverNameValidity
-						, enumSDKStdAttributeObserver.eSDKObserverNameValue
-						, enumSDKStdAttributeObserver.eSDKObserverNameHandling
-						, enumSDKStdAttributeObserver.eSDKObserverNameStatus
+						, enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE
+						, enumSDKStdAttributeObserver.SDKOBSERVER_VALUE
+						, enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY
+						, enumSDKStdAttributeObserver.SDKOBSERVER_STATUS
 						));
 				}
 				else
 				{
 					AddObserver(iId, new CWSingleObserver(m_UsedSDKAccessType ,m_SDKVariable, m_ObserverCallbackHelper, iId
-						, enumSDKStdAttributeObserver.eSDKObserverNameValidity
-						, enumSDKStdAttributeObserver.eSDKObserverNameValue
-						, enumSDKStdAttributeObserver.eSDKObserverNameHandling
-						, enumSDKStdAttributeObserver.eSDKObserverNameStatus
+						, enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE
+						, enumSDKStdAttributeObserver.SDKOBSERVER_VALUE
+						, enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY
+						, enumSDKStdAttributeObserver.SDKOBSERVER_STATUS
 						));
 				}
 
@@ -175,14 +175,14 @@ namespace SELBERO.BaseUI.GenericControl
 				{
 					iId = SDKComponentObserverDesc.GetNextId();
 					AddObserver(iId, new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable, m_ObserverCallbackHelper, iId
-						, enumLabelModuleObserverType.enumItemListEnum
+						, enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION
 						));
 				}
 				else if (m_SDKLabelType == EnumBaseLabelType.Label)
 				{
 					iId = SDKComponentObserverDesc.GetNextId();
 					AddObserver(iId, new CWLabelModuleObserver(m_UsedSDKAccessType, m_Scope, m_SDKVariable, m_ObserverCallbackHelper, iId
-						, enumLabelModuleObserverType.enumNMLookup
+						, enumLabelModuleObserverType.LABELOBSERVER_TEXT
 						));
 				}
 			}
@@ -204,11 +204,11 @@ namespace SELBERO.BaseUI.GenericControl
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.eSDKObserverNameUnitValue:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_UNIT:
 					this.Text = newValue.ToString();
 					break;
 
-				case enumSDKStdAttributeObserver.eSDKObserverNameValue:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 					m_ChangeBlocked = true;
 					this.Checked = (Convert.ToInt32(newValue) == m_CheckValue);
 					m_ChangeBlocked = false;
@@ -217,7 +217,7 @@ namespace SELBERO.BaseUI.GenericControl
 					m_Value = this.Checked;
 					break;
 
-				case enumSDKStdAttributeObserver.eSDKObserverNameHandling:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:
 					if (m_UseHandling)
 					{
 						if ((int) newValue == 1)
@@ -233,14 +233,14 @@ namespace SELBERO.BaseUI.GenericControl
 					}
 					break;
 
-				case enumSDKStdAttributeObserver.eSDKObserverNameValidity:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 					if (m_UseValidity)
 					{
 						this.Visible = Convert.ToBoolean(newValue);
 					}
 					break;
 
-				case enumSDKStdAttributeObserver.eSDKObserverNameStatus:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:
 					if (m_ShowToBeWrittenState) 
 					{
 						if (((enumSDKObserverStatusType)newValue) == enumSDKObserverStatusType.eSDKObsStatusToBeWritten)
@@ -283,7 +283,7 @@ namespace SELBERO.BaseUI.GenericControl
 
 			switch (enObserver)
 			{
-				case enumLabelModuleObserverType.enumNMLookup:
+				case enumLabelModuleObserverType.LABELOBSERVER_TEXT:
 					switch (m_SDKLabelUsage)
 					{
 						case enumSDKLabelUsage.Text:
@@ -304,7 +304,7 @@ namespace SELBERO.BaseUI.GenericControl
 							break;
 					}
 					break;
-				case enumLabelModuleObserverType.enumItemListEnum:
+				case enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION:
 					iCount = 0;
 					str1 = (string)newValue;
 					while (str1 != "")
@@ -453,7 +453,7 @@ namespace SELBERO.BaseUI.GenericControl
 		/// <summary>
 		/// Der Zugriffstyp auf die SDK
 		/// </summary>
-		[DefaultValue(enumSDKAccessType.eSDKRead)]
+		[DefaultValue(enumSDKAccessType.enumSDKRead)]
 		public enumSDKAccessType AccessType
 		{
 			get

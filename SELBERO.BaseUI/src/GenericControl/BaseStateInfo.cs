@@ -21,8 +21,8 @@ namespace SELBERO.BaseUI.GenericControl
 		/// </summary>
 		private System.ComponentModel.IContainer components;
 		private string m_SDKVariable = "";
-		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.eSDKRead;
-		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.eSDKRead;
+		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
+		private enumSDKAccessType m_UsedSDKAccessType = enumSDKAccessType.enumSDKRead;
 		private bool m_UseValidity = true;
 		private enumSDKLabelUsage m_SDKLabelUsage = enumSDKLabelUsage.Text;
 		private IXPComponentManager m_ComponentManager = null;
@@ -148,8 +148,8 @@ namespace SELBERO.BaseUI.GenericControl
 				int iId = 0;
 				iId = SDKComponentObserverDesc.GetNextId();
 				AddObserver(iId, new CWSingleObserver(m_UsedSDKAccessType ,m_SDKVariable , m_ObserverCallbackHelper, iId
-					, enumSDKStdAttributeObserver.eSDKObserverNameStatus
-					, enumSDKStdAttributeObserver.eSDKObserverNameValidity
+					, enumSDKStdAttributeObserver.SDKOBSERVER_STATUS
+					, enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE
 					));
 			}
 		}
@@ -170,12 +170,12 @@ namespace SELBERO.BaseUI.GenericControl
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.eSDKObserverNameStatus:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:
 					m_Value = (enumSDKObserverStatusType)newValue;
 					m_BaseCodeValue = m_Value;
 					SetStatus();
 					break;
-				case enumSDKStdAttributeObserver.eSDKObserverNameValidity:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 					if (m_UseValidity)
 					{
 						this.Visible = Convert.ToBoolean(newValue);

@@ -111,7 +111,7 @@ namespace SELBERO.BaseUI.GenericControl
 			m_DisplayManager = displaymanager;
 			m_VariableWriter = BaseControl.GetVariableWriter(Parent);
 
-			if (m_UsedSDKAccessType == SDKTYPELIBLib.enumSDKAccessType.SDKAccessType_Undefined)
+			if (m_UsedSDKAccessType == SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessNone)
 			{
 				m_UsedSDKAccessType = BaseControl.GetContainerAccessType(Parent);
 			}
@@ -126,9 +126,9 @@ namespace SELBERO.BaseUI.GenericControl
 					m_UsedSDKAccessType, m_SDKVariable, 
 					this.m_ObserverCallbackHelper, iId, 
 					new SDKTYPELIBLib.enumSDKStdAttributeObserver[] {
-						SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Validity,
-						SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Value,
-						SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Writability,
+						SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE,
+						SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE,
+						SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY,
 						SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Accessibility}
 					));
 
@@ -138,8 +138,8 @@ namespace SELBERO.BaseUI.GenericControl
 					m_UsedSDKAccessType, m_Scope, this.m_SDKVariable, 
 					this.m_ObserverCallbackHelper, iId, 
 					new CWGenericSDKModule.enumLabelModuleObserverType[] {
-						CWGenericSDKModule.enumLabelModuleObserverType.Observer_Attributes , 
-						CWGenericSDKModule.enumLabelModuleObserverType.Observer_Structure}));
+						CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT , 
+						CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION}));
 			}
 		}
 
@@ -163,11 +163,11 @@ namespace SELBERO.BaseUI.GenericControl
 
 			switch (enObserver)
 			{
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Label:
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_LABEL:
 					this.Text = newValue.ToString();
 					break;
 
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Value:
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 				{
 					m_ChangeBlocked = true;
 					i = Convert.ToInt32(newValue);	
@@ -181,7 +181,7 @@ namespace SELBERO.BaseUI.GenericControl
 					return;
 				}
 
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Validity:
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 					if (m_UseValidity)
 					{
 						this.Visible = Convert.ToBoolean(newValue);
@@ -189,7 +189,7 @@ namespace SELBERO.BaseUI.GenericControl
 					break;
 
 
-				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Writability:
+				case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:
 					if (m_UseHandling)
 					{
 						if (((CWGenericSDKModule.enumSDKWritability)newValue == CWGenericSDKModule.enumSDKWritability.SDKWritability_ReadOnly))
@@ -232,11 +232,11 @@ namespace SELBERO.BaseUI.GenericControl
 
 			switch (enObserver)
 			{
-				case CWGenericSDKModule.enumLabelModuleObserverType.Observer_Attributes:
-					DoOnUpdate(iVariable, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKStdAttributeObserver_Label, newValue);
+				case CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT:
+					DoOnUpdate(iVariable, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_LABEL, newValue);
 					break;
 
-				case CWGenericSDKModule.enumLabelModuleObserverType.Observer_Structure:
+				case CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION:
 					iCnt = 0;
 					strValues = (string)newValue;
 					while (strValues != "")
@@ -342,9 +342,9 @@ namespace SELBERO.BaseUI.GenericControl
 			set { m_SDKVariable = value; }
 		}
 
-		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAccessType_Unbound;
-		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAccessType_Unbound;
-		[ DefaultValue(SDKTYPELIBLib.enumSDKAccessType.SDKAccessType_Unbound)]
+		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
+		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
+		[ DefaultValue(SDKTYPELIBLib.enumSDKAccessType.enumSDKRead)]
 		public SDKTYPELIBLib.enumSDKAccessType AccessType
 		{
 			get { return m_SDKAccessType; }

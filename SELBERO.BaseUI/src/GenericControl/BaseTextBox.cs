@@ -45,10 +45,10 @@ namespace SELBERO.BaseUI.GenericControl
 		private int m_ValidateVariableId;
 
 		//access type to SDK variables
-		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enuDBVar;
+		private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 
 		// effective access type to SDK variables
-		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enuDBVar;
+		private SDKTYPELIBLib.enumSDKAccessType m_UsedSDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 
 		// component manager object (for InitializeControl)
 		private CWGenericSDKModule.IXPComponentManager m_ComponentManager = null;
@@ -285,12 +285,12 @@ namespace SELBERO.BaseUI.GenericControl
 			{
 				newID = SDKComponentObserverDesc.GetNextId();
 				m_SDKVariableId= newID;
-				AddObserver(newID, new CWSingleObserver( m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, newID, enumSDKStdAttributeObserver.enuSDKValue, enumSDKStdAttributeObserver.enuSDKGenericMode,enumSDKStdAttributeObserver.enuSDKCommonStatus,enumSDKStdAttributeObserver.enuSDKWriteProtectStatus));
+				AddObserver(newID, new CWSingleObserver( m_UsedSDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, newID, enumSDKStdAttributeObserver.SDKOBSERVER_VALUE, enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY,enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE,enumSDKStdAttributeObserver.SDKOBSERVER_STATUS));
 			}
 			if (m_SDKValidateVariable!="")
 			{
 				m_ValidateVariableId = SDKComponentObserverDesc.GetNextId();
-				AddObserver(m_ValidateVariableId, new CWSingleObserver( m_UsedSDKAccessType, m_SDKValidateVariable, m_ObserverCallbackHelper, m_ValidateVariableId,enumSDKStdAttributeObserver.enuSDKValue));
+				AddObserver(m_ValidateVariableId, new CWSingleObserver( m_UsedSDKAccessType, m_SDKValidateVariable, m_ObserverCallbackHelper, m_ValidateVariableId,enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 			}
 		}
 
@@ -348,7 +348,7 @@ namespace SELBERO.BaseUI.GenericControl
 			{
 				switch (enObserver)		// check which attribute has changed
 				{
-					case enumSDKStdAttributeObserver.enuSDKValue:		// the displayed value: change display
+					case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:		// the displayed value: change display
 					{
 						m_ChangeBlocked = true;	
 						DiscardUnsavedChanges();
@@ -357,7 +357,7 @@ namespace SELBERO.BaseUI.GenericControl
 						UpdateValue();
 						break;
 					}
-					case enumSDKStdAttributeObserver.enuSDKGenericMode:	// the handling mode (read/write)?
+					case enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:	// the handling mode (read/write)?
 					{
 						if (m_UseHandling)
 						{
@@ -374,7 +374,7 @@ namespace SELBERO.BaseUI.GenericControl
 						}
 						break;
 					}
-					case enumSDKStdAttributeObserver.enuSDKCommonStatus:		// the validity: change display
+					case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:		// the validity: change display
 					{
 						if(m_UseValidity)
 						{
@@ -382,11 +382,11 @@ namespace SELBERO.BaseUI.GenericControl
 						}
 						break;
 					}
-					case enumSDKStdAttributeObserver.enuSDKWriteProtectStatus:	// flag indicating value has been changed
+					case enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:	// flag indicating value has been changed
 					{
 						if (ControlWriteValueMode!=enumWriteValueMode.EnterKeyTrigger)
 						{
-							if(m_ShowToBeWrittenState && ((enumSDKObserverStatusType)newValue==enumSDKObserverStatusType.enuSDKOSValueToBeWritten))
+							if(m_ShowToBeWrittenState && ((enumSDKObserverStatusType)newValue==enumSDKObserverStatusType.eSDKObsStatusToBeWritten))
 							{
 								this.ForeColor =CConsts.CCOLOR_TOBEWRITTEN;
 							}
@@ -569,7 +569,7 @@ namespace SELBERO.BaseUI.GenericControl
 		///    Access type to SDK.
 		/// </summary>
 		//----------------------------------------------------------------------------------
-		[DefaultValue(SDKTYPELIBLib.enumSDKAccessType.enuDBVar)]
+		[DefaultValue(SDKTYPELIBLib.enumSDKAccessType.enumSDKRead)]
 		public SDKTYPELIBLib.enumSDKAccessType AccessType
 		{
 			get

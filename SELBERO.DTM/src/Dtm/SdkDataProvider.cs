@@ -54,7 +54,7 @@ namespace SELBERO.DTM.Dtm
 			value = null;
 			switch (attribute)
 			{
-				case enumSDKStdAttributeObserver.SDK_DISPLAY:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_LABEL:
 				case enumSDKStdAttributeObserver.STD_ATTR_OBS_X_TOOLTIP:
 					value = m_Dtm.BOModule.GetLangString(variable, variable);
 					return true;
@@ -65,22 +65,22 @@ namespace SELBERO.DTM.Dtm
 			}
 			switch (attribute)
 			{
-				case enumSDKStdAttributeObserver.SDK_VALUE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 					value = var.Value;
 					return true;
 				case enumSDKStdAttributeObserver.STD_ATTR_OBS_NAME:
 					value = var.String;
 					return true;
-				case enumSDKStdAttributeObserver.SDK_CUR_VALUE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_UNIT:
 					value = var.Unit;
 					return true;
-				case enumSDKStdAttributeObserver.SDK_ISVALIDATE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 					value = var.Validity;
 					return true;
-				case enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:
 					value = (int)var.Handling;
 					return true;
-				case enumSDKStdAttributeObserver.SDK_ACCESS_STATUS:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:
 					value = m_Dtm.BOModule.IsToBeWritten(var.ID) ? enumSDKObserverStatusType.eSDKObsStatusToBeWritten : enumSDKObserverStatusType.eSDKObsStatusInvalidStatus;
 					return true;
 			}
@@ -95,10 +95,10 @@ namespace SELBERO.DTM.Dtm
 			value = null;
 			switch (type)
 			{
-				case enumLabelModuleObserverType.SDK_LABEL_MODULE_DATA:
+				case enumLabelModuleObserverType.LABELOBSERVER_TEXT:
 					value = m_Dtm.BOModule.GetLangString(name, name);
 					return true;
-				case enumLabelModuleObserverType.SDK_LABEL_MODULE_ITEM_LIST:
+				case enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION:
 					List<KeyValuePair<string, string>> items = m_Dtm.BOModule.Texts.GetEnumItems(name);
 					if (items == null)
 					{

@@ -462,7 +462,7 @@ namespace SELBERO.PF.BaseUi.UI.Container
 			TreeItem item = (TreeItem)node.Tag;
 			int id = SDKComponentObserverDesc.GetNextId();
 			m_LabelIds[id] = node;
-			ComponentManager.AddComponent(id.ToString(), new CWLabelModuleObserver(AccessType, "GLOBAL", item.Item, m_ObserverCallbackHelper, id, enumLabelModuleObserverType.SDK_LABEL_MODULE_DATA));
+			ComponentManager.AddComponent(id.ToString(), new CWLabelModuleObserver(AccessType, "GLOBAL", item.Item, m_ObserverCallbackHelper, id, enumLabelModuleObserverType.LABELOBSERVER_TEXT));
 			foreach (string variable in item.Variables)
 			{
 				if (!m_ToBeWritten.ContainsKey(variable))
@@ -470,7 +470,7 @@ namespace SELBERO.PF.BaseUi.UI.Container
 					m_ToBeWritten[variable] = false;
 					id = SDKComponentObserverDesc.GetNextId();
 					m_VariableIds[id] = variable;
-					ComponentManager.AddComponent(id.ToString(), new CWSingleObserver(AccessType, variable, m_ObserverCallbackHelper, id, enumSDKStdAttributeObserver.SDK_ACCESS_STATUS));
+					ComponentManager.AddComponent(id.ToString(), new CWSingleObserver(AccessType, variable, m_ObserverCallbackHelper, id, enumSDKStdAttributeObserver.SDKOBSERVER_STATUS));
 				}
 			}
 			MarkNodes();

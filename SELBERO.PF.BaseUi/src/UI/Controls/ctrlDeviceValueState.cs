@@ -181,7 +181,7 @@ namespace SELBERO.PF.BaseUi.UI.Controls
 			{
 				m_SDKVariableId = SDKComponentObserverDesc.GetNextId();
 				ComponentManager.AddComponent(m_SDKVariableId.ToString(), new CWSingleObserver(GetContainerAccessType(Parent), m_SDKVariable, m_ObserverCallbackHelper, m_SDKVariableId,
-					enumSDKStdAttributeObserver.SDK_ISVALIDATE, enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING, enumSDKStdAttributeObserver.SDK_ACCESS_STATUS));
+					enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE, enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY, enumSDKStdAttributeObserver.SDKOBSERVER_STATUS));
 			}
 		}
 
@@ -218,17 +218,17 @@ namespace SELBERO.PF.BaseUi.UI.Controls
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.SDK_ISVALIDATE:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 					if (m_UseValidity)
 					{
 						Visible = Convert.ToBoolean(newValue);
 					}
 					break;
-				case enumSDKStdAttributeObserver.SDK_ACCESS_HANDLING:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_READ_ONLY:
 					m_Readonly = ToolFunctions.ToInt(newValue) == (int)enumSDKAccessHandling.SDK_ACCESS_READONLY;
 					Invalidate();
 					break;
-				case enumSDKStdAttributeObserver.SDK_ACCESS_STATUS:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_STATUS:
 					m_ToBeWritten = ToolFunctions.ToInt(newValue) == (int)enumSDKObserverStatusType.eSDKObsStatusToBeWritten;
 					Invalidate();
 					break;

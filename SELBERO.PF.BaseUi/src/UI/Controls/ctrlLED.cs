@@ -48,7 +48,7 @@ namespace SELBERO.PF.BaseUi.UI.Controls
 		private bool m_InvertedBorder = false;
 
 		private string m_SDKVariable = "";
-		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.READ_ACCESS;
+		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
 		private int m_SDKVariableId = -1;
 		private ObserverCallbackHelper m_ObserverCallbackHelper;
 		#endregion
@@ -188,7 +188,7 @@ namespace SELBERO.PF.BaseUi.UI.Controls
 		/// <summary>
 		/// Gets or sets the access type of the variable.
 		/// </summary>
-		[DefaultValue(enumSDKAccessType.READ_ACCESS)]
+		[DefaultValue(enumSDKAccessType.enumSDKRead)]
 		public enumSDKAccessType AccessType
 		{
 			get { return m_SDKAccessType; }
@@ -220,7 +220,7 @@ namespace SELBERO.PF.BaseUi.UI.Controls
 			if (m_SDKVariable != "" && m_SDKVariableId < 0)
 			{
 				m_SDKVariableId = SDKComponentObserverDesc.GetNextId();
-				ComponentManager.AddComponent(m_SDKVariableId.ToString(), new CWSingleObserver(m_SDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, m_SDKVariableId, enumSDKStdAttributeObserver.SDK_VALUE));
+				ComponentManager.AddComponent(m_SDKVariableId.ToString(), new CWSingleObserver(m_SDKAccessType, m_SDKVariable, m_ObserverCallbackHelper, m_SDKVariableId, enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 			}
 		}
 
@@ -283,7 +283,7 @@ namespace SELBERO.PF.BaseUi.UI.Controls
 
 		private void DoOnUpdate(int iVariable, enumSDKStdAttributeObserver enObserver, object newValue)
 		{
-			if (iVariable == m_SDKVariableId && enObserver == enumSDKStdAttributeObserver.SDK_VALUE)
+			if (iVariable == m_SDKVariableId && enObserver == enumSDKStdAttributeObserver.SDKOBSERVER_VALUE)
 			{
 				Value = ToolFunctions.ToInt(newValue);
 			}

@@ -136,10 +136,10 @@ namespace SELBERO.PF.OqtOmt.UI.Container
             // in string form and as the iVariable value its callbacks report, so DoOnUpdate can
             // tell the two observers apart by comparing against these fields.
             m_VarDeviceTypeId = SDKComponentObserverDesc.GetNextId();
-            this.ComponentManager.AddComponent(m_VarDeviceTypeId.ToString(), new CWSingleObserver(enumSDKAccessType.SDK_ACCESS_TRANSACTION, VAR.VarDeviceType.ToString(), this, m_VarDeviceTypeId, enumSDKStdAttributeObserver.SDK_STDATTR_VALUE));
+            this.ComponentManager.AddComponent(m_VarDeviceTypeId.ToString(), new CWSingleObserver(enumSDKAccessType.enumSDKAccessTypeReadWrite, VAR.VarDeviceType.ToString(), this, m_VarDeviceTypeId, enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 
             m_VarOutputKindId = SDKComponentObserverDesc.GetNextId();
-            this.ComponentManager.AddComponent(m_VarOutputKindId.ToString(), new CWSingleObserver(enumSDKAccessType.SDK_ACCESS_TRANSACTION, VAR.VarOutputKind.ToString(), this, m_VarOutputKindId, enumSDKStdAttributeObserver.SDK_STDATTR_VALUE));
+            this.ComponentManager.AddComponent(m_VarOutputKindId.ToString(), new CWSingleObserver(enumSDKAccessType.enumSDKAccessTypeReadWrite, VAR.VarOutputKind.ToString(), this, m_VarOutputKindId, enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 
             // The base initialization runs last, after both observers are registered with the
             // component manager.
@@ -459,7 +459,7 @@ namespace SELBERO.PF.OqtOmt.UI.Container
 		{
             switch (enObserver)
             {
-                case enumSDKStdAttributeObserver.SDK_STDATTR_VALUE:
+                case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
                     if (iVariable == m_VarOutputKindId)
                     {
                         // The reported value is parsed by name as enumOutputKind, with Switch

@@ -32,7 +32,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         private SELBERO.BaseUI.IBaseDisplayManager m_DisplayManager = null;
         private int m_Value = 0;
         private string m_SDKVariable = "";
-        private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.ACCESS_READ;
+        private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
         /// <summary>
         /// Observer id from GetNextId; it is both the component key and the filter applied in
         /// DoOnUpdate, and stays 0 until registration.
@@ -138,7 +138,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
                     // The same id is handed to the observer and comes back as iVariable in
                     // OnUpdate; only the value attribute is observed.
                     componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver(m_SDKAccessType, 
-                        m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.STDATTRIB_VALUE));
+                        m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
                 }
             }
 
@@ -165,7 +165,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         {
             switch(enObserver)
             {
-                case SDKTYPELIBLib.enumSDKStdAttributeObserver.STDATTRIB_VALUE:
+                case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
                     if (iVariable == m_SDKVariableId)
                         Value = ToolFunctions.ToInt(newValue);
                     break;

@@ -41,7 +41,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     /// observer.
     /// </summary>
     private string m_SDKVariable = "";
-    private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadWrite;
+    private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
 
     private int m_Value = 0;
     private System.Windows.Forms.PictureBox picData0;
@@ -142,7 +142,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         {
           m_SDKVariableId = GenericControl.SDKComponentObserverDesc.GetNextId();
 
-          componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.enCurrentValue));
+          componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
         }
       }
 
@@ -163,7 +163,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     {
       switch (enObserver)
       {
-        case SDKTYPELIBLib.enumSDKStdAttributeObserver.enCurrentValue:
+        case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
           {
             if (iVariable == m_SDKVariableId)
             {
@@ -433,7 +433,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     private int m_SDKNameVariableId = 0;
     private int m_SDKDescriptionVariableId = 0;
 
-    private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadWrite;
+    private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
     /// <summary>
     /// Scope passed to both label-module observers; no member here changes it.
     /// </summary>
@@ -441,7 +441,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 
     /// <summary>
     /// Tables from event code to name and from event code to description, replaced whole by
-    /// UpdateItemList on each enCount notification. They are created in the constructor, so a
+    /// UpdateItemList on each LABELOBSERVER_ENUMERATION notification. They are created in the constructor, so a
     /// lookup before the first notification finds nothing and leaves the cell empty.
     /// </summary>
     private Hashtable m_NameHash = null;
@@ -580,7 +580,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     /// <summary>
     /// Only the first call does anything, guarded by m_ComponentManager. It always registers two
     /// label-module observers, one on the event-name label and one on the event-description label,
-    /// each reporting enCount and enCurrentValue. Each id is stored before AddComponent so that
+    /// each reporting LABELOBSERVER_ENUMERATION and LABELOBSERVER_TEXT. Each id is stored before AddComponent so that
     /// callbacks can be matched to it. The single-value observer on the event text is added only
     /// when VariableName is non-empty.
     /// </summary>
@@ -596,18 +596,18 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         id = GenericControl.SDKComponentObserverDesc.GetNextId();
         m_SDKNameVariableId = id;
 
-        componentmanager.AddComponent(id.ToString(), new CWGenericSDKModule.CWLabelModuleObserver(m_SDKAccessType, m_Scope, SELBERO.PF.OqtOmt.Dtm.VAR.LabelEventName.ToString(), this, id, CWGenericSDKModule.enumLabelModuleObserverType.enCount, CWGenericSDKModule.enumLabelModuleObserverType.enCurrentValue));
+        componentmanager.AddComponent(id.ToString(), new CWGenericSDKModule.CWLabelModuleObserver(m_SDKAccessType, m_Scope, SELBERO.PF.OqtOmt.Dtm.VAR.LabelEventName.ToString(), this, id, CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION, CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT));
 
         id = GenericControl.SDKComponentObserverDesc.GetNextId();
         m_SDKDescriptionVariableId = id;
 
-        componentmanager.AddComponent(id.ToString(), new CWGenericSDKModule.CWLabelModuleObserver(m_SDKAccessType, m_Scope, SELBERO.PF.OqtOmt.Dtm.VAR.LabelEventDescription.ToString(), this, id, CWGenericSDKModule.enumLabelModuleObserverType.enCount, CWGenericSDKModule.enumLabelModuleObserverType.enCurrentValue));
+        componentmanager.AddComponent(id.ToString(), new CWGenericSDKModule.CWLabelModuleObserver(m_SDKAccessType, m_Scope, SELBERO.PF.OqtOmt.Dtm.VAR.LabelEventDescription.ToString(), this, id, CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION, CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT));
 
         if (m_SDKVariable != "")
         {
           m_SDKVariableId = GenericControl.SDKComponentObserverDesc.GetNextId();
 
-          componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.enCurrentValue));
+          componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
         }
       }
     }
@@ -630,7 +630,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     {
       switch (enObserver)
       {
-        case SDKTYPELIBLib.enumSDKStdAttributeObserver.enCurrentValue:
+        case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
           {
             if ((iVariable == m_SDKVariableId) && (newValue.ToString()!=m_Value))
             {
@@ -712,8 +712,8 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     private delegate void DoOnUpdateLabelModuleDelegate(int iVariable, CWGenericSDKModule.enumLabelModuleObserverType enObserver, object newValue);
 
     /// <summary>
-    /// Routes label-module callbacks by id. For either label, enCurrentValue becomes the caption of
-    /// the grid column keyed "NAME" or "DESCRIPTION" in header row 0. enCount carries the code=text
+    /// Routes label-module callbacks by id. For either label, LABELOBSERVER_TEXT becomes the caption of
+    /// the grid column keyed "NAME" or "DESCRIPTION" in header row 0. LABELOBSERVER_ENUMERATION carries the code=text
     /// list that UpdateItemList loads into the matching table. A new table affects only rows built
     /// afterwards; rows already shown keep their old text until the event text changes.
     /// </summary>
@@ -723,13 +723,13 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
       {
         switch (enObserver)
         {
-          case CWGenericSDKModule.enumLabelModuleObserverType.enIndex:
+          case CWGenericSDKModule.enumLabelModuleObserverType.LabelModuleObserver_NewValues:
             break;
-          case CWGenericSDKModule.enumLabelModuleObserverType.enCurrentValue:
+          case CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT:
             gridData.SetData(0, "NAME", newValue);
             break;
 
-          case CWGenericSDKModule.enumLabelModuleObserverType.enCount:
+          case CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION:
             UpdateItemList(m_NameHash, newValue.ToString());
             break;
           default:
@@ -740,13 +740,13 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
       {
         switch (enObserver)
         {
-          case CWGenericSDKModule.enumLabelModuleObserverType.enIndex:
+          case CWGenericSDKModule.enumLabelModuleObserverType.LabelModuleObserver_NewValues:
             break;
-          case CWGenericSDKModule.enumLabelModuleObserverType.enCurrentValue:
+          case CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_TEXT:
             gridData.SetData(0, "DESCRIPTION", newValue);
             break;
 
-          case CWGenericSDKModule.enumLabelModuleObserverType.enCount:
+          case CWGenericSDKModule.enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION:
             UpdateItemList(m_DescriptionHash, newValue.ToString());
             break;
           default:
@@ -803,7 +803,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     private SELBERO.BaseUI.IBaseDisplayManager m_DisplayManager = null;
 
     private string m_SDKVariable = "";
-    private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.sdkReadWrite;
+    private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
     private System.Windows.Forms.PictureBox picData1;
     private System.Windows.Forms.PictureBox picData0;
 
@@ -905,7 +905,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         {
           m_SDKVariableId = GenericControl.SDKComponentObserverDesc.GetNextId();
 
-          componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.enCurrentValue));
+          componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
         }
       }
 
@@ -921,7 +921,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
     {
       switch (enObserver)
       {
-        case SDKTYPELIBLib.enumSDKStdAttributeObserver.enCurrentValue:
+        case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
           {
             if (iVariable == m_SDKVariableId)
             {

@@ -65,7 +65,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
                                                                        m_SDKVariable,
                                                                        this,
                                                                        m_SDKVariableId,
-                                                                       enumSDKStdAttributeObserver.cwSDKValue));
+                                                                       enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
                 }
             }
         }
@@ -80,7 +80,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         {
             switch (enObserver)
             {
-                case enumSDKStdAttributeObserver.cwSDKValue:
+                case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
                     {
                         // Updates tagged with any other id are ignored.
                         if (iVariable == m_SDKVariableId)
@@ -252,7 +252,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         private IBaseDisplayManager m_DisplayManager;
         private int m_SDKVariableId;
         private string m_SDKVariable = "";
-        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.cwSDKReadStdData;
+        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
 
         #endregion
 

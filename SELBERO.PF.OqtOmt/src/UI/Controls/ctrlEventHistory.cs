@@ -70,7 +70,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 		private int CCOL_MODE = 3;
 		private int CCOL_DESC = 5;
 		private string m_SDKVariable = "";
-		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.SDKAccessType_MasterDevice;
+		private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
 		private delegate void DoOnUpdateDelegate(int iVariable,enumSDKStdAttributeObserver enObserver,object newValue);
 		private delegate void  DoOnUpdateLabelModuleDelegate(int iVariable, enumLabelModuleObserverType enObserver, object newValue);
 		/// <summary>
@@ -242,41 +242,41 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 				iObjId = SDKComponentObserverDesc.GetNextId();
 				m_SDKModeVariableId = iObjId;
 				m_ComponentManager.AddComponent(iObjId.ToString(),new CWLabelModuleObserver(m_SDKAccessType,m_Scope,System.Convert.ToString(VAR.LabelEventMode),this,iObjId,
-					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LabelModuleObserver_Value,enumLabelModuleObserverType.LabelModuleObserver_Reset}));
+					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION,enumLabelModuleObserverType.LABELOBSERVER_TEXT}));
 
 				iObjId = SDKComponentObserverDesc.GetNextId();
 				m_SDKInstanceVariableId = iObjId;
 				m_ComponentManager.AddComponent(iObjId.ToString(),new CWLabelModuleObserver(m_SDKAccessType,m_Scope,System.Convert.ToString(VAR.LabelEventInstance),this,iObjId,
-					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LabelModuleObserver_Value,enumLabelModuleObserverType.LabelModuleObserver_Reset}));
+					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION,enumLabelModuleObserverType.LABELOBSERVER_TEXT}));
 
 				iObjId = SDKComponentObserverDesc.GetNextId();
 				m_SDKNameVariableId = iObjId;
 				m_ComponentManager.AddComponent(iObjId.ToString(),new CWLabelModuleObserver(m_SDKAccessType,m_Scope,System.Convert.ToString(VAR.LabelEventName),this,iObjId,
-					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LabelModuleObserver_Value,enumLabelModuleObserverType.LabelModuleObserver_Reset}));
+					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION,enumLabelModuleObserverType.LABELOBSERVER_TEXT}));
 
 				iObjId = SDKComponentObserverDesc.GetNextId();
 				m_SDKDescriptionVariableId = iObjId;
 				m_ComponentManager.AddComponent(iObjId.ToString(),new CWLabelModuleObserver(m_SDKAccessType,m_Scope,System.Convert.ToString(VAR.LabelEventDescription),this,iObjId,
-					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LabelModuleObserver_Value,enumLabelModuleObserverType.LabelModuleObserver_Reset}));
+					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION,enumLabelModuleObserverType.LABELOBSERVER_TEXT}));
 
 				iObjId = SDKComponentObserverDesc.GetNextId();
 				m_SDKEventTypeDescriptionVariableId = iObjId;
 				m_ComponentManager.AddComponent(iObjId.ToString(),new CWLabelModuleObserver(m_SDKAccessType,m_Scope,System.Convert.ToString(VAR.LabelHistoryEventTypeDescription),this,iObjId,
-					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LabelModuleObserver_Value,enumLabelModuleObserverType.LabelModuleObserver_Reset}));
+					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION,enumLabelModuleObserverType.LABELOBSERVER_TEXT}));
 
 				iObjId = SDKComponentObserverDesc.GetNextId();
 				m_SDKEventTypeVariableId = iObjId;
 				m_ComponentManager.AddComponent(iObjId.ToString(),new CWLabelModuleObserver(m_SDKAccessType,m_Scope,System.Convert.ToString(VAR.LabelHistoryEventType),this,iObjId,
-					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LabelModuleObserver_Value,enumLabelModuleObserverType.LabelModuleObserver_Reset}));
+					new enumLabelModuleObserverType[]{enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION,enumLabelModuleObserverType.LABELOBSERVER_TEXT}));
 
 
-				// The history observer watches only the Access attribute, which is the case
+				// The history observer watches only the value attribute, which is the case
 				// DoOnUpdate handles.
 				if (m_SDKVariable != "")
 				{
 					m_SDKVariableId = SDKComponentObserverDesc.GetNextId();
 					m_ComponentManager.AddComponent(m_SDKVariableId.ToString(),new CWSingleObserver(m_SDKAccessType,m_SDKVariable,this,m_SDKVariableId,
-						new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.SDKStdAttributeObserver_Access}));
+						new enumSDKStdAttributeObserver[]{enumSDKStdAttributeObserver.SDKOBSERVER_VALUE}));
 				}
 			}
 		}
@@ -294,7 +294,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 		{
 			switch (enObserver)
 			{
-				case enumSDKStdAttributeObserver.SDKStdAttributeObserver_Access :
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE :
 					if (iVariable == m_SDKVariableId)
 					{
 						// The whole history string arrives at once, one event per '\n'-separated
@@ -413,8 +413,8 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 		}
 
 		/// <summary>
-		/// Routes a label update by observer id. A Reset carries a caption written into header row
-		/// 0 of the named column, and a Value carries a "key=value|..." table for UpdateItemList.
+		/// Routes a label update by observer id. A label text carries a caption written into header row
+		/// 0 of the named column, and an enumeration carries a "key=value|..." table for UpdateItemList.
 		/// Tables refilled later do not change rows that were already added.
 		/// </summary>
 		private void DoOnUpdateLabelModule(int iVariable,enumLabelModuleObserverType enObserver,object newValue)
@@ -423,10 +423,10 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			{
 				switch (enObserver)
 				{
-					case enumLabelModuleObserverType.LabelModuleObserver_Reset :
+					case enumLabelModuleObserverType.LABELOBSERVER_TEXT :
 						gridData.SetData(0,"MODE",newValue);
 						break;
-					case enumLabelModuleObserverType.LabelModuleObserver_Value :
+					case enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION :
 						UpdateItemList(m_ModeHash,newValue.ToString());
 						break;
 					default :
@@ -437,10 +437,10 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			{
 				switch (enObserver)
 				{
-					case enumLabelModuleObserverType.LabelModuleObserver_Reset :
+					case enumLabelModuleObserverType.LABELOBSERVER_TEXT :
 						gridData.SetData(0,"INSTANCE",newValue);
 						break;
-					case enumLabelModuleObserverType.LabelModuleObserver_Value :
+					case enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION :
 						UpdateItemList(m_InstanceHash,newValue.ToString());
 						break;
 					default :
@@ -451,10 +451,10 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			{
 				switch (enObserver)
 				{
-					case enumLabelModuleObserverType.LabelModuleObserver_Reset :
+					case enumLabelModuleObserverType.LABELOBSERVER_TEXT :
 						gridData.SetData(0,"NAME",newValue);
 						break;
-					case enumLabelModuleObserverType.LabelModuleObserver_Value :
+					case enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION :
 						UpdateItemList(m_NameHash,newValue.ToString());
 						break;
 					default :
@@ -465,10 +465,10 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			{
 				switch (enObserver)
 				{
-					case enumLabelModuleObserverType.LabelModuleObserver_Reset :
+					case enumLabelModuleObserverType.LABELOBSERVER_TEXT :
 						gridData.SetData(0,"DESCRIPTION",newValue);
 						break;
-					case enumLabelModuleObserverType.LabelModuleObserver_Value :
+					case enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION :
 						UpdateItemList(m_DescriptionHash,newValue.ToString());
 						break;
 					default :
@@ -477,14 +477,14 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			}
 			else if (iVariable == m_SDKEventTypeDescriptionVariableId)
 			{
-				// The event type tables have no header caption, so Reset and NewValues are ignored
+				// The event type tables have no header caption, so label texts and NewValues are ignored
 				// for them.
 				switch (enObserver)
 				{
-					case enumLabelModuleObserverType.LabelModuleObserver_Reset :
+					case enumLabelModuleObserverType.LABELOBSERVER_TEXT :
 					case enumLabelModuleObserverType.LabelModuleObserver_NewValues :
 						break;
-					case enumLabelModuleObserverType.LabelModuleObserver_Value :
+					case enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION :
 						UpdateItemList(m_EventTypeDescriptionHash,newValue.ToString());
 						break;
 					default :
@@ -495,10 +495,10 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 			{
 				switch (enObserver)
 				{
-					case enumLabelModuleObserverType.LabelModuleObserver_Reset :
+					case enumLabelModuleObserverType.LABELOBSERVER_TEXT :
 					case enumLabelModuleObserverType.LabelModuleObserver_NewValues :
 						break;
-					case enumLabelModuleObserverType.LabelModuleObserver_Value :
+					case enumLabelModuleObserverType.LABELOBSERVER_ENUMERATION :
 						UpdateItemList(m_EventTypeHash,newValue.ToString());
 						break;
 					default :

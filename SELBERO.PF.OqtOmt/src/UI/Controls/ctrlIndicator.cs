@@ -86,7 +86,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
                     m_SDKVariableId = SDKComponentObserverDesc.GetNextId();
                     // The same id is used as the component key and handed to the observer, and it
                     // is the id that DoOnUpdate compares incoming callbacks against.
-                    m_ComponentManager.AddComponent(m_SDKVariableId.ToString(), new CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.sstOnValueChanged }));
+                    m_ComponentManager.AddComponent(m_SDKVariableId.ToString(), new CWSingleObserver(m_SDKAccessType, m_SDKVariable, this, m_SDKVariableId, new enumSDKStdAttributeObserver[] { enumSDKStdAttributeObserver.SDKOBSERVER_VALUE }));
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
             // any other attribute or id is dropped.
             switch (enObserver)
             {
-                case enumSDKStdAttributeObserver.sstOnValueChanged:
+                case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
                     if (iVariable == m_SDKVariableId)
                     {
                         // Assigning through the property rather than the field is what repaints
@@ -164,7 +164,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 
 
         // Gets or sets the variable access type
-        enumSDKAccessType m_SDKAccessType = enumSDKAccessType.sdfCurrentRef;
+        enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
         /// <summary>
         /// Passed to the observer at registration time only, in the same way as VariableName.
         /// </summary>

@@ -153,7 +153,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 						m_SDKVariable,
 						this,
 						m_SDKVariableId,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue));
+						enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 				}
 			}
 		}
@@ -162,7 +162,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 		{
 			switch(enObserver)
 			{
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 					// Updates carrying any id other than the one registered here are ignored.
 					if(iVariable==m_SDKVariableId)
 					{

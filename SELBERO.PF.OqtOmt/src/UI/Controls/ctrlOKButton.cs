@@ -152,7 +152,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 						m_SDKVariable,
 						this,
 						m_SDKVariableId,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue));
+						enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 				}
 			}
 		}
@@ -161,7 +161,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 		{
 			switch(enObserver)
 			{
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 					// Updates tagged with a different id are ignored.
 					if(iVariable==m_SDKVariableId)
 					{

@@ -137,8 +137,8 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 						m_SDKVariable,
 						this,
 						m_SDKVariableId,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue,
-						enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValid
+						enumSDKStdAttributeObserver.SDKOBSERVER_VALUE,
+						enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE
 						));
 				}
 			}
@@ -156,7 +156,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 		{
 			switch(enObserver)
 			{
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValue:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
 					// Updates carrying any other id are dropped.
 					if(iVariable==m_SDKVariableId)
 					{
@@ -164,7 +164,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
 					}
 					break;
 
-				case enumSDKStdAttributeObserver.enumSDKStdAttributeObserverValid:
+				case enumSDKStdAttributeObserver.SDKOBSERVER_VISIBLE:
 					if(iVariable==m_SDKVariableId)
 					{
 						// newValue must be a boxed bool; any other type makes this cast throw

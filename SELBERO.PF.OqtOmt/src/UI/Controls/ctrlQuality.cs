@@ -23,7 +23,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         private SELBERO.BaseUI.IBaseDisplayManager m_DisplayManager = null;
         private int m_SDKVariableId = 0;
         private string m_SDKVariable = "";
-        private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.ACCESS_READ;
+        private SDKTYPELIBLib.enumSDKAccessType m_SDKAccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
         private bool m_UseValidity = true;
         /// <summary>
         /// Erforderliche Designervariable.
@@ -162,7 +162,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
                 {
                     m_SDKVariableId = SELBERO.BaseUI.GenericControl.SDKComponentObserverDesc.GetNextId();
                     componentmanager.AddComponent(m_SDKVariableId.ToString(), new CWGenericSDKModule.CWSingleObserver(m_SDKAccessType, 
-                        m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.STDATTRIB_VALUE));
+                        m_SDKVariable, this, m_SDKVariableId, SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
                 }
             }
         }
@@ -179,7 +179,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         {
             switch(enObserver)
             {
-                case SDKTYPELIBLib.enumSDKStdAttributeObserver.STDATTRIB_VALUE:
+                case SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
                     if (iVariable == m_SDKVariableId)
                     {
                         int intValue = ToolFunctions.ToInt(newValue);

@@ -64,7 +64,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
                                                                        m_SDKVariable,
                                                                        this,
                                                                        m_SDKVariableId,
-                                                                       enumSDKStdAttributeObserver.cwSDKValue));
+                                                                       enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
                 }
             }
         }
@@ -81,7 +81,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
             {
                 // Only value updates are handled. Other observer attributes fall out of the switch
                 // without changing the lamp.
-                case enumSDKStdAttributeObserver.cwSDKValue:
+                case enumSDKStdAttributeObserver.SDKOBSERVER_VALUE:
                     {
                         // Updates with another id are discarded.
                         if (iVariable == m_SDKVariableId)
@@ -257,7 +257,7 @@ namespace SELBERO.PF.OqtOmt.UI.Controls
         /// <summary>
         /// Defaults to reading standard data.
         /// </summary>
-        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.cwSDKReadStdData;
+        private enumSDKAccessType m_SDKAccessType = enumSDKAccessType.enumSDKRead;
 
         #endregion
 

@@ -205,7 +205,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// 
 			// lblOperationHours
 			// 
-			this.lblOperationHours.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.ACCESSTYPE_READONLY));
+			this.lblOperationHours.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.enumSDKRead));
 			this.lblOperationHours.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblOperationHours.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.lblOperationHours.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -231,7 +231,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// 
 			// ctrlTemperatureIndication
 			// 
-			this.ctrlTemperatureIndication.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.ACCESSTYPE_READONLY));
+			this.ctrlTemperatureIndication.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.enumSDKRead));
 			this.ctrlTemperatureIndication.AutoWrite = true;
 			this.ctrlTemperatureIndication.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.ctrlTemperatureIndication.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -247,7 +247,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// 
 			// ctrlDeviceStatus
 			// 
-			this.ctrlDeviceStatus.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.ACCESSTYPE_READONLY));
+			this.ctrlDeviceStatus.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.enumSDKRead));
 			this.ctrlDeviceStatus.AutoWrite = true;
 			this.ctrlDeviceStatus.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.ctrlDeviceStatus.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -263,7 +263,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// 
 			// ctrlLEDEmitterDisabled
 			// 
-			this.ctrlLEDEmitterDisabled.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.ACCESSTYPE_READONLY));
+			this.ctrlLEDEmitterDisabled.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.enumSDKRead));
 			this.ctrlLEDEmitterDisabled.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlLEDEmitterDisabled.Location = new System.Drawing.Point(236, 304);
 			this.ctrlLEDEmitterDisabled.Name = "ctrlLEDEmitterDisabled";
@@ -273,7 +273,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// 
 			// ctrlLEDLocalControlEnabled
 			// 
-			this.ctrlLEDLocalControlEnabled.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.ACCESSTYPE_READONLY));
+			this.ctrlLEDLocalControlEnabled.AccessType = ((SDKTYPELIBLib.enumSDKAccessType)(SDKTYPELIBLib.enumSDKAccessType.enumSDKRead));
 			this.ctrlLEDLocalControlEnabled.BackColor = System.Drawing.Color.Transparent;
 			this.ctrlLEDLocalControlEnabled.Location = new System.Drawing.Point(236, 333);
 			this.ctrlLEDLocalControlEnabled.Name = "ctrlLEDLocalControlEnabled";

@@ -86,7 +86,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // ctrlProcessDataOutput
             // 
-            this.ctrlProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_DEVICE;
+            this.ctrlProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.ctrlProcessDataOutput.AutoWrite = true;
             this.ctrlProcessDataOutput.BitNotUsedRange = 6;
             this.ctrlProcessDataOutput.BitNumberRange = ((uint)(0u));
@@ -104,7 +104,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // ctrlProcessDataInput
             // 
-            this.ctrlProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_DEVICE;
+            this.ctrlProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.ctrlProcessDataInput.AutoWrite = true;
             this.ctrlProcessDataInput.BitNotUsedRange = 4;
             this.ctrlProcessDataInput.BitNumberRange = ((uint)(16u));
@@ -164,7 +164,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
                     byte[] ret = new byte[] { val };
 
                     ctrlProcessDataOutput.Value = ret;
-                    base.WriteVariable(SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_DEVICE, this.DisplayName, this.ctrlProcessDataOutput.VariableName, DTM.General.ToolFunctions.ConvertByteArrayToString(ret));
+                    base.WriteVariable(SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite, this.DisplayName, this.ctrlProcessDataOutput.VariableName, DTM.General.ToolFunctions.ConvertByteArrayToString(ret));
                 }
             }
         }

@@ -51,7 +51,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // ctrlProcessDataOutput
             // 
-            this.ctrlProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAccessRead;
+            this.ctrlProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.ctrlProcessDataOutput.AutoWrite = true;
             this.ctrlProcessDataOutput.BitNotUsedRange = 6;
             this.ctrlProcessDataOutput.BitNumberRange = 0;
@@ -69,7 +69,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // ctrlProcessDataInput
             // 
-            this.ctrlProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDKAccessRead;
+            this.ctrlProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.ctrlProcessDataInput.AutoWrite = true;
             this.ctrlProcessDataInput.BitNotUsedRange = 6;
             this.ctrlProcessDataInput.BitNumberRange = 0;

@@ -67,7 +67,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 
                     byte[] values = new byte[] { written };
                     this.ctrlProcessDataOutput.Value = values;
-                    this.WriteVariable(enumSDKAccessType.SDKAccessRead, this.DisplayName, this.ctrlProcessDataOutput.VariableName, ToolFunctions.ConvertByteArrayToString(values));
+                    this.WriteVariable(enumSDKAccessType.enumSDKRead, this.DisplayName, this.ctrlProcessDataOutput.VariableName, ToolFunctions.ConvertByteArrayToString(values));
 
                 }
             }

@@ -62,7 +62,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblButtonStatus
             // 
-            this.lblButtonStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_DEVICE;
+            this.lblButtonStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.lblButtonStatus.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblButtonStatus.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblButtonStatus.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
@@ -88,7 +88,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblModeSwitchStatus
             // 
-            this.lblModeSwitchStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessType_DEVICE;
+            this.lblModeSwitchStatus.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.lblModeSwitchStatus.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblModeSwitchStatus.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblModeSwitchStatus.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;

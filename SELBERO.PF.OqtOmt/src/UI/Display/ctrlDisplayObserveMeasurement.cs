@@ -101,7 +101,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 // 
 // lblDistance
 // 
-			this.lblDistance.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
+			this.lblDistance.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 			this.lblDistance.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblDistance.Font = new System.Drawing.Font( "Arial", 20.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
 			this.lblDistance.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -128,7 +128,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 // 
 // lblCDistanceUnit
 // 
-			this.lblCDistanceUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
+			this.lblCDistanceUnit.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 			this.lblCDistanceUnit.Font = new System.Drawing.Font( "Arial", 20.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
 			this.lblCDistanceUnit.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Unit;
 			this.lblCDistanceUnit.Location = new System.Drawing.Point( 268, 99 );
@@ -142,7 +142,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 // 
 // ctrlQuality
 // 
-			this.ctrlQuality.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
+			this.ctrlQuality.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 			this.ctrlQuality.AutoWrite = true;
 			this.ctrlQuality.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.ctrlQuality.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
@@ -168,7 +168,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 // 
 // lblSwitchingSignal2
 // 
-			this.lblSwitchingSignal2.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
+			this.lblSwitchingSignal2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 			this.lblSwitchingSignal2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblSwitchingSignal2.Font = new System.Drawing.Font( "Arial", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
 			this.lblSwitchingSignal2.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
@@ -206,7 +206,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 // 
 // lblSwitchingSignal1
 // 
-			this.lblSwitchingSignal1.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
+			this.lblSwitchingSignal1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 			this.lblSwitchingSignal1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this.lblSwitchingSignal1.Font = new System.Drawing.Font( "Arial", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
 			this.lblSwitchingSignal1.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
@@ -244,7 +244,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 // 
 // ctrlMeasurement
 // 
-			this.ctrlMeasurement.AccessType = SDKTYPELIBLib.enumSDKAccessType.okAccessReadOnly;
+			this.ctrlMeasurement.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 			this.ctrlMeasurement.AutoWrite = true;
 			this.ctrlMeasurement.Font = new System.Drawing.Font( "Arial", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)) );
 			this.ctrlMeasurement.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;

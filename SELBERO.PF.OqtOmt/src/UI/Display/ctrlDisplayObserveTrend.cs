@@ -412,7 +412,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			{
 				int id = SDKComponentObserverDesc.GetNextId();
 				m_Ids[id] = variable;
-				ComponentManager.AddComponent(id.ToString(), new CWSingleObserver(enumSDKAccessType.AT_READ, variable.ToString(), this, id, enumSDKStdAttributeObserver.SDK_VALUE));
+				ComponentManager.AddComponent(id.ToString(), new CWSingleObserver(enumSDKAccessType.enumSDKRead, variable.ToString(), this, id, enumSDKStdAttributeObserver.SDKOBSERVER_VALUE));
 			}
 		}
 		#endregion

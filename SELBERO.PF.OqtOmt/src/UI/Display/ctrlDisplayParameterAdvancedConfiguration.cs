@@ -624,7 +624,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// 
 			// ctrlDelayMode2
 			// 
-			this.ctrlDelayMode2.AccessType = SDKTYPELIBLib.enumSDKAccessType._enumSDKAccessType_Read;
+			this.ctrlDelayMode2.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 			this.ctrlDelayMode2.AutoWrite = true;
 			this.ctrlDelayMode2.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlDelayMode2.Location = new System.Drawing.Point(298, 340);
@@ -639,7 +639,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 			// 
 			// ctrlDelayMode1
 			// 
-			this.ctrlDelayMode1.AccessType = SDKTYPELIBLib.enumSDKAccessType._enumSDKAccessType_Read;
+			this.ctrlDelayMode1.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
 			this.ctrlDelayMode1.AutoWrite = true;
 			this.ctrlDelayMode1.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
 			this.ctrlDelayMode1.Location = new System.Drawing.Point(36, 340);

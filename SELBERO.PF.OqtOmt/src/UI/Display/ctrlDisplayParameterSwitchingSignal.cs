@@ -355,7 +355,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // 
             // lblDistance
             // 
-            this.lblDistance.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadOnly;
+            this.lblDistance.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblDistance.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblDistance.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblDistance.LabelFormat = "";
@@ -664,7 +664,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // 
             // ctrlSwitchModeDisplay
             // 
-            this.ctrlSwitchModeDisplay.AccessType = SDKTYPELIBLib.enumSDKAccessType.Read;
+            this.ctrlSwitchModeDisplay.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.ctrlSwitchModeDisplay.AutoWrite = true;
             this.ctrlSwitchModeDisplay.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.ctrlSwitchModeDisplay.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
@@ -757,12 +757,12 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             this.ComponentManager.AddComponent(
                 this.m_ResFactorId.ToString(),
                 new CWGenericSDKModule.CWSingleObserver(
-                    SDKTYPELIBLib.enumSDKAccessType.Read,
+                    SDKTYPELIBLib.enumSDKAccessType.enumSDKRead,
                     SELBERO.PF.OqtOmt.Dtm.VAR.VarResolutionFactor.ToString(),
                     this,
                     this.m_ResFactorId,
                     new SDKTYPELIBLib.enumSDKStdAttributeObserver[] { 
-					    SDKTYPELIBLib.enumSDKStdAttributeObserver.enSDKStdAttrObsOnValue							
+					    SDKTYPELIBLib.enumSDKStdAttributeObserver.SDKOBSERVER_VALUE							
 				    }));
         }
 

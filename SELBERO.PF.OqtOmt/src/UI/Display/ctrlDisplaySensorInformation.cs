@@ -50,23 +50,23 @@ namespace SELBERO.PF.OqtOmt.UI.Display
 
 			this.lblCVendor.VariableName = VAR.VarDeviceManufacturer.ToString();
 			this.txtVendor.VariableName = VAR.VarDeviceManufacturer.ToString();
-			this.txtVendor.AccessType		= (enumSDKAccessType) enumSDKAccessType.SDKAccessRead;
+			this.txtVendor.AccessType		= (enumSDKAccessType) enumSDKAccessType.enumSDKRead;
 
 			this.lblCDeviceName.VariableName = VAR.VarDeviceName.ToString();
 			this.txtDeviceName.VariableName = VAR.VarDeviceProductName.ToString();
-			this.txtDeviceName.AccessType	= (enumSDKAccessType) enumSDKAccessType.SDKAccessRead;
+			this.txtDeviceName.AccessType	= (enumSDKAccessType) enumSDKAccessType.enumSDKRead;
 
 			this.lblCDeviceFamily.VariableName = VAR.VarDeviceFamily.ToString();
 			this.txtDeviceFamily.VariableName = VAR.VarDeviceFamily.ToString();
-			this.txtDeviceFamily.AccessType	= (enumSDKAccessType) enumSDKAccessType.SDKAccessRead;
+			this.txtDeviceFamily.AccessType	= (enumSDKAccessType) enumSDKAccessType.enumSDKRead;
 
 			this.lblCOrderNumber.VariableName = VAR.VarDevicePartNumber.ToString();
 			this.txtOrderNumber.VariableName = VAR.VarDevicePartNumber.ToString();
-			this.txtOrderNumber.AccessType	= (enumSDKAccessType) enumSDKAccessType.SDKAccessRead;
+			this.txtOrderNumber.AccessType	= (enumSDKAccessType) enumSDKAccessType.enumSDKRead;
 
 			this.lblCSerialNumber.VariableName = VAR.VarDeviceSerial.ToString();
 			this.txtSerialNumber.VariableName = VAR.VarDeviceSerial.ToString();
-			this.txtSerialNumber.AccessType	= (enumSDKAccessType) enumSDKAccessType.SDKAccessRead;
+			this.txtSerialNumber.AccessType	= (enumSDKAccessType) enumSDKAccessType.enumSDKRead;
 
 			lblMenuUserSpecificInfo.VariableName = VAR.LabelUserSpecificInfo.ToString();
 			lblCTag.VariableName = VAR.VarUserTag.ToString();

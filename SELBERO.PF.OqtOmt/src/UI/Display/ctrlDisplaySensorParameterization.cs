@@ -131,7 +131,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // 
             // ctrlParameterAccess
             // 
-            this.ctrlParameterAccess.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_OPERATOR_RESTRICTED_ACCESS;
+            this.ctrlParameterAccess.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.ctrlParameterAccess.AutoWrite = true;
             this.ctrlParameterAccess.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlParameterAccess.Location = new System.Drawing.Point(223, 121);
@@ -145,7 +145,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display {
             // 
             // ctrlLocalParameterization
             // 
-            this.ctrlLocalParameterization.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_OPERATOR_RESTRICTED_ACCESS;
+            this.ctrlLocalParameterization.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.ctrlLocalParameterization.AutoWrite = true;
             this.ctrlLocalParameterization.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlLocalParameterization.Location = new System.Drawing.Point(223, 63);

@@ -300,7 +300,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // ctrlOutputType
             // 
-            this.ctrlOutputType.AccessType = enumSDKAccessType.SDKREADONLY;
+            this.ctrlOutputType.AccessType = enumSDKAccessType.enumSDKRead;
             this.ctrlOutputType.AutoWrite = true;
             this.ctrlOutputType.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
             this.ctrlOutputType.Location = new System.Drawing.Point(250, 241);

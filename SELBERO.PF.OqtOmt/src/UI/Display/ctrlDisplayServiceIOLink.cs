@@ -130,7 +130,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblVendorId
             // 
-            this.lblVendorId.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblVendorId.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblVendorId.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblVendorId.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblVendorId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -169,7 +169,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblVendorIdHex
             // 
-            this.lblVendorIdHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblVendorIdHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblVendorIdHex.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblVendorIdHex.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblVendorIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -196,7 +196,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblDeviceIdHex
             // 
-            this.lblDeviceIdHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblDeviceIdHex.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblDeviceIdHex.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblDeviceIdHex.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblDeviceIdHex.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -223,7 +223,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblDeviceId
             // 
-            this.lblDeviceId.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblDeviceId.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblDeviceId.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblDeviceId.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblDeviceId.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -274,7 +274,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblMinCylcleTime
             // 
-            this.lblMinCylcleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblMinCylcleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblMinCylcleTime.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblMinCylcleTime.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMinCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -300,7 +300,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblProtocolVersion
             // 
-            this.lblProtocolVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblProtocolVersion.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblProtocolVersion.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblProtocolVersion.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblProtocolVersion.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -339,7 +339,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblMasterCylcleTime
             // 
-            this.lblMasterCylcleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblMasterCylcleTime.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblMasterCylcleTime.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblMasterCylcleTime.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblMasterCylcleTime.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -378,7 +378,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblProcessDataOutput
             // 
-            this.lblProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblProcessDataOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblProcessDataOutput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblProcessDataOutput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblProcessDataOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -417,7 +417,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblProcessDataInput
             // 
-            this.lblProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblProcessDataInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblProcessDataInput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblProcessDataInput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblProcessDataInput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -443,7 +443,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblSIOSupport
             // 
-            this.lblSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.ReadAccess;
+            this.lblSIOSupport.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
             this.lblSIOSupport.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblSIOSupport.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblSIOSupport.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;

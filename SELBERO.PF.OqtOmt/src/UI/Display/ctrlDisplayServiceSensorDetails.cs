@@ -144,7 +144,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblSensorRangeMax
             // 
-            this.lblSensorRangeMax.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
+            this.lblSensorRangeMax.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.lblSensorRangeMax.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblSensorRangeMax.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblSensorRangeMax.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -170,7 +170,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblSensorRangeMin
             // 
-            this.lblSensorRangeMin.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
+            this.lblSensorRangeMin.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.lblSensorRangeMin.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblSensorRangeMin.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblSensorRangeMin.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -196,7 +196,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblHardwareRevision
             // 
-            this.lblHardwareRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
+            this.lblHardwareRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.lblHardwareRevision.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblHardwareRevision.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblHardwareRevision.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -246,7 +246,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblFirmwareRevision
             // 
-            this.lblFirmwareRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
+            this.lblFirmwareRevision.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.lblFirmwareRevision.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblFirmwareRevision.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblFirmwareRevision.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -272,7 +272,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblConfigurableInOutput
             // 
-            this.lblConfigurableInOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
+            this.lblConfigurableInOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.lblConfigurableInOutput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblConfigurableInOutput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblConfigurableInOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;
@@ -298,7 +298,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblAnalogOutput
             // 
-            this.lblAnalogOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
+            this.lblAnalogOutput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.lblAnalogOutput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblAnalogOutput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblAnalogOutput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.Value;
@@ -328,7 +328,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
             // 
             // lblConfigurabelInput
             // 
-            this.lblConfigurabelInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.SDK_READ_WRITE;
+            this.lblConfigurabelInput.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKAccessTypeReadWrite;
             this.lblConfigurabelInput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lblConfigurabelInput.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.lblConfigurabelInput.LabelType = SELBERO.BaseUI.GenericControl.EnumBaseLabelType.ValueEnum;

@@ -140,7 +140,7 @@ namespace SELBERO.PF.OqtOmt.UI.Display
       // 
       // ctrlIndicator
       // 
-      this.ctrlIndicator.AccessType = SDKTYPELIBLib.enumSDKAccessType.sdkAccessInstance;
+      this.ctrlIndicator.AccessType = SDKTYPELIBLib.enumSDKAccessType.enumSDKRead;
       this.ctrlIndicator.AutoWrite = true;
       this.ctrlIndicator.LabelUsage = SELBERO.BaseUI.enumSDKLabelUsage.Tooltip;
       this.ctrlIndicator.Location = new System.Drawing.Point(176, 151);
